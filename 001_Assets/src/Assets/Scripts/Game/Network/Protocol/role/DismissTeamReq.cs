@@ -1,0 +1,15 @@
+using ProtoBuf;
+using System;
+using System.Xml.Serialization;
+
+
+namespace pb
+{
+	[Serializable, ProtoContract(Name = @"DismissTeamReq")]
+	public class DismissTeamReq : IExtensible
+	{
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

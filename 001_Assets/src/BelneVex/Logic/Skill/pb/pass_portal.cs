@@ -1,0 +1,117 @@
+namespace pb
+{
+    [global::ProtoBuf.ProtoContract(Name = @"PassPortalReq")]
+    [global::System.Serializable]
+    public class PassPortalReq : global::ProtoBuf.IExtensible
+    {
+        private int? _userid;
+        private int? _circle;
+        private float? _x;
+        private float? _y;
+        private int? _circle_num;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"userid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int userid
+        {
+            get { return _userid ?? default(int); }
+            set { _userid = value; }
+        }
+        [global::System.Xml.Serialization.XmlIgnore]
+        [global::System.ComponentModel.Browsable(false)]
+        public bool useridSpecified
+        {
+            get { return _userid != null; }
+            set
+            {
+                if (value == (_userid == null))
+                    _userid = value ? userid : (int?)null;
+            }
+        }
+        private bool ShouldSerializeuserid() { return useridSpecified; }
+        private void Resetuserid() { useridSpecified = false; }
+
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"circle", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int circle
+        {
+            get { return _circle ?? default(int); }
+            set { _circle = value; }
+        }
+        [global::System.Xml.Serialization.XmlIgnore]
+        [global::System.ComponentModel.Browsable(false)]
+        public bool circleSpecified
+        {
+            get { return _circle != null; }
+            set
+            {
+                if (value == (_circle == null))
+                    _circle = value ? circle : (int?)null;
+            }
+        }
+        private bool ShouldSerializecircle() { return circleSpecified; }
+        private void Resetcircle() { circleSpecified = false; }
+
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"x", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+        public float x
+        {
+            get { return _x ?? default(float); }
+            set { _x = value; }
+        }
+        [global::System.Xml.Serialization.XmlIgnore]
+        [global::System.ComponentModel.Browsable(false)]
+        public bool xSpecified
+        {
+            get { return _x != null; }
+            set
+            {
+                if (value == (_x == null))
+                    _x = value ? x : (float?)null;
+            }
+        }
+        private bool ShouldSerializex() { return xSpecified; }
+        private void Resetx() { xSpecified = false; }
+
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name = @"y", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+        public float y
+        {
+            get { return _y ?? default(float); }
+            set { _y = value; }
+        }
+        [global::System.Xml.Serialization.XmlIgnore]
+        [global::System.ComponentModel.Browsable(false)]
+        public bool ySpecified
+        {
+            get { return _y != null; }
+            set
+            {
+                if (value == (_y == null))
+                    _y = value ? y : (float?)null;
+            }
+        }
+        private bool ShouldSerializey() { return ySpecified; }
+        private void Resety() { ySpecified = false; }
+
+        [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name = @"circle_num", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int circle_num
+        {
+            get { return _circle_num ?? default(int); }
+            set { _circle_num = value; }
+        }
+        [global::System.Xml.Serialization.XmlIgnore]
+        [global::System.ComponentModel.Browsable(false)]
+        public bool circle_numSpecified
+        {
+            get { return _circle_num != null; }
+            set
+            {
+                if (value == (_circle_num == null))
+                    _circle_num = value ? circle_num : (int?)null;
+            }
+        }
+        private bool ShouldSerializecircle_num() { return circle_numSpecified; }
+        private void Resetcircle_num() { circle_numSpecified = false; }
+
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+}

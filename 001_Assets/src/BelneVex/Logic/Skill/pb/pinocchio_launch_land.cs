@@ -1,0 +1,117 @@
+namespace pb
+{
+    [global::ProtoBuf.ProtoContract(Name = @"PinocchioLaunchLandReq")]
+    [global::System.Serializable]
+    public class PinocchioLaunchLandReq : global::ProtoBuf.IExtensible
+    {
+        private int? _userid;
+        private int? _circle;
+        private float? _x;
+        private float? _y;
+        private string _skilluid;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"userid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int userid
+        {
+            get { return _userid ?? default(int); }
+            set { _userid = value; }
+        }
+        [global::System.Xml.Serialization.XmlIgnore]
+        [global::System.ComponentModel.Browsable(false)]
+        public bool useridSpecified
+        {
+            get { return _userid != null; }
+            set
+            {
+                if (value == (_userid == null))
+                    _userid = value ? userid : (int?)null;
+            }
+        }
+        private bool ShouldSerializeuserid() { return useridSpecified; }
+        private void Resetuserid() { useridSpecified = false; }
+
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"circle", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public int circle
+        {
+            get { return _circle ?? default(int); }
+            set { _circle = value; }
+        }
+        [global::System.Xml.Serialization.XmlIgnore]
+        [global::System.ComponentModel.Browsable(false)]
+        public bool circleSpecified
+        {
+            get { return _circle != null; }
+            set
+            {
+                if (value == (_circle == null))
+                    _circle = value ? circle : (int?)null;
+            }
+        }
+        private bool ShouldSerializecircle() { return circleSpecified; }
+        private void Resetcircle() { circleSpecified = false; }
+
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"x", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+        public float x
+        {
+            get { return _x ?? default(float); }
+            set { _x = value; }
+        }
+        [global::System.Xml.Serialization.XmlIgnore]
+        [global::System.ComponentModel.Browsable(false)]
+        public bool xSpecified
+        {
+            get { return _x != null; }
+            set
+            {
+                if (value == (_x == null))
+                    _x = value ? x : (float?)null;
+            }
+        }
+        private bool ShouldSerializex() { return xSpecified; }
+        private void Resetx() { xSpecified = false; }
+
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name = @"y", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+        public float y
+        {
+            get { return _y ?? default(float); }
+            set { _y = value; }
+        }
+        [global::System.Xml.Serialization.XmlIgnore]
+        [global::System.ComponentModel.Browsable(false)]
+        public bool ySpecified
+        {
+            get { return _y != null; }
+            set
+            {
+                if (value == (_y == null))
+                    _y = value ? y : (float?)null;
+            }
+        }
+        private bool ShouldSerializey() { return ySpecified; }
+        private void Resety() { ySpecified = false; }
+
+        [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name = @"skilluid", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string skilluid
+        {
+            get { return _skilluid ?? ""; }
+            set { _skilluid = value; }
+        }
+        [global::System.Xml.Serialization.XmlIgnore]
+        [global::System.ComponentModel.Browsable(false)]
+        public bool skilluidSpecified
+        {
+            get { return _skilluid != null; }
+            set
+            {
+                if (value == (_skilluid == null))
+                    _skilluid = value ? skilluid : (string)null;
+            }
+        }
+        private bool ShouldSerializeskilluid() { return skilluidSpecified; }
+        private void Resetskilluid() { skilluidSpecified = false; }
+
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+}

@@ -1,0 +1,46 @@
+using System;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using ProtoBuf;
+namespace pb
+{
+    [Serializable, ProtoContract(Name=@"GetSingleDailyTaskRewardRes")]
+    public partial class GetSingleDailyTaskRewardRes : IExtensible
+    {
+      private STATUSCODE? _status_code;
+      [ProtoMember(1, IsRequired = false, Name=@"status_code", DataFormat = DataFormat.TwosComplement)]
+      public STATUSCODE status_code
+      {
+        get { return _status_code ?? STATUSCODE.E_SUCCESS; }
+        set { _status_code = value; }
+      }
+      [global::System.Xml.Serialization.XmlIgnore]
+      [global::System.ComponentModel.Browsable(false)]
+      public bool status_codeSpecified
+      {
+        get { return _status_code != null; }
+        set { if (value == (_status_code == null)) _status_code = value ? this.status_code : (STATUSCODE?)null; }
+      }
+      private bool ShouldSerializestatus_code() { return status_codeSpecified; }
+      private void Resetstatus_code() { status_codeSpecified = false; }
+      
+      private int _gold;
+      [ProtoMember(2, IsRequired = true, Name=@"gold", DataFormat = DataFormat.TwosComplement)]
+      public int gold
+      {
+        get { return _gold; }
+        set { _gold = value; }
+      }
+      private int _token;
+      [ProtoMember(3, IsRequired = true, Name=@"token", DataFormat = DataFormat.TwosComplement)]
+      public int token
+      {
+        get { return _token; }
+        set { _token = value; }
+      }
+      private IExtension extensionObject;
+      IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+  
+}

@@ -1,0 +1,49 @@
+using System;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using ProtoBuf;
+namespace pb
+{
+    [Serializable, ProtoContract(Name=@"InviteDealReq")]
+    public partial class InviteDealReq : IExtensible
+    {
+      private int? _userid;
+      [ProtoMember(1, IsRequired = false, Name=@"userid", DataFormat = DataFormat.TwosComplement)]
+      public int userid
+      {
+        get { return _userid ?? default(int); }
+        set { _userid = value; }
+      }
+      [global::System.Xml.Serialization.XmlIgnore]
+      [global::System.ComponentModel.Browsable(false)]
+      public bool useridSpecified
+      {
+        get { return _userid != null; }
+        set { if (value == (_userid == null)) _userid = value ? this.userid : (int?)null; }
+      }
+      private bool ShouldSerializeuserid() { return useridSpecified; }
+      private void Resetuserid() { useridSpecified = false; }
+      
+      private bool? _agree;
+      [ProtoMember(2, IsRequired = false, Name=@"agree", DataFormat = DataFormat.Default)]
+      public bool agree
+      {
+        get { return _agree ?? default(bool); }
+        set { _agree = value; }
+      }
+      [global::System.Xml.Serialization.XmlIgnore]
+      [global::System.ComponentModel.Browsable(false)]
+      public bool agreeSpecified
+      {
+        get { return _agree != null; }
+        set { if (value == (_agree == null)) _agree = value ? this.agree : (bool?)null; }
+      }
+      private bool ShouldSerializeagree() { return agreeSpecified; }
+      private void Resetagree() { agreeSpecified = false; }
+      
+      private IExtension extensionObject;
+      IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+  
+}

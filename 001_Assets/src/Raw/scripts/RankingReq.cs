@@ -1,0 +1,14 @@
+using System;
+using ProtoBuf;
+
+namespace pb
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name="RankingReq")]
+	public class RankingReq : global::ProtoBuf.IExtensible
+	{
+		private global::ProtoBuf.IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing); }
+
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using Spine;
+
+namespace ObviVia
+{
+	public class LiuwaAnimation : AnimationController 
+	{
+        public string skillAnimName = null;
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace ObviVia
+{
+    public class BossMrKongPlayerController : MrKongPlayerController
+    {
+        public override void InitChallenge()
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace ObviVia
+{
+    public class BossQueenSnakePlayerController : QueenSnakePlayerController
+    {
+        public BossQueenSnakePlayerController() : base()
+        {}
+
+        public override void InitChallenge()
+        {}
+    }
+}

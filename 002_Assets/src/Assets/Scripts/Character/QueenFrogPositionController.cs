@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace ObviVia
+{
+    public class QueenFrogPositionController : PositionController
+    {
+        public QueenFrogPositionController() : base()
+        {}
+    }
+}

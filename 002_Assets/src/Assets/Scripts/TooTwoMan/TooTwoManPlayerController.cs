@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace ObviVia
+{
+	public class TooTwoManPlayerController : PlayerController
+	{
+	
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace ObviVia
+{
+	public class WukongCharacterProp
+	{
+		public	float tripleUpwardSpeed;
+		public int characterDogProp;
+		public int imageDogProp;
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+namespace ObviVia
+{
+public class BubbleNOTargetEvent : MonoBehaviour {
+
+    private ItemBubbleController _bubbleController;
+    private void Start()
+    {
+        _bubbleController = transform.parent.GetComponent<ItemBubbleController>();
+    }
+    public void ResetBubble()
+    {
+        _bubbleController.ResetBubble();
+    }
+}
+}

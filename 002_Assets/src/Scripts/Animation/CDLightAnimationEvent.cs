@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace ObviVia
+{
+public class CDLightAnimationEvent : MonoBehaviour {
+
+	public void CDLightAnimationEnd()
+	{
+		gameObject.SetActive(false);
+	}
+}
+}

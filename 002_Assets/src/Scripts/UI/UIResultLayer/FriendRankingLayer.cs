@@ -1,0 +1,51 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace ObviVia
+{
+    public class FriendRankingLayer : MonoBehaviour
+    {
+        public GameObject prepareLayer;
+        public GameObject objRankItem;
+        public GameObject scrollGrid;
+        public GameObject scroll;
+
+        public void areaRankPress()
+        {
+            prepareLayer.GetComponent<PrepareLayer>().changeAreaRank();
+        }
+
+        public void setupWithRank(ValueMap rankDesc)
+        {
+            while (scrollGrid.transform.childCount != 0)
+            {
+                DestroyImmediate(scrollGrid.transform.GetChild(0).gameObject);
+            }
+            PVEMode mode = (PVEMode)MonoSingleton<PVEManager>.getInstance().getCurrentStageMode();
+            ValueVector rankVec = rankDesc["record"].AsValueVector();
+            for (int i = 0; i < rankVec.Count; i++)
+            {
+                GameObject itemObj = GameObject.Instantiate(objRankItem);
+                itemObj.name = "Item" + i.ToString();
+                itemObj.transform.SetParent(scrollGrid.transform, false);
+                itemObj.GetComponent<PVERankItem>().setupWithRank(i, rankVec[i].AsValueMap(), mode);
+            }
+
+            float cellWidth = scrollGrid.GetComponent<GridLayoutGroup>().cellSize.x;
+            float cellHeight = scrollGrid.GetComponent<GridLayoutGroup>().cellSize.y;
+            float ySpace = scrollGrid.GetComponent<GridLayoutGroup>().spacing.y;
+            Vector2 contentSize = new Vector2(cellWidth, (rankVec.Count - 1) * ySpace + rankVec.Count * cellHeight);
+            scrollGrid.GetComponent<RectTransform>().sizeDelta = contentSize;
+            // rearrange content position
+            Vector2 scrollSize = scroll.GetComponent<RectTransform>().sizeDelta;
+            Vector3 scrollGridPosition = scrollGrid.GetComponent<RectTransform>().localPosition;
+            scrollGridPosition.y = (scrollSize.y - contentSize.y) * 0.5f;
+            if (scrollGridPosition.y > 0)
+            {
+                scrollGridPosition.y = 0;
+                scrollGrid.GetComponent<RectTransform>().sizeDelta = scrollSize;
+            }
+            scrollGrid.GetComponent<RectTransform>().localPosition = scrollGridPosition;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace GoogleMobileAds.Api
+{
+	public enum AdPosition
+	{
+		Top,
+		Bottom,
+		TopLeft,
+		TopRight,
+		BottomLeft,
+		BottomRight
+	}
+}

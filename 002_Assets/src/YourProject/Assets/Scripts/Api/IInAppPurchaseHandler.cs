@@ -1,0 +1,14 @@
+namespace GoogleMobileAds.Api
+{
+	public interface IInAppPurchaseHandler
+	{
+		string AndroidPublicKey
+		{
+			get;
+		}
+
+		void OnInAppPurchaseFinished(IInAppPurchaseResult result);
+
+		bool IsValidPurchase(string sku);
+	}
+}

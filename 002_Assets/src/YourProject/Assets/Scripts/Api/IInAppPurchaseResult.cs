@@ -1,0 +1,12 @@
+namespace GoogleMobileAds.Api
+{
+	public interface IInAppPurchaseResult
+	{
+		string ProductId
+		{
+			get;
+		}
+
+		void FinishPurchase();
+	}
+}

@@ -1,0 +1,35 @@
+namespace ObviVia
+{
+	public enum CharacterState
+	{
+		IDLE,
+		RUN,
+		BEGIN,
+		UP,
+		DOWN,
+		LAND,
+		SKILL,
+		HIT_ON_GROUND,
+		HIT_IN_AIR,
+		GET_UP,
+		JUMP_UP,
+		LAY_DOWN,
+		FALL_DOWN,
+		FALL_TO_LAY,
+		FLY_AWAY,
+		CATCH_SWORD,
+		BURN,
+		P_KILL,
+		FROG_BACK,
+		FIRE_FEAR,
+		RAIN_SPEED_DOWN,
+		TALK,
+		JINDOUCLOUD_IDLE,
+		JINDOUCLOUD_FLY,
+		HORSE_HIT,
+		STUMBLE,
+		SLAP,
+		ROLL,
+		ROCKETFIST
+	}
+}

@@ -1,0 +1,9 @@
+namespace ObviVia
+{
+	public enum DogType
+	{
+		NULL,
+		CHARACTERDOG,
+		GRAPHICDOG
+	}
+}

@@ -1,0 +1,26 @@
+namespace ObviVia
+{
+	public enum ItemType
+	{
+		NULL = -1,
+		DART,
+		EXTRA_DART,
+		UFO,
+		SHIELD,
+		PERFECT_SHIELD,
+		DOG,
+		DIALOGBOX,
+		RICECOOK,
+		SALT,
+		CLOUD,
+		JINDOUCLOUD,
+		FLYINGSHOE,
+		TRAP,
+		FREEZETRAP,
+		FLAMETRAP,
+		TOOTWOMANCARD,
+		TOOTWOMANHORSE,
+		TOOTWOMANRENAME,
+		ItemTypeCount
+	}
+}

@@ -1,0 +1,10 @@
+namespace ObviVia
+{
+	public enum IxleLiaClientType
+	{
+		IOS = 1,
+		Android,
+		WP,
+		Other
+	}
+}

@@ -1,0 +1,13 @@
+namespace ObviVia
+{
+	public enum LayerPVPEnum
+	{
+		INVALID_LAYER_ID = -1,
+		LAYER_CHOOSE_ROLE = 1,
+		LAYER_ACTIVITY,
+		LAYER_DAILY_TASK,
+		LAYER_SHOP,
+		LAYER_SINGLE_MODE,
+		LAYER_ADVERTISE
+	}
+}

@@ -1,0 +1,11 @@
+namespace ObviVia
+{
+	public enum SFXType
+	{
+		Character,
+		Item,
+		Scene,
+		UI,
+		BGM
+	}
+}

@@ -1,0 +1,12 @@
+namespace ObviVia
+{
+	public enum SkillClass
+	{
+		SKILL_CLASS_STATIC,
+		SKILL_CLASS_CONDITION,
+		SKILL_CLASS_ITEM,
+		SKILL_CLASS_POWER,
+		SKILL_CLASS_GOLD,
+		SKILL_CLASS_USE_ITEM
+	}
+}

@@ -1,0 +1,14 @@
+namespace ObviVia
+{
+	public enum UISoundButton
+	{
+		UI_CLICK_NORMAL,
+		UI_CLICK_OK,
+		UI_CLICK_CANCEL,
+		UI_CLICK_AWARD,
+		UI_CLICK_UPGRADE,
+		UI_PAGE_MOVE,
+		UI_PLAYER_LEVELUP,
+		UI_ACHIEVEMENT
+	}
+}

@@ -1,0 +1,9 @@
+namespace ObviVia
+{
+	public enum WaitConnectState
+	{
+		ConnectStart,
+		ConnectingSocket,
+		Logining
+	}
+}

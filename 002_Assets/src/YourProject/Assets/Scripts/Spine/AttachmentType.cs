@@ -1,0 +1,10 @@
+namespace Spine
+{
+	public enum AttachmentType
+	{
+		region,
+		boundingbox,
+		mesh,
+		skinnedmesh
+	}
+}
