@@ -184,4 +184,30 @@ namespace pb {
         [global::ProtoBuf.ProtoEnum(Name = "USE_QueenSnake_GetTopThree", Value = 329)]
         USE_QueenSnake_GetTopThree = 329
     }
+
+    [global::ProtoBuf.ProtoContract(Name = @"PLATFORM")]
+    public enum PLATFORM {
+        [global::ProtoBuf.ProtoEnum(Name = "IOS", Value = 1)]
+        IOS = 1,
+        [global::ProtoBuf.ProtoEnum(Name = "PLATFORM_ID_BAIDU", Value = 2)]
+        PLATFORM_ID_BAIDU = 2
+    }
+
+    [global::ProtoBuf.ProtoContract(Name = @"ERATING_PLATFORM")]
+    public enum ERATING_PLATFORM {
+        [global::ProtoBuf.ProtoEnum(Name = "PLATFORM_TYEP_91", Value = 1)]
+        PLATFORM_TYEP_91 = 1
+    }
+
+    [global::ProtoBuf.ProtoContract(Name = @"MAIL_TYPE")]
+    public enum MAIL_TYPE {
+        [global::ProtoBuf.ProtoEnum(Name = "CHAT_MAIL", Value = 1)]
+        CHAT_MAIL = 1,
+        [global::ProtoBuf.ProtoEnum(Name = "MAIL_TYPE_SYSTEM", Value = 2)]
+        MAIL_TYPE_SYSTEM = 2,
+        [global::ProtoBuf.ProtoEnum(Name = "MAIL_TYPE_REDPACKAGE", Value = 3)]
+        MAIL_TYPE_REDPACKAGE = 3,
+        [global::ProtoBuf.ProtoEnum(Name = "MAIL_TYPE_USER", Value = 4)]
+        MAIL_TYPE_USER = 4
+    }
 }
