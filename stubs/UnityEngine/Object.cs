@@ -1,0 +1,102 @@
+// Stand-in for Unity's UnityEngine.Object: the base of every engine object, with Unity's "destroyed equals null" rule,
+// Instantiate (a clone of the object, its children and its components' fields) and Destroy at the end of the frame.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        static int s_nextId;
+        readonly int m_id = ++s_nextId;
+        string m_name;
+        internal bool m_destroyed;
+
+        public virtual string name { get { return m_name; } set { m_name = value; } }
+        public int GetInstanceID() { return m_id; }
+        public override string ToString() { return name + " (" + GetType().Name + ")"; }
+        public override int GetHashCode() { return m_id; }
+        public override bool Equals(object other) { return other is Object o ? this == o : other == null && !IsAlive(this); }
+
+        static bool IsAlive(Object o) { return !ReferenceEquals(o, null) && !o.m_destroyed; }
+        public static implicit operator bool(Object o) { return IsAlive(o); }
+        public static bool operator ==(Object a, Object b)
+        {
+            if (ReferenceEquals(a, b)) return true;
+            if (ReferenceEquals(b, null)) return !IsAlive(a);
+            if (ReferenceEquals(a, null)) return !IsAlive(b);
+            return false;
+        }
+        public static bool operator !=(Object a, Object b) { return !(a == b); }
+
+        public static Object Instantiate(Object original) { return Clone(original, null); }
+        public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent); }
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        {
+            Object copy = Clone(original, null);
+            Transform t = (copy as GameObject)?.transform ?? (copy as Component)?.transform;
+            if (t != null) { t.position = position; t.rotation = rotation; }
+            return copy;
+        }
+        public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null); }
+        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent); }
+
+        static Object Clone(Object original, Transform parent)
+        {
+            if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
+            GameObject source = original as GameObject ?? (original as Component)?.gameObject;
+            if (source == null) { Object copy = (Object)original.MemberwiseClone(); copy.m_name = original.name + "(Clone)"; return copy; }
+            var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
+            GameObject clone = source.CloneTree(map);
+            clone.name = source.name + "(Clone)";
+            foreach (var pair in map)
+                if (pair.Value is Component c) CopyFields((Component)pair.Key, c, map);
+            if (parent != null) clone.transform.SetParent(parent, false);
+            clone.Live();
+            return original is Component ? (Object)map[original] : clone;
+        }
+
+        static void CopyFields(Component from, Component to, Dictionary<object, object> map)
+        {
+            for (Type t = from.GetType(); t != typeof(Component) && t != null; t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    object v = f.GetValue(from);
+                    if (v != null && map.TryGetValue(v, out object mapped)) v = mapped;
+                    f.SetValue(to, v);
+                }
+        }
+
+        public static void Destroy(Object obj) { Destroy(obj, 0f); }
+        public static void Destroy(Object obj, float t)
+        {
+            if (ReferenceEquals(obj, null)) return;
+            if (t <= 0f) EngineLoop.DestroyAtEndOfFrame(obj);
+            else EngineLoop.Schedule(t, () => EngineLoop.DestroyAtEndOfFrame(obj));
+        }
+        public static void DestroyImmediate(Object obj) { if (!ReferenceEquals(obj, null)) EngineLoop.DestroyNow(obj); }
+        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { DestroyImmediate(obj); }
+        public static void DontDestroyOnLoad(Object target)
+        {
+            GameObject go = target as GameObject ?? (target as Component)?.gameObject;
+            if (go != null) go.transform.root.gameObject.m_dontDestroyOnLoad = true;
+        }
+
+        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
+        public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
+        public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
+        public static Object[] FindObjectsOfType(Type type)
+        {
+            var found = new List<Object>();
+            foreach (GameObject go in EngineLoop.SceneObjects())
+            {
+                if (!go.activeInHierarchy) continue;
+                if (type.IsInstanceOfType(go)) found.Add(go);
+                found.AddRange(go.m_components.Where(type.IsInstanceOfType));
+            }
+            return found.ToArray();
+        }
+    }
+}
