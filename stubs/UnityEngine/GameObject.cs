@@ -128,7 +128,7 @@ namespace UnityEngine
             foreach (Component c in m_components)
             {
                 if (c is Transform || c.m_destroyed) continue;
-                var cc = (Component)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(c.GetType());
+                var cc = (Component)Activator.CreateInstance(c.GetType(), true);
                 copy.Attach(cc);
                 map[c] = cc;
             }

@@ -60,7 +60,9 @@ namespace UnityEngine
 
         static void CopyFields(Component from, Component to, Dictionary<object, object> map)
         {
-            for (Type t = from.GetType(); t != typeof(Component) && t != null; t = t.BaseType)
+            // the script's own fields; the engine's flags (awoken, started) stay those of a new component
+            if (from is MonoBehaviour) ((Behaviour)to).enabled = ((Behaviour)from).enabled;
+            for (Type t = from.GetType(); t != typeof(Component) && t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     object v = f.GetValue(from);

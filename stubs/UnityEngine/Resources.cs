@@ -50,6 +50,12 @@ namespace UnityEngine
             if (file != null && (type == null || type == typeof(TextAsset)))
                 return new TextAsset { name = name, text = File.ReadAllText(file), bytes = File.ReadAllBytes(file) };
             if (type == typeof(TextAsset)) return null;
+            return Placeholder(name, type);
+        }
+
+        // A blank asset named name: a prefab carrying the game's script of that name, or an empty asset of the type
+        internal static Object Placeholder(string name, Type type)
+        {
             if (type == null || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 var prefab = new GameObject(name, false);

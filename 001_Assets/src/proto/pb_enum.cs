@@ -210,4 +210,24 @@ namespace pb {
         [global::ProtoBuf.ProtoEnum(Name = "MAIL_TYPE_USER", Value = 4)]
         MAIL_TYPE_USER = 4
     }
+
+    [global::ProtoBuf.ProtoContract(Name = @"CHALLENGE_STAR_LEVEL")]
+    public enum CHALLENGE_STAR_LEVEL {
+        [global::ProtoBuf.ProtoEnum(Name = "CHALLENGE_STAR_LEVEL_RETIRED_COMMANDER", Value = 3)]
+        CHALLENGE_STAR_LEVEL_RETIRED_COMMANDER = 3
+    }
+
+    [global::ProtoBuf.ProtoContract(Name = @"CAREERSTAR")]
+    public enum CAREERSTAR {
+        [global::ProtoBuf.ProtoEnum(Name = "CAREER_STAR_HIGH_DESIGN", Value = 4)]
+        CAREER_STAR_HIGH_DESIGN = 4
+    }
+
+    [global::ProtoBuf.ProtoContract(Name = @"TUTORIAL_STEP")]
+    public enum TUTORIAL_STEP {
+        [global::ProtoBuf.ProtoEnum(Name = "TUTORIAL_STEP_USER_FACE", Value = 0)]
+        TUTORIAL_STEP_USER_FACE = 0,
+        [global::ProtoBuf.ProtoEnum(Name = "TUTORIAL_STEP_ENTRY_HOME", Value = 8)]
+        TUTORIAL_STEP_ENTRY_HOME = 8
+    }
 }

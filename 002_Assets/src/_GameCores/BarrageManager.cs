@@ -61,18 +61,18 @@ namespace ObviVia
 
 		void Update ()
 		{
-			if(Global.g_NetManager ().newMessage(pb.PROTOCOL.ASK_BARRAGE_LIST)){
-				ValueMap valuemap = Global.g_NetManager ().receiveMessage (pb.PROTOCOL.ASK_BARRAGE_LIST);
+			if(Global.g_NetManager ().newMessage(pb.PROTOCOL.CMD_GET_BARRAGE_LIST)){
+				ValueMap valuemap = Global.g_NetManager ().receiveMessage (pb.PROTOCOL.CMD_GET_BARRAGE_LIST);
 				ValueVector barrage_list = valuemap["barrage_list"].AsValueVector();
 				foreach(Value val in barrage_list){
 					BarrageListRequestFromServer.Add(val.AsValueMap());
 				}
 			}
 
-			if(Global.g_NetManager().newMessage(pb.PROTOCOL.RED_BONUS)){
+			if(Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_GET_RED_BONUS_LIST)){
 				if("UIScene" != EmptyScene.NextGameSceneName)
 				{
-					ValueMap valuemap = Global.g_NetManager ().receiveMessage (pb.PROTOCOL.RED_BONUS);
+					ValueMap valuemap = Global.g_NetManager ().receiveMessage (pb.PROTOCOL.CMD_GET_RED_BONUS_LIST);
 					ValueVector barrage_list = valuemap["red_bonus_list"].AsValueVector();
 					Global.g_GameLayer().MaxBonusCount -= barrage_list.Count;
 					foreach(Value val in barrage_list){
@@ -81,7 +81,7 @@ namespace ObviVia
 				}
 				else
 				{
-					ValueMap valuemap = Global.g_NetManager ().receiveMessage (pb.PROTOCOL.RED_BONUS);
+					ValueMap valuemap = Global.g_NetManager ().receiveMessage (pb.PROTOCOL.CMD_GET_RED_BONUS_LIST);
 					ValueVector list = valuemap["red_bonus_list"].AsValueVector();
 					foreach(Value val in list){
 						_redBonusListRequestFromServerForUIScene.Add(val.AsValueMap());
@@ -94,14 +94,14 @@ namespace ObviVia
 
 		protected void RequsetBarrageListFromServer()
 		{
-			Global.g_NetManager ().sendMessage (pb.PROTOCOL.ASK_BARRAGE_LIST,null);
+			Global.g_NetManager ().sendMessage (pb.PROTOCOL.CMD_GET_BARRAGE_LIST,null);
 		}
 
 		public void RequestBonusListFromServer(int bonusCount)
 		{
 			ValueMap para_map = new ValueMap();
 			para_map ["num"] = new Value (bonusCount);
-			Global.g_NetManager ().sendMessage (pb.PROTOCOL.RED_BONUS,para_map);
+			Global.g_NetManager ().sendMessage (pb.PROTOCOL.CMD_GET_RED_BONUS_LIST,para_map);
 		}
 
 		public void RequestBonusListFromServerInUIScene(int bonusCount)
@@ -109,7 +109,7 @@ namespace ObviVia
 			ValueMap para_map = new ValueMap();
 			para_map ["num"] = new Value (bonusCount);
 			para_map["is_run"] = new Value(false);
-			Global.g_NetManager ().sendMessage (pb.PROTOCOL.RED_BONUS,para_map);
+			Global.g_NetManager ().sendMessage (pb.PROTOCOL.CMD_GET_RED_BONUS_LIST,para_map);
 		}
 
 		public List<ValueMap> GetRedBonusBrragesUISceneFromList(int number)

@@ -119,7 +119,7 @@ namespace ObviVia
 		// Use this for initialization
 		void Start ()
 		{
-			Singleton<NetManager>.getInstance ().sendMessage (pb.PROTOCOL.S_C_DAILY_STATUS, null);
+			Singleton<NetManager>.getInstance ().sendMessage (pb.PROTOCOL.CMD_DAILY_TASK_LIST, null);
 		}
 		
 		// Update is called once per frame
@@ -166,21 +166,21 @@ namespace ObviVia
             }
 
 
-            if (Global.g_NetManager().newMessage(pb.PROTOCOL.S_C_DAILY_STATUS))
+            if (Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_DAILY_TASK_LIST))
             {
-                ValueMap guideResult = Global.g_NetManager().receiveMessage(pb.PROTOCOL.S_C_DAILY_STATUS);
+                ValueMap guideResult = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_DAILY_TASK_LIST);
                 Global.g_PlayerManager().PlayerDailyState = guideResult["task_list"].AsValueVector();
                 InitItem();
             }
 			
-			else if (Global.g_NetManager ().newMessage (pb.PROTOCOL.S_C_DAILY_REWARD)) {
+			else if (Global.g_NetManager ().newMessage (pb.PROTOCOL.CMD_GET_DAILY_TASK_REWARD)) {
                 IsSendingMsg = false;
 				
-				ValueMap rewardResult = Singleton<NetManager>.getInstance ().receiveMessage (pb.PROTOCOL.S_C_DAILY_REWARD);
+				ValueMap rewardResult = Singleton<NetManager>.getInstance ().receiveMessage (pb.PROTOCOL.CMD_GET_DAILY_TASK_REWARD);
 
                 if (Global.g_PlayerManager().PlayerInfoList["gold"].AsInt() == rewardResult["gold"].AsInt() && Global.g_PlayerManager().PlayerInfoList["token"].AsInt() == rewardResult["token"].AsInt())
                 {
-                    Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.S_C_DAILY_STATUS, null);
+                    Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_DAILY_TASK_LIST, null);
                 }
                 else
                 {
@@ -217,11 +217,11 @@ namespace ObviVia
                 }
 			}
 
-            else if (Global.g_NetManager().newMessage(pb.PROTOCOL.S_C_DAILY_REWARD_ONE))
+            else if (Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_GET_SINGLE_DAILY_TASK_REWARD))
             {
                 IsSendingMsg = false;
 
-                ValueMap rewardResult = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.S_C_DAILY_REWARD_ONE);
+                ValueMap rewardResult = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.CMD_GET_SINGLE_DAILY_TASK_REWARD);
 
                 Global.g_PlayerManager().PlayerInfoList["gold"] = new Value(rewardResult["gold"].AsInt());
 
@@ -434,7 +434,7 @@ namespace ObviVia
             }
 
             ValueMap dataMap = new ValueMap();
-            Global.g_NetManager().sendMessage(pb.PROTOCOL.S_C_DAILY_REWARD, dataMap);
+            Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_GET_DAILY_TASK_REWARD, dataMap);
             IsSendingMsg = true;
         }
 		

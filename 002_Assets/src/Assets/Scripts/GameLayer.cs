@@ -991,7 +991,7 @@ namespace ObviVia
             {
                 ValueMap map = new ValueMap();
                 map["red_bonus_list"] = new Value(_redBonusUIDList);
-                Global.g_NetManager().sendMessage(pb.PROTOCOL.C2G_RED_BONUS_REC, map);
+                Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_COLLECT_RED_BONUS, map);
                 _redBonusUIDList.Clear();
             }
         }
@@ -1344,7 +1344,7 @@ namespace ObviVia
 
                     ItemNataAttackScript.UserID = useItemObject.PlayerCtl.UserID;
 
-                    ItemNataAttackScript.LayDownTime = ((NaTaCharacter)useItemObject).getNataSlapTime();
+                    ItemNataAttackScript.LayDownTime = ((NaTaNewCharacter)useItemObject).getNataSlapTime();
                     ItemNataAttackScript.Active();
 
                     break;
@@ -1536,8 +1536,8 @@ namespace ObviVia
             MonoSingleton<BarrageManager>.Instance.RemoveSaltFromList();
 
             // 发送退出游戏消息
-            Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.C2G_SecondExit, null);
-            Global.g_NetManager().sendMessage(pb.PROTOCOL.C2G_SecondExit, null);
+            Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_EXIT_RUN, null);
+            Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_EXIT_RUN, null);
             Global.g_PlayerManager().LoadingUIObject.SetActive(true);
             UIScene.LoadUIScene();
         }

@@ -105,7 +105,7 @@ namespace ObviVia
 			ValueMap values = new ValueMap();
 			values["id"] = new Value(IDSendToServer);
 			
-			Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.PROTOCOL_READITEMINFO,values);
+			Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.CMD_VIEW_DEMO,values);
 			
 			
 		

@@ -278,10 +278,10 @@ namespace ObviVia
 			
 			//GAME load完成送出ready信息
 
-				if(Global.g_NetManager().newMessage(PROTOCOL.NTF_BEGINCOUNTDOWN)){
+				if(Global.g_NetManager().newMessage(PROTOCOL.NOTIFY_READY_GO)){
 					
 					
-					Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.NTF_BEGINCOUNTDOWN);
+					Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.NOTIFY_READY_GO);
 					
 					Global.g_GameLayer().LoadingEnd();
 					
@@ -291,14 +291,14 @@ namespace ObviVia
 					
 				}
 				else if(this.loadingTime >= 20){
-					Global.g_NetManager().sendMessage(PROTOCOL.READY,null);
+					Global.g_NetManager().sendMessage(PROTOCOL.CMD_WAIT_TIMEOUT,null);
 					this.loadingTime = 0;	
 				}
 
 		}
 		
 		public void LoadingOver(){
-			Global.g_NetManager().sendMessage(PROTOCOL.ACTIVATE,null);
+			Global.g_NetManager().sendMessage(PROTOCOL.CMD_LOADING_OK,null);
 		}
 	}
 }

@@ -232,20 +232,20 @@ namespace ObviVia
                 {
                     ValueMap vm = new ValueMap();
                     vm["ver"] = new Value(Global.GameVersion);
-                    Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.PROTOCOL_GET_GAME_ZONE_LIST_REQUEST, vm);
+                    Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_GATE_GAME_ZONE_LIST, vm);
                     _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_GAME_ZONE_LIST;
                 }
             }
             else if(_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_GAME_ZONE_LIST)
             {
-                if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.PROTOCOL_GET_GAME_ZONE_LIST_RESPONSE))
+                if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.CMD_GATE_GAME_ZONE_LIST))
                 {
                     Global.g_NetManager().ClearZoneInfos();
-                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.PROTOCOL_GET_GAME_ZONE_LIST_RESPONSE);
+                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.CMD_GATE_GAME_ZONE_LIST);
                     ValueVector zoneList = vm["game_zone"].AsValueVector();
                     string zoneNumber = string.Empty;
                     string zoneName = string.Empty;
-                    pb.SERVER_STATUS status = pb.SERVER_STATUS.SERVER_STATUS_MAX;
+                    pb.SERVER_STATUS status = pb.SERVER_STATUS.STOP;
                     string ip = string.Empty;
                     int port = 0;
                     string serverId = string.Empty;
@@ -333,9 +333,9 @@ namespace ObviVia
             }
             else if(_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_BACK_DOOR)
             {
-                if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.PROTOCOL_MATCH_PASSWORD_RESPONSE))
+                if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.CMD_GATE_CHECK_BACK_DOOR_PASS_WORD))
                 {
-                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.PROTOCOL_MATCH_PASSWORD_RESPONSE);
+                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.CMD_GATE_CHECK_BACK_DOOR_PASS_WORD);
                     bool success = vm["ok"].AsBool();
                     if(success) {
                         Singleton<ClientSocket>.getInstance().CloseSocket();
@@ -398,9 +398,9 @@ namespace ObviVia
                     // e-rating checking is not needed on desktop platforms.
                     _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_LOAD_LOCAL_ACCOUNT;
                 }
-                if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.PROTOCOL_CHECK_ALIN_GAME_ACCOUNT_RESPONSE))
+                if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.CMD_ERATING_CHECK))
                 {
-                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.PROTOCOL_CHECK_ALIN_GAME_ACCOUNT_RESPONSE);
+                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.CMD_ERATING_CHECK);
                     int eRatingResult = vm["erating_code"].AsInt();
                     IxleLiaManager.Instance.EratingID = vm["erating_id"].AsInt();
                     IxleLiaManager.Instance.EratingAccount = vm["erating_account"].AsString();
@@ -464,9 +464,9 @@ namespace ObviVia
                         ValueMap vm = new ValueMap();
                         vm["userid"] = new Value(Singleton<LocalDataManager>.getInstance().gameData.userID);
                         vm["password"] = new Value(Singleton<LocalDataManager>.getInstance().gameData.password);
-                        vm["client_type"] = new Value((int)pb.CLIENT_TYPE.CLIENT_TYPE_ANDROID);
+                        vm["client_type"] = new Value((int)IxleLiaClientType.Android);
                         vm["machine_code"] = new Value(NetManager.GetPhysicalAddress());
-                        Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.PROTOCOL_LOGIN_REQUEST, vm);
+                        Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_LOGIN, vm);
                         _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_LOGIN;
                     }
                     else
@@ -489,18 +489,18 @@ namespace ObviVia
                     vm["erating_account"] = new Value(IxleLiaManager.Instance.EratingAccount);
                     vm["erating_platform"] = new Value((object)IxleLiaManager.Instance.EratingPlatform);
                     Debug.Log("Send NickName = "  + _nickName + "   check erating = " + mNeedCheckErating);
-                    Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.PROTOCOL_REGIST_REQUEST, vm);
+                    Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_REGISTER, vm);
                     _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_REGISTER;
                 }
             }
             else if(_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_REGISTER)
             {
-                if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.PROTOCOL_REGIST_RESPOND))
+                if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.CMD_REGISTER))
                 {
-                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.PROTOCOL_REGIST_RESPOND);
+                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.CMD_REGISTER);
                     pb.STATUSCODE statusCode = (pb.STATUSCODE)vm["status_code"].AsInt();
                     int eRatingResult = vm["erating_code"].AsInt();
-                    if(statusCode == pb.STATUSCODE.STATUSCODE_REGIST_NICKNAME_PROHIBITED_WORD)
+                    if(statusCode == pb.STATUSCODE.E_NICKNAME_REPEATED)
                     {
                         LogingLayer.Instance.NickNameInvaild();
                         _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_NICKNAME;
@@ -515,26 +515,26 @@ namespace ObviVia
                         ValueMap loginVm = new ValueMap();
                         loginVm["userid"] = new Value(Singleton<LocalDataManager>.getInstance().gameData.userID);
                         loginVm["password"] = new Value(Singleton<LocalDataManager>.getInstance().gameData.password);
-                        loginVm["client_type"] = new Value((int)pb.CLIENT_TYPE.CLIENT_TYPE_ANDROID);
+                        loginVm["client_type"] = new Value((int)IxleLiaClientType.Android);
                         loginVm["machine_code"] = new Value(NetManager.GetPhysicalAddress());
-                        Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.PROTOCOL_LOGIN_REQUEST, loginVm);
+                        Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_LOGIN, loginVm);
                         _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_LOGIN;
                     }
                 }
             }
             else if(_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_LOGIN)
             {
-                if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.PROTOCOL_LOGIN_RESPOND))
+                if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.CMD_LOGIN))
                 {
                     Global.g_NetManager().ResetLastHeartResponseTime();
-                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.PROTOCOL_LOGIN_RESPOND);
+                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.CMD_LOGIN);
                     pb.STATUSCODE result = (pb.STATUSCODE)vm["status_code"].AsInt();
                     Debug.Log(result.ToString());
-                    if(result == pb.STATUSCODE.STATUSCODE_ERROR_USERNAME_PASSWORD)
+                    if(result == pb.STATUSCODE.E_ACCOUNT_ERROR)
                     {
                         LoginDialog.ShowLoginDialog("账号或密码不正确\n请重新登录", true);
                     }
-                    else if(result == pb.STATUSCODE.STATUSCODE_ACCOUNT_ABNORMAL)
+                    else if(result == pb.STATUSCODE.E_RORBID_LOGIN)
                     {
                         LoginDialog.ShowLoginDialog("账号异常\n请联系客服人员协助解决", true);
                     }
@@ -542,16 +542,16 @@ namespace ObviVia
                     {
                         Singleton<PlayerManager>.getInstance().IsPveMode = Global.g_LocalDataManager().gameData.isPVEMode;
 
-                        Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_GET_TUTORIAL_STEP_LIST_REQUEST, null);
+                        Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_TUTORIAL_STEP_LIST, null);
                         _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_TUTORIALSTEPLIST;
                     }
                 }
             }
             else if(_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_TUTORIALSTEPLIST)
             {
-                if(Global.g_NetManager().newMessage(pb.PROTOCOL.PROTOCOL_GET_TUTORIAL_STEP_LIST_RESPONSE))
+                if(Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_TUTORIAL_STEP_LIST))
                 {
-                    ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.PROTOCOL_GET_TUTORIAL_STEP_LIST_RESPONSE);
+                    ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_TUTORIAL_STEP_LIST);
                     ValueVector stepIDList = vm["step"].AsValueVector();
                     List<int> stepIDs = new List<int>();
                     foreach(Value stepInfo in stepIDList)
@@ -573,25 +573,25 @@ namespace ObviVia
                 ValueMap request = new ValueMap();
                 request["platform"] = new Value(pb.PLATFORM.PLATFORM_ID_BAIDU);
                 request["platform"] = new Value(pb.PLATFORM.PLATFORM_ID_BAIDU);
-                Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.PROTOCOL_ISPLATFORM_INVITED_REQUEST, request); // check if invite is available
-                Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.PROTOCOL_GET_SERVER_DATETIME_REQUEST, null);
+                Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_PLATFORM, request); // check if invite is available
+                Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_SERVER_TIME, null);
                 _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_SERVERTIME;
             }
             else if(_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_SERVERTIME)
             {
-                if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.PROTOCOL_GET_SERVER_DATETIME_RESPONSE))
+                if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.CMD_SERVER_TIME))
                 {
-                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.PROTOCOL_GET_SERVER_DATETIME_RESPONSE);
+                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.CMD_SERVER_TIME);
                     Singleton<NetManager>.getInstance().serverTime = vm["time"].AsInt();
-                    Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_GET_PLAYER_CHALLENGE_LIST_REQUEST, null);
+                    Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_CHALLENGE_LIST, null);
                     _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_CHALLENGE;
                 }
             }
             else if(_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_CHALLENGE)
             {
-                if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.PROTOCOL_GET_PLAYER_CHALLENGE_LIST_RESPONSE))
+                if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.CMD_CHALLENGE_LIST))
                 {
-                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.PROTOCOL_GET_PLAYER_CHALLENGE_LIST_RESPONSE);
+                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.CMD_CHALLENGE_LIST);
                     Global.g_PlayerManager().PlayerChallengeState = vm["challenge_list"].AsValueVector();
                     ValueVector notifyChallengeList = new ValueVector();
                     ValueVector challengeInfoList = Singleton<DataManager>.getInstance().GetChallengeInfo();
@@ -628,15 +628,15 @@ namespace ObviVia
                         }
                     }
                     Singleton<PlayerManager>.getInstance().PlayerChallengeNotify = notifyChallengeList;
-                    Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_GET_CAREER_LIST_REQUEST, null);
+                    Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_CAREER_LIST, null);
                     _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_CAREER;
                 }
             }
             else if(_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_CAREER)
             {
-                if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.PROTOCOL_GET_CAREER_LIST_RESPONSE))
+                if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.CMD_CAREER_LIST))
                 {
-                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.PROTOCOL_GET_CAREER_LIST_RESPONSE);  
+                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.CMD_CAREER_LIST);  
                     ValueVector careerDataList = vm["career_list"].AsValueVector();
                     Global.g_PlayerManager().PlayerCareerState = careerDataList;
                     ValueVector notifyCareerList = new ValueVector();
@@ -665,15 +665,15 @@ namespace ObviVia
                         }
                     }
                     Singleton<PlayerManager>.getInstance().PlayerCareerNotify = notifyCareerList;
-                    Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_GET_DAILY_TASK_REQUEST, null);
+                    Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_DAILY_TASK_LIST, null);
                     _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_DAILY;
                 }
             }
             else if(_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_DAILY)
             {
-                if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.PROTOCOL_GET_DAILY_TASK_RESPOND))
+                if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.CMD_DAILY_TASK_LIST))
                 { 
-                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.PROTOCOL_GET_DAILY_TASK_RESPOND);
+                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.CMD_DAILY_TASK_LIST);
                     ValueVector dailyTaskList = vm["task_list"].AsValueVector();
                     Global.g_PlayerManager().PlayerDailyState = dailyTaskList;
     
@@ -710,94 +710,94 @@ namespace ObviVia
                         }
                     }
                     Singleton<PlayerManager>.getInstance().PlayerDailyNotify = notifyDailyList;
-                    Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_GET_ACTIVITY_LIST_REQUEST, null);
+                    Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_ACTIVITY_TASK_LIST, null);
                     _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_ACTIVITY;
                 }
             }
             else if(_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_ACTIVITY)
             {
-                if(Global.g_NetManager().newMessage(pb.PROTOCOL.PROTOCOL_GET_ACTIVITY_LIST_RESPOND))
+                if(Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_ACTIVITY_TASK_LIST))
                 {
-                    ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.PROTOCOL_GET_ACTIVITY_LIST_RESPOND);
+                    ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_ACTIVITY_TASK_LIST);
                     Global.g_PlayerManager().PlayerActivityList = vm["activity_task_list"].AsValueVector();
                     
-                    Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_GET_PLAYER_INFO2_REQUEST, null);
+                    Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_SELF_INFO, null);
                     _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_PLAYERINFO;
                 }
             }
             else if(_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_PLAYERINFO)
             {
-                if(Global.g_NetManager().newMessage(pb.PROTOCOL.PROTOCOL_GET_PLAYER_INFO2_RESPOND))
+                if(Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_SELF_INFO))
                 {
-                    ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.PROTOCOL_GET_PLAYER_INFO2_RESPOND);
+                    ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_SELF_INFO);
                     Global.g_PlayerManager().PlayerInfoList = vm;
-                    Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_GET_FRIEND_LIST_REQUEST, null);
+                    Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_FRIEND_LIST, null);
                     _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_FRIENDLIST;
                 }
             }
             else if (_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_FRIENDLIST)
             {
-                if(Global.g_NetManager().newMessage(pb.PROTOCOL.PROTOCOL_GET_FRIEND_LIST_RESPOND))
+                if(Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_FRIEND_LIST))
                 {
-                    ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.PROTOCOL_GET_FRIEND_LIST_RESPOND);
+                    ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_FRIEND_LIST);
                     Global.g_PlayerManager().PlayerFriendsList = vm["player"].AsValueVector();
-                    Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_GET_FRIEND_APPLICATION_LIST_REQUEST, null);
+                    Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_FRIEND_APPLICATION_LIST, null);
                     _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_FRIENDAPPLICATIONLIST;
                 }
             }
             else if (_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_FRIENDAPPLICATIONLIST)
             {
-                if(Global.g_NetManager().newMessage(pb.PROTOCOL.PROTOCOL_GET_FRIEND_APPLICATION_LIST_RESPOND))
+                if(Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_FRIEND_APPLICATION_LIST))
                 {
-                    ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.PROTOCOL_GET_FRIEND_APPLICATION_LIST_RESPOND);
+                    ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_FRIEND_APPLICATION_LIST);
                     Global.g_PlayerManager().PlayerFriendsApplicationList = vm["player"].AsValueVector();
-                    Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_GET_MAIL_LIST_REQUEST, null);
+                    Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_MAIL_LIST, null);
                     _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_MAILLIST;
                 }
             }
             else if (_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_MAILLIST)
             {
-                if(Global.g_NetManager().newMessage(pb.PROTOCOL.PROTOCOL_GET_MAIL_LIST_RESPOND))
+                if(Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_MAIL_LIST))
                 {
-                    ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.PROTOCOL_GET_MAIL_LIST_RESPOND);
+                    ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_MAIL_LIST);
                     Global.g_PlayerManager().PlayerMailList = vm["mail"].AsValueVector();
-                    Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_GET_MINING_INFO_LIST_REQUEST, null);
+                    Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_GET_GOLD_TREE_DATA, null);
                     _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_CASH_COW;
                 }
             }
             else if(_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_CASH_COW)
             {
-                if(Global.g_NetManager().newMessage(pb.PROTOCOL.PROTOCOL_GET_MINING_INFO_LIST_RESPOND))
+                if(Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_GET_GOLD_TREE_DATA))
                 {
-                    Global.g_PlayerManager().PlayerCashCowInfo = Global.g_NetManager().receiveMessage(pb.PROTOCOL.PROTOCOL_GET_MINING_INFO_LIST_RESPOND);
-                    Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_GET_GOD_OF_WEALTH_INFO_REQUEST, null);
+                    Global.g_PlayerManager().PlayerCashCowInfo = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_GET_GOLD_TREE_DATA);
+                    Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD, null);
                     _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_GOD_OF_WEALTH;
                 }
             }
             else if(_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_GOD_OF_WEALTH)
             {
-                if(Global.g_NetManager().newMessage(pb.PROTOCOL.PROTOCOL_GET_GOD_OF_WEALTH_INFO_RESPOND))
+                if(Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD))
                 {
-                    Global.g_PlayerManager().PlayerGodOfWealthInfo = Global.g_NetManager().receiveMessage(pb.PROTOCOL.PROTOCOL_GET_GOD_OF_WEALTH_INFO_RESPOND);
-                    Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_GET_ROLE_LIST_REQUEST, null);
+                    Global.g_PlayerManager().PlayerGodOfWealthInfo = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD);
+                    Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_ROLE_LIST, null);
                     _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_ROLELIST;
                 }
             }
             else if(_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_ROLELIST)
             {
-                if(Global.g_NetManager().newMessage(pb.PROTOCOL.PROTOCOL_GET_ROLE_LIST_RESPOND))
+                if(Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_ROLE_LIST))
                 {
-                    ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.PROTOCOL_GET_ROLE_LIST_RESPOND);
+                    ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_ROLE_LIST);
                     Global.g_PlayerManager().PlayerRoleList = vm;
-                    Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_GET_PVE_INFO_REQUEST, null);
+                    Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_STAGE_RECORD_LIST, null);
                     _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_PVEINFO;
                 }
             }
             else if(_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_PVEINFO)
             {
-                if(Global.g_NetManager().newMessage(pb.PROTOCOL.PROTOCOL_GET_PVE_INFO_RESPOND))
+                if(Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_STAGE_RECORD_LIST))
                 {
-                    ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.PROTOCOL_GET_PVE_INFO_RESPOND);
+                    ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_STAGE_RECORD_LIST);
                     ValueVector stageList = vm["stage"].AsValueVector();
                     MonoSingleton<PVEManager>.getInstance().SetupStageList(stageList);
                     int latestStageID = vm["latest_play_stage_id"].AsInt();
@@ -828,15 +828,15 @@ namespace ObviVia
                 else
                 {
                     _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_SIGNLIST;
-                    Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_GET_DAILY_SIGN_LIST_REQUEST, null);
+                    Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_SIGN_IN_LIST, null);
                 }
             }
             else if(_state == PrepareLayerState.INTRO_LAYER_STATE_PLAYING_TUTOTIAL_SCENE){}
             else if(_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_SIGNLIST)
             {
-                if(Global.g_NetManager().newMessage(pb.PROTOCOL.PROTOCOL_GET_DAILY_SIGN_LIST_RESPOND))
+                if(Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_SIGN_IN_LIST))
                 {
-                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.PROTOCOL_GET_DAILY_SIGN_LIST_RESPOND);
+                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.CMD_SIGN_IN_LIST);
                     if(Global.g_PlayerManager().PlayerSignList == null)
                     {
                         Global.g_PlayerManager().PlayerSignList = vm;
@@ -881,7 +881,7 @@ namespace ObviVia
                     {
                         ValueMap vm = new ValueMap();
                         vm["matching_num"] = new Value(CurrentMatchingID);
-                        Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.PROTOCOL_START_BATTLE_REQUEST, vm);
+                        Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_TEAM_MATCHING, vm);
                         _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_MATCHING_NOTIFY;
                     }
                     else if(Global.g_PlayerManager().TeamMember)
@@ -892,14 +892,14 @@ namespace ObviVia
                     {
                         ValueMap vm = new ValueMap();
                         vm["matching_num"] = new Value(CurrentMatchingID);
-                        Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.PROTOCOL_START_MATCHING_REQUEST, vm);
+                        Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_MATCHING_COMPETE, vm);
                         _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_MATCHING_NOTIFY;
                     }
                 }
                 else if(Global.g_PlayerManager().NeedSendDismissTeamToServer)
                 {
                     Global.g_PlayerManager().NeedSendDismissTeamToServer = false;
-                    Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_DISMISS_TEAM_REQUEST, null);
+                    Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_DISMISS_TEAM, null);
                 }
             }
             else if(_state == PrepareLayerState.INTRO_LAYER_STATE_WAIT_MATCHING_NOTIFY)
@@ -909,16 +909,16 @@ namespace ObviVia
                     _state = PrepareLayerState.INTRO_LAYER_STATE_WAIT_MATCHING;
                     if(Global.g_PlayerManager().TeamLeader)
                     {
-                        Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.PROTOCOL_CANCEL_BATTLE_REQUEST, null);
+                        Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_TEAM_MATCHING_CANCEL, null);
                     }
                     else if(!Global.g_PlayerManager().TeamMember)
                     {
-                        Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.PROTOCOL_CANCEL_MATCHING_REQUEST, null);
+                        Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_MATCHING_CANCEL, null);
                     }
                 }
-                else if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.PROTOCOL_MATCHING_INFO_NOTIFY))
+                else if(Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.NOTIFY_MATCHING_OK))
                 {
-                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.PROTOCOL_MATCHING_INFO_NOTIFY);
+                    ValueMap vm = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.NOTIFY_MATCHING_OK);
                     ValueVector team = vm["player"].AsValueVector();
                     if(!Global.g_PlayerManager().TeamMember) // if not just invited
                     {

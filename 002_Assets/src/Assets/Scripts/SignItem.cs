@@ -106,7 +106,7 @@ namespace ObviVia
                     _objIconType.GetComponent<Image>().sprite = MonoSingleton<SignLayer>.Instance
                                                             ._objIconTypePrefab.transform.FindChild("token").gameObject.GetComponent<Image>().sprite;
                     break;
-                case pb.REWARD_TYPE.BULLET:
+                case pb.REWARD_TYPE.BARRAGE:
                     _objIconType.GetComponent<Image>().sprite = MonoSingleton<SignLayer>.Instance
                                                             ._objIconTypePrefab.transform.FindChild("barrage").gameObject.GetComponent<Image>().sprite;
                     ShouldResetBarrage = true;
@@ -129,7 +129,7 @@ namespace ObviVia
                     _objNumber.SetActive(false);
                     _objIconType.SetActive(false);
                     break;
-                case pb.REWARD_TYPE.ROLE:
+                case pb.REWARD_TYPE.UNLOCK_ROLE:
                     Debug.Log("type TRY_ROLE error for sign!");
                     break;
             }
@@ -255,7 +255,7 @@ namespace ObviVia
             {
                 Singleton<SoundManager>.getInstance().PlayUIButtonSound(UISoundButton.UI_CLICK_NORMAL);
                 MonoSingleton<SignLayer>.Instance.CanExit = false;
-                Global.g_NetManager().sendMessage(pb.PROTOCOL.P_C_SIGN, null);
+                Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_GET_SIGN_IN_REWARD, null);
                 Debug.Log("current day sign.");
             }
         }
@@ -286,7 +286,7 @@ namespace ObviVia
                               .RewardType = rewardType;
 
                     break;
-                case pb.REWARD_TYPE.BULLET:
+                case pb.REWARD_TYPE.BARRAGE:
                     GameObject popupBarrage = (GameObject)Instantiate(Resources.Load("Prefabs/UI/AlertDialog/ShowRewardLayer"));
                     popupBarrage.transform.FindChild("CanvasAuto")
                                 .GetComponent<ShowRewardDialog>()
@@ -300,7 +300,7 @@ namespace ObviVia
                     GameObject singleLineTipsDialog = (GameObject)Instantiate(Resources.Load("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer"));
                     singleLineTipsDialog.GetComponentInChildren<SingleLineTipsDialog>().TextTips = m_tipsContent;
                     break;
-                case pb.REWARD_TYPE.ROLE:
+                case pb.REWARD_TYPE.UNLOCK_ROLE:
                     Debug.Log("type TRY_ROLE error for sign!");
                     break;
             }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using QTEGame;
 
 namespace ObviVia
 {
@@ -610,7 +609,7 @@ namespace ObviVia
             tValueMap["score"] = new Value(tScore);
             tValueMap["star"] = new Value(tStar);
             tValueMap["roleid"] = new Value(Global.g_GameLayer().GetLocalPlayer().RoleID);
-            Global.g_NetManager().sendMessage(pb.PROTOCOL.PITAYA_STAGERESULT_REQ, tValueMap);
+            Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_STAGE_SETTLE, tValueMap);
 
             ValueMap tStageMap = new ValueMap();
             tStageMap["stage_id"] = new Value(_stageId);

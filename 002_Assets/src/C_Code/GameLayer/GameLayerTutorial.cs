@@ -1,6 +1,5 @@
 using UnityEngine;
 using ObviVia;
-using QTEGame;
 
 namespace ObviVia
 {

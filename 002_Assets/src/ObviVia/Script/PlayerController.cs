@@ -558,15 +558,15 @@ public class PlayerController : MonoBehaviour
 	{
 		_characterList = new List<BaseCharacter>();
 		
-		_missionNumber = new List<int>((int) MissionNumber.MAX_NUM);
-		for(int i=0; i<(int) MissionNumber.MAX_NUM; i++)
+		_missionNumber = new List<int>((int) MissionNumber.MISSION_NUMBER_COUNT);
+		for(int i=0; i<(int) MissionNumber.MISSION_NUMBER_COUNT; i++)
 		{
 			_missionNumber.Add(0);
 		}
-		_missionNumber[(int) MissionNumber.SCORE_ADD] = 1;
+		_missionNumber[(int) MissionNumber.IS_PERFECT] = 1;
 
-		_challengeNumber = new List<int>((int) ChallengeNumber.MAX_NUM);
-		for(int i=0; i<(int) ChallengeNumber.MAX_NUM; i++)
+		_challengeNumber = new List<int>((int) ChallengeNumber.CHALLENGE_NUMBER_COUNT);
+		for(int i=0; i<(int) ChallengeNumber.CHALLENGE_NUMBER_COUNT; i++)
 		{
 			_challengeNumber.Add(0);
 		}
@@ -743,7 +743,7 @@ public class PlayerController : MonoBehaviour
 	public virtual void SetupSkill(ValueMap attributeInfo)
 	{
 		SkillClass skillClass = (SkillClass) attributeInfo["Class"].AsInt();
-		if (skillClass == SkillClass.SKILL_CLASS_DIRECT)
+		if (skillClass == SkillClass.SKILL_CLASS_STATIC)
 		{	// 技能加成属性
 			_playerAttr[attributeInfo["Attribute"].AsString()] = attributeInfo["Value"];
 		}
@@ -1504,7 +1504,7 @@ public class PlayerController : MonoBehaviour
 				//use_item 10
 				useItemData["condition_id"] = new Value((int) SkillConditions.USE_ITEM);
 				useItemData["circle"] = new Value(Global.g_GameLayer().PlayerInfo[UserID]["circleNum"].AsInt());
-				Singleton<NetManager>.getInstance().sendMessage((pb.PROTOCOL) pb.NETWORK_EVENT_CODE.EVENT_CONDITION_MEET_S, useItemData);
+				Singleton<NetManager>.getInstance().sendMessage((pb.PROTOCOL) pb.PROTOCOL.CMD_CONDITION_SYNC, useItemData);
 			}
 			getCurrentCharacter().ConditionMeet(SkillConditions.USE_ITEM);
 		}
@@ -1522,7 +1522,7 @@ public class PlayerController : MonoBehaviour
 					//使用盐的特别条件 11
 					useItemData["condition_id"] = new Value((int) SkillConditions.USE_ITEM_SALT);
 					useItemData["circle"] = new Value(Global.g_GameLayer().PlayerInfo[UserID]["circleNum"].AsInt());
-					Singleton<NetManager>.getInstance().sendMessage((pb.PROTOCOL) pb.NETWORK_EVENT_CODE.EVENT_CONDITION_MEET_S, useItemData);
+					Singleton<NetManager>.getInstance().sendMessage((pb.PROTOCOL) pb.PROTOCOL.CMD_CONDITION_SYNC, useItemData);
 				}
 				getCurrentCharacter().ConditionMeet(SkillConditions.USE_ITEM_SALT);
 			}
@@ -1547,7 +1547,7 @@ public class PlayerController : MonoBehaviour
 		// 提示
 		if (addPower != 0)
 		{
-			ShowPrompt((PromptType) (addPower >= 0 ? (int) PromptType.PROMPTPOWERADD : (int) PromptType.PROMPTPOWERREDUCE),
+			ShowPrompt((PromptType) (addPower >= 0 ? (int) PromptType.PROMPTPOWERPLUS : (int) PromptType.PROMPTPOWERMINUS),
 			           Math.Abs(addPower).ToString());
 		}
 	}
@@ -1575,7 +1575,7 @@ public class PlayerController : MonoBehaviour
 		valueMap["gold"] = new Value(GoldGather);	// 金币
 		valueMap["roleid"] = new Value(_roleID);
 		
-		Global.g_NetManager().sendMessage((pb.PROTOCOL)pb.NETWORK_EVENT_CODE.EVENT_GAMEEND_C, valueMap);
+		Global.g_NetManager().sendMessage((pb.PROTOCOL)pb.PROTOCOL.CMD_REACH_FINISH_LINE, valueMap);
 	}
 
 	public virtual bool CanUseSkill()
@@ -1640,7 +1640,7 @@ public class PlayerController : MonoBehaviour
 	public void CheckChallenge()
 	{
 		ValueVector roleChallengeVector = Singleton <DataManager> .getInstance().GetRoleChallengeDetect(_roleID);
-		for(int i=0; i<(int)ChallengeNumber.MAX_NUM; i++)
+		for(int i=0; i<(int)ChallengeNumber.CHALLENGE_NUMBER_COUNT; i++)
 		{	// 所有监测数字值
 			Debug.Log("Challenge number: " + i + " total " + _challengeNumber[i]);
 		}

@@ -110,7 +110,7 @@ namespace ObviVia
             }
             needChangeCareerState = new ValueVector();
 
-            Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.MsgCareerDataReq, null);
+            Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.CMD_CAREER_LIST, null);
         }
 
         // Update is called once per frame
@@ -155,18 +155,18 @@ namespace ObviVia
                 _objSignRedPointNum.SetActive(false);
             }
 
-            if (Global.g_NetManager().newMessage(PROTOCOL.MsgCareerDataReq))
+            if (Global.g_NetManager().newMessage(PROTOCOL.CMD_CAREER_LIST))
             {
-                ValueMap rollData = Global.g_NetManager().receiveMessage(PROTOCOL.MsgCareerDataReq);
+                ValueMap rollData = Global.g_NetManager().receiveMessage(PROTOCOL.CMD_CAREER_LIST);
 
                 Global.g_PlayerManager().PlayerCareerState = rollData["career_list"].AsValueVector();
                 InitItem();
             }
 
-            if (Global.g_NetManager().newMessage(PROTOCOL.MsgCareerRewardReq))
+            if (Global.g_NetManager().newMessage(PROTOCOL.CMD_GET_CAREER_REWARD))
             {
                 IsSendingMsg = false;
-                ValueMap rollData = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.MsgCareerRewardReq);
+                ValueMap rollData = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.CMD_GET_CAREER_REWARD);
 
                 Global.g_PlayerManager().PlayerInfoList["gold"] = new Value(rollData["gold"].AsInt());
                 Global.g_PlayerManager().PlayerInfoList["token"] = new Value(rollData["token"].AsInt());
@@ -198,11 +198,11 @@ namespace ObviVia
 
                 InitItem();
             }
-            else if (Global.g_NetManager().newMessage(PROTOCOL.MsgCareerRewardSingle))
+            else if (Global.g_NetManager().newMessage(PROTOCOL.CMD_GET_SINGLE_CAREER_REWARD))
             {
                 IsSendingMsg = false;
 
-                ValueMap rollData = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.MsgCareerRewardSingle);
+                ValueMap rollData = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.CMD_GET_SINGLE_CAREER_REWARD);
                 Global.g_PlayerManager().PlayerInfoList["gold"] = new Value(rollData["gold"].AsInt());
                 Global.g_PlayerManager().PlayerInfoList["token"] = new Value(rollData["token"].AsInt());
 
@@ -556,7 +556,7 @@ namespace ObviVia
                 return;
 
             ValueMap value = new ValueMap();
-            Global.g_NetManager().sendMessage(PROTOCOL.MsgCareerRewardReq, value);
+            Global.g_NetManager().sendMessage(PROTOCOL.CMD_GET_CAREER_REWARD, value);
             IsSendingMsg = true;
         }
 

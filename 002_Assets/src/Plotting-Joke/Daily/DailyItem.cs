@@ -174,7 +174,7 @@ namespace ObviVia
             value["event_type"] = new Value(EventType);
             value["event_step"] = new Value(EventStep);
 
-            Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.MsgDailyRewardSingle, value);
+            Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.CMD_GET_SINGLE_DAILY_TASK_REWARD, value);
             Global.g_UIScene().CurrentCurrentLayer.GetComponentInChildren<DailyLayer>().IsSendingMsg = true;
         }
 

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using pb = global::Google.ProtocolBuffers;
 
 namespace ObviVia
 {
@@ -121,8 +120,8 @@ namespace ObviVia
 
             ValueMap json2 = new ValueMap();
             json2["stage_id"] = new Value(_stageID);
-            Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_ralnonix_PVP_FRIEND_RANK_REQUEST, json2);
-            Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_PVP_RANKING_REQUEST, json2);
+            Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_FRIEND_RANKING, json2);
+            Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_AREA_RANKING, json2);
 
             _retryText.GetComponent<Text>().text = MonoSingleton<LocalizationManager>.getInstance().GetValueByKey("Button_PVPResult_Retry");
             _menuText.GetComponent<Text>().text = MonoSingleton<LocalizationManager>.getInstance().GetValueByKey("Button_PVPResult_BackToMenu");
@@ -255,9 +254,9 @@ namespace ObviVia
 
         private void Update()
         {
-            if (Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.PROTOCOL_ralnonix_PVP_STAGE_DOWNLOAD_RESPONSE))
+            if (Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.CMD_STAGE_SETTLE))
             {
-                var json = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.PROTOCOL_ralnonix_PVP_STAGE_DOWNLOAD_RESPONSE);
+                var json = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.CMD_STAGE_SETTLE);
 
                 int oldAreaRank = -1;
                 int newAreaRank = -1;
@@ -267,7 +266,7 @@ namespace ObviVia
                 int newGold = -1;
                 int newToken = -1;
                 int newBarrage = -1;
-                pb.REWARD_TYPE bonusType = pb.REWARD_TYPE.REWARD_GOLD;
+                pb.REWARD_TYPE bonusType = pb.REWARD_TYPE.GOLD;
                 int bonusNum = -1;
                 int extraGold = -1;
 
@@ -353,7 +352,7 @@ namespace ObviVia
                     }
                 }
 
-                if (json.ContainsKey("first_star3_reward_type") && bonusType == pb.REWARD_TYPE.REWARD_GOLD)
+                if (json.ContainsKey("first_star3_reward_type") && bonusType == pb.REWARD_TYPE.GOLD)
                 {
                         _gold.text = (newGold - Global.g_PlayerManager().PlayerInfoList["gold"].AsInt() - bonusNum - extraGold).ToString();
                 }
@@ -366,20 +365,20 @@ namespace ObviVia
 
                 setupNextStageButton();
             }
-            else if (Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.PROTOCOL_PVP_RANKING_RESPONSE))
+            else if (Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.CMD_AREA_RANKING))
             {
-                ValueMap json = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.PROTOCOL_PVP_RANKING_RESPONSE);
+                ValueMap json = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.CMD_AREA_RANKING);
                 setupAreaRank(json);
             }
-            else if (Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.PROTOCOL_ralnonix_PVP_FRIEND_RANK_RESPONSE))
+            else if (Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.CMD_FRIEND_RANKING))
             {
-                ValueMap json = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.PROTOCOL_ralnonix_PVP_FRIEND_RANK_RESPONSE);
+                ValueMap json = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.CMD_FRIEND_RANKING);
                 setupFriendRank(json);
             }
 
-            if (Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.PROTOCOL_PVP_START_GAME_RESPONSE))
+            if (Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.CMD_ENTER_STAGE))
             {
-                Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.PROTOCOL_PVP_START_GAME_RESPONSE);
+                Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.CMD_ENTER_STAGE);
                 // Generate Random Player
                 GenerateNextLevelPlayer();
 
@@ -456,7 +455,7 @@ namespace ObviVia
 
             ValueMap json = new ValueMap();
             json["stage_id"] = new Value(MonoSingleton<PVEManager>.getInstance().getCurrentStageID());
-            Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_PVP_START_GAME_REQUEST, json);
+            Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_ENTER_STAGE, json);
             isSending = true;
         }
         public void NextStagePress()
@@ -488,7 +487,7 @@ namespace ObviVia
 
             ValueMap json = new ValueMap();
             json["stage_id"] = new Value(MonoSingleton<PVEManager>.getInstance().getCurrentStageID());
-            Global.g_NetManager().sendMessage(pb.PROTOCOL.PROTOCOL_PVP_START_GAME_REQUEST, json);
+            Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_ENTER_STAGE, json);
             isSending = true;
         }
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using pb = global::Google.ProtocolBuffers;
 
 namespace ObviVia
 {
@@ -22,17 +21,17 @@ namespace ObviVia
 		{
 			mBonusType = type;
 			switch (mBonusType) {
-			case pb.REWARD_TYPE.REWARD_GOLD:
+			case pb.REWARD_TYPE.GOLD:
 				_gold.SetActive(true);
 				_barrage.SetActive(false);
 				_coldJoke.SetActive(false);
 				break;
-			case pb.REWARD_TYPE.REWARD_BORAD:
+			case pb.REWARD_TYPE.BARRAGE:
 				_gold.SetActive(false);
 				_barrage.SetActive(true);
 				_coldJoke.SetActive(false);
 				break;
-			case pb.REWARD_TYPE.REWARD_JOKE:
+			case pb.REWARD_TYPE.TOKEN:
 				_gold.SetActive(false);
 				_barrage.SetActive(false);
 				_coldJoke.SetActive(true);

@@ -124,7 +124,7 @@ namespace ObviVia
 						sendMsg["y"] = new Value( gameObject.transform.position.y );
 						sendMsg["condition_id"] = new Value( (int)SkillConditions.LEAVE_BUSINESSCARD );
 						sendMsg["circle"] = new Value( Global.g_GameLayer().PlayerInfo[PlayerCtl.UserID]["circleNum"].AsInt() );
-						Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.SC_CONDITION_MEET, sendMsg );
+						Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_CONDITION_SYNC, sendMsg );
 						
 					}
 					ConditionMeet(SkillConditions.LEAVE_BUSINESSCARD);

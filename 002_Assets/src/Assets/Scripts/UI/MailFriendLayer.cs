@@ -34,7 +34,7 @@ namespace ObviVia
             {
                 ValueMap sendData = new ValueMap();
                 sendData["mailid"] = new Value(PlayerInfo["mailid"].AsInt());
-                Global.g_NetManager().sendMessage(PROTOCOL.MSG_MAIL_READ_C2S, sendData);
+                Global.g_NetManager().sendMessage(PROTOCOL.CMD_READ_MAIL, sendData);
             }
         }
 
@@ -50,9 +50,9 @@ namespace ObviVia
 
         void Update()
         {
-            if (Singleton<NetManager>.getInstance().newMessage(PROTOCOL.MSG_MAIL_READ_S2C))//将邮件标记为读取
+            if (Singleton<NetManager>.getInstance().newMessage(PROTOCOL.CMD_READ_MAIL))//将邮件标记为读取
             {
-                ValueMap msg = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.MSG_MAIL_READ_S2C);
+                ValueMap msg = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.CMD_READ_MAIL);
                 int statusCode = msg["status_code"].AsInt();
 
                 if (statusCode == 0)
@@ -63,9 +63,9 @@ namespace ObviVia
                     MonoSingleton<MailManager>.Instance.ResetMailNotDealNumber();
                 }
             }
-            else if (Singleton<NetManager>.getInstance().newMessage(PROTOCOL.MSG_MAIL_DELETE_S2C))//删除邮件
+            else if (Singleton<NetManager>.getInstance().newMessage(PROTOCOL.CMD_REMOVE_MAIL))//删除邮件
             {
-                ValueMap msg = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.MSG_MAIL_DELETE_S2C);
+                ValueMap msg = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.CMD_REMOVE_MAIL);
                 int statusCode = msg["status_code"].AsInt();//状态码
 
                 if (statusCode == 0)
@@ -90,7 +90,7 @@ namespace ObviVia
             Singleton<SoundManager>.getInstance().PlayUIButtonSound(UISoundButton.UI_CLICK_CANCEL);
             ValueMap SendValues = new ValueMap();
             SendValues["mailid"] = new Value(PlayerInfo["mailid"].AsInt());
-            Global.g_NetManager().sendMessage(PROTOCOL.MSG_MAIL_DELETE_C2S, SendValues);
+            Global.g_NetManager().sendMessage(PROTOCOL.CMD_REMOVE_MAIL, SendValues);
         }
 
         /// <summary>

@@ -44,7 +44,7 @@ namespace ObviVia
         void Start()
         {
             _objPrefabMailIcons.SetActive(false);
-            Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.MSG_MAIL_LIST_C2S, null);
+            Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.CMD_SERVER_TIME, null);
         }
 
         protected void AddServerTime()
@@ -54,9 +54,9 @@ namespace ObviVia
 
         void Update()
         {
-            if (Singleton<NetManager>.getInstance().newMessage(PROTOCOL.MSG_MAIL_LIST_S2C))
+            if (Singleton<NetManager>.getInstance().newMessage(PROTOCOL.CMD_SERVER_TIME))
             {
-                ValueMap Msg = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.MSG_MAIL_LIST_S2C);
+                ValueMap Msg = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.CMD_SERVER_TIME);
                 m_serverTime = Msg["time"].AsInt();
                 InvokeRepeating("AddServerTime", 0.0f, 1.0f);
                 if (!m_bShow)

@@ -439,8 +439,8 @@ namespace ObviVia{
 				InvokeRepeating("LeftButtonClickMove", 0.0f, 0.02f);
 			}
 			
-			if(Global.g_NetManager().newMessage(PROTOCOL.CS_ROLE_DATA_UPGRADE)){
-				ValueMap tmpVM = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.CS_ROLE_DATA_UPGRADE);
+			if(Global.g_NetManager().newMessage(PROTOCOL.CMD_ROLE_UNLOCK)){
+				ValueMap tmpVM = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.CMD_ROLE_UNLOCK);
 				Global.g_PlayerManager().PlayerInfoList["gold"] = tmpVM["gold"];
 				Global.g_PlayerManager().PlayerInfoList["token"] = tmpVM["token"];
 				
@@ -450,7 +450,7 @@ namespace ObviVia{
 						roleitem.SwitchLockToUpgradeButton();
 					}
 				}
-				Global.g_NetManager().sendMessage(PROTOCOL.CS_PLAYER_INFO, null);
+				Global.g_NetManager().sendMessage(PROTOCOL.CMD_SELF_INFO, null);
 				Global.g_NetManager().NetStateNormal = true;
 			}
 		}

@@ -123,7 +123,7 @@ namespace ObviVia
             Singleton<SoundManager>.getInstance().PlayUIButtonSound(UISoundButton.UI_CLICK_NORMAL);
             ValueMap info = new ValueMap();
             info["userid"] = new Value(PalayerInfo["userid"].AsInt());
-            Global.g_NetManager().sendMessage(pb.PROTOCOL.C_2_S_PING_FRIEND, info);
+            Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_SEND_FRIEND_APPLICATION, info);
             _objButtonAddFriend.GetComponent<Button>().interactable = false;
 
 

@@ -114,9 +114,9 @@ namespace ObviVia
         // Update is called once per frame
         void Update()
         {
-            if (Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.S_2_C_NOTICE_PVP_RESULT))
+            if (Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.NOTIFY_SETTLE))
             {
-                ValueMap message = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.S_2_C_NOTICE_PVP_RESULT);
+                ValueMap message = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.NOTIFY_SETTLE);
                 ResultInfoList = message["person"].AsValueVector();
                 if (!m_refreshedResultInfo)
                 {
@@ -153,19 +153,19 @@ namespace ObviVia
                     sendCareer();
                 }
             }
-            else if (Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.NOTICE_PVP_CAREER))
+            else if (Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.CMD_REACH_CAREER))
             {
-                Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.NOTICE_PVP_CAREER);
+                Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.CMD_REACH_CAREER);
                 sendChallenge();
             }
-            else if (Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.NOTICE_PVP_CHALLENGE_RESULT))
+            else if (Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.CMD_REACH_CHALLENGE))
             {
-                Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.NOTICE_PVP_CHALLENGE_RESULT);
+                Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.CMD_REACH_CHALLENGE);
                 canExit = true;
             }
-            else if (Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.NOTICE_RESOURCE_REWARD))
+            else if (Singleton<NetManager>.getInstance().newMessage(pb.PROTOCOL.NOTIFY_REACH_CHALLENGE))
             {
-                ValueMap message = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.NOTICE_RESOURCE_REWARD);
+                ValueMap message = Singleton<NetManager>.getInstance().receiveMessage(pb.PROTOCOL.NOTIFY_REACH_CHALLENGE);
                 int roleId = Global.g_GameLayer().GetLocalPlayer().RoleID;
                 ValueVector playerEventCacheList = Singleton<PlayerManager>.getInstance().PlayerChallengeNotify;
                 ValueVector challengeNotifyList = Singleton<PlayerManager>.getInstance().GetChallengeNotifyByRoleId(roleId);
@@ -217,7 +217,7 @@ namespace ObviVia
                 career_event_list.Add(new Value(careerMap));
             }
             info["career_event_list"] = new Value(career_event_list);
-            Global.g_NetManager().sendMessage(pb.PROTOCOL.NOTICE_PVP_CAREER, info);
+            Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_REACH_CAREER, info);
  
         }
 
@@ -237,7 +237,7 @@ namespace ObviVia
             }
             info["challenge_event_list"] = new Value(challenge_event_list);
             info["roleid"] = new Value(Global.g_GameLayer().GetLocalPlayer().RoleID);
-            Global.g_NetManager().sendMessage(pb.PROTOCOL.NOTICE_PVP_CHALLENGE_RESULT, info);
+            Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_REACH_CHALLENGE, info);
         }
 
         protected void GetRoleAndNameInfo(int id, int rank, ValueMap resultInfo, bool localPlayer)
@@ -366,7 +366,7 @@ namespace ObviVia
             MonoSingleton<BarrageManager>.Instance.RemoveSaltFromList();
             Destroy(_objResultLayerCharacterEffect);
 	
-			Global.g_NetManager().sendMessage(pb.PROTOCOL.C_2_S_JOIN_LOBBY, null);
+			Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_EXIT_RUN, null);
 			UIScene.LoadUIScene();
         }
 

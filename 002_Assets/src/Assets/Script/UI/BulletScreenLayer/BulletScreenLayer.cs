@@ -337,10 +337,10 @@ namespace ObviVia
 
         void Update()
         {
-            if (Global.g_NetManager().newMessage(pb.PROTOCOL.SYSTEM_BARRAGE))
+            if (Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_SEND_BARRAGE))
             {
                 ValueMap receiveMsg = new ValueMap();
-                receiveMsg = Global.g_NetManager().receiveMessage(pb.PROTOCOL.SYSTEM_BARRAGE);
+                receiveMsg = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_SEND_BARRAGE);
 
                 int hitCount = receiveMsg["hit_count"].AsInt();
                 int newExp = receiveMsg["exp"].AsInt();
@@ -434,7 +434,7 @@ namespace ObviVia
                     return;
                 }
 
-                Global.g_NetManager().sendMessage(pb.PROTOCOL.SYSTEM_BARRAGE, GetCurrentBarrageInfo());
+                Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_SEND_BARRAGE, GetCurrentBarrageInfo());
                 Global.g_NetManager().NetStateNormal = false;
             }
         }

@@ -10,7 +10,7 @@ namespace ObviVia {
 		
 		protected string m_TextStr;
 
-		private pb.REWARD_TYPE mBonusType = pb.REWARD_TYPE.GOLD_BONUS;
+		private pb.REWARD_TYPE mBonusType = pb.REWARD_TYPE.TOKEN;
 	
 		public string TextStr {
 			get { return m_TextStr; }
@@ -25,10 +25,10 @@ namespace ObviVia {
 			mBonusType = type;
 			string msg = "谢谢你的观看，\n";
 			switch (mBonusType){
-				case pb.REWARD_TYPE.GOLD_BONUS:
+				case pb.REWARD_TYPE.TOKEN:
 					msg = msg + AdsManager.Instance.GetCurrentAdRewardNum() + "个冷笑话请您收好～";
 					break;
-				case pb.REWARD_TYPE.TRAIL_USE_TREE:
+				case pb.REWARD_TYPE.TRY_ROLE:
 					msg = msg + "牛逼YY的试用机会请您收好～";
 					break;
 			}
@@ -44,7 +44,7 @@ namespace ObviVia {
 		public override void okButtonPressed () {
 			base.okButtonPressed ();
 			ValueMap data = new ValueMap ();
-			Global.g_NetManager().sendMessage(pb.PROTOCOL.ADS_UPDATE, data);
+			Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_GET_AD_REWARD, data);
 			//清空当前的广告
 			AdsManager.Instance.ClearCurrentAd();
 			Destroy (this.transform.parent.gameObject);

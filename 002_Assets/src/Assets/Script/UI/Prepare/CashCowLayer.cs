@@ -157,7 +157,7 @@ namespace ObviVia
 
         private void Start()
         {
-            Global.g_NetManager().sendMessage(pb.PROTOCOL.CASH_COW_INFO, (ValueMap)null);
+            Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_GET_GOLD_TREE_DATA, (ValueMap)null);
         }
 		
         // Update is called once per frame
@@ -170,18 +170,18 @@ namespace ObviVia
             if (distanceY > 2f) {
                 ShakeBUtton();
             }
-            if (Global.g_NetManager().newMessage(pb.PROTOCOL.CASH_COW_INFO))
+            if (Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_GET_GOLD_TREE_DATA))
             {
-                ValueMap result = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CASH_COW_INFO);
+                ValueMap result = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_GET_GOLD_TREE_DATA);
                 this.levelLimitOne = result["gold_tree1_level_limit"].AsInt();
                 this.levelLimitTwo = result["gold_tree2_level_limit"].AsInt();
                 this.levelLimitThree = result["gold_tree3_level_limit"].AsInt();
                 this.Init(result);
                 this.m_isInitOK = true;
             }
-            else if (Global.g_NetManager().newMessage(pb.PROTOCOL.CASH_COW_SHAKE))
+            else if (Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_GET_GOLD_TREE_DROP))
             {
-                this.m_cashCowInfo = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CASH_COW_SHAKE);
+                this.m_cashCowInfo = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_GET_GOLD_TREE_DROP);
                 Global.g_PlayerManager().PlayerCashCowInfo = this.m_cashCowInfo;
                 float delay = UnityEngine.Random.Range(10, 30) / 10.0f;
 				
@@ -460,7 +460,7 @@ namespace ObviVia
             this.m_isInitOK = false;
             this.m_bShakeHeavily = true;
 
-            Global.g_NetManager().sendMessage(pb.PROTOCOL.CASH_COW_SHAKE, null);
+            Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_GET_GOLD_TREE_DROP, null);
             this.InvokeRepeating("ShakePanel", 0.0f, m_panelShakeDeltaTime);
         }
 

@@ -72,9 +72,9 @@ namespace ObviVia
         // Update is called once per frame
         void Update()
         {
-            if (Global.g_NetManager().newMessage(pb.PROTOCOL.MINI_GAME_AMATEUR_GET_REWARD) == true)
+            if (Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_JOIN_RIVER_GOD) == true)
             {
-                ValueMap result = Global.g_NetManager().receiveMessage(pb.PROTOCOL.MINI_GAME_AMATEUR_GET_REWARD);
+                ValueMap result = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_JOIN_RIVER_GOD);
                 int status = result["status_code"].AsInt();
                 if (status == 0)
                 {

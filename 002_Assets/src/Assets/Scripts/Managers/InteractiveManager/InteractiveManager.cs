@@ -1,7 +1,4 @@
 using System;
-using NativeCallback;
-using NativeManager;
-using NetMessageProto;
 using pb;
 using UnityEngine;
 
@@ -68,7 +65,7 @@ namespace ObviVia
             map["shield_grade"] = new Value(0);
             // 关卡圈数
             map["circle"] = new Value(_gameLayer.PlayerInfo[useItemObject.PlayerCtl.UserID]["circleNum"].AsInt());  // 关卡圈数
-            PROTOCOL protocol = PROTOCOL.USE_ITEM;
+            PROTOCOL protocol = PROTOCOL.CMD_USE_ITEM;
             Singleton<NetManager>.getInstance().sendMessage(protocol, map);
         }
 
@@ -96,7 +93,7 @@ namespace ObviVia
 
             // 检测自己是在哪个圈
             map["circle"] = new Value(_gameLayer.PlayerInfo[gameObject.PlayerCtl.UserID]["circleNum"].AsInt()); // 关卡圈数
-            PROTOCOL protocol = PROTOCOL.COUNTER_ITEM_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_COUNTER_ITEM;
             Global.g_NetManager().sendMessage(protocol, map);
         }
 
@@ -111,7 +108,7 @@ namespace ObviVia
             map["x"] = new Value(position.x);
             map["y"] = new Value(position.y);
             map["circle"] = new Value(_gameLayer.PlayerInfo[role.PlayerCtl.UserID]["circleNum"].AsInt());   // 关卡圈数
-            PROTOCOL protocol = PROTOCOL.JINDOU_CLOUD_SYN_POSITION_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_JINDOUCLOUUD_SYS_POSITION;
             Global.g_NetManager().sendMessage(protocol, map);
         }
 
@@ -126,7 +123,7 @@ namespace ObviVia
             map["x"] = new Value(position.x);
             map["y"] = new Value(position.y);
             map["circle"] = new Value(_gameLayer.PlayerInfo[role.PlayerCtl.UserID]["circleNum"].AsInt());   // 关卡圈数
-            PROTOCOL protocol = PROTOCOL.HUANGFEIHONG_TALK_END_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_HUANGFEIHONG_TALK_END;
             Global.g_NetManager().sendMessage(protocol, map);
         }
 
@@ -141,7 +138,7 @@ namespace ObviVia
             map["x"] = new Value(position.x);
             map["y"] = new Value(position.y);
             map["circle"] = new Value(_gameLayer.PlayerInfo[role.PlayerCtl.UserID]["circleNum"].AsInt());   // 关卡圈数
-            PROTOCOL protocol = PROTOCOL.GUZILE_CATCH_SWORD_END_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_CATCH_SWORD_END;
             Global.g_NetManager().sendMessage(protocol, map);
         }
         
@@ -156,7 +153,7 @@ namespace ObviVia
             map["x"] = new Value(position.x);
             map["y"] = new Value(position.y);
             map["circle"] = new Value(_gameLayer.PlayerInfo[gameObject.PlayerCtl.UserID]["circleNum"].AsInt());
-            PROTOCOL protocol = PROTOCOL.SKILL_DISPLAY_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_DISPLAY_SKILL;
             Singleton<NetManager>.getInstance().sendMessage(protocol, map);
         }
 
@@ -171,7 +168,7 @@ namespace ObviVia
             map["x"] = new Value(position.x);
             map["y"] = new Value(position.y);
             map["circle"] = new Value(_gameLayer.PlayerInfo[gameObject.PlayerCtl.UserID]["circleNum"].AsInt());
-            PROTOCOL protocol = PROTOCOL.NATA_NEW_ROCKET_FIST_SKILL_DISPLAY_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_DISPLAY_ROCKET_FIST_SKILL;
             Singleton<NetManager>.getInstance().sendMessage(protocol, map);
         }
 
@@ -186,7 +183,7 @@ namespace ObviVia
             map["y"] = new Value(position.y);
             map["dog_type"] = new Value((int)gameObject.DogType);
             map["circle"] = new Value(_gameLayer.PlayerInfo[gameObject.PlayerCtl.UserID]["circleNum"].AsInt());
-            PROTOCOL protocol = PROTOCOL.WUKONG_SKILL_DISPLAY_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_DISPLAY_WUKONG_SKILL;
             Singleton<NetManager>.getInstance().sendMessage(protocol, map);
         }
 
@@ -204,7 +201,7 @@ namespace ObviVia
             map["range_type"] = new Value(rangeType);
             map["skilluid"] = new Value(skilluid);
             map["circle"] = new Value(_gameLayer.PlayerInfo[gameObject.PlayerCtl.UserID]["circleNum"].AsInt());
-            PROTOCOL protocol = PROTOCOL.LIJING_SKILL_DISPLAY_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_DISPLAY_LIJING_SKILL;
             Singleton<NetManager>.getInstance().sendMessage(protocol, map);
         }
 
@@ -220,7 +217,7 @@ namespace ObviVia
 
             map["launch_sky_time"] = new Value(launchSkyTime);
             map["circle"] = new Value(_gameLayer.PlayerInfo[gameObject.PlayerCtl.UserID]["circleNum"].AsInt());
-            PROTOCOL protocol = PROTOCOL.PINOCCHIO_SKILL_DISPLAY_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_DISPLAY_PINOCCHIO_SKILL;
             Singleton<NetManager>.getInstance().sendMessage(protocol, map);
         }
 
@@ -236,7 +233,7 @@ namespace ObviVia
             map["y"] = new Value(position.y);
             map["skilluid"] = new Value(skilluid);
             map["circle"] = new Value(_gameLayer.PlayerInfo[gameObject.PlayerCtl.UserID]["circleNum"].AsInt());
-            PROTOCOL protocol = PROTOCOL.NATA_SLAP_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_NETA_SLAP;
             Singleton<NetManager>.getInstance().sendMessage(protocol, map);
         }
 
@@ -252,7 +249,7 @@ namespace ObviVia
             map["y"] = new Value(position.y);
             map["skilluid"] = new Value(skilluid);
             map["circle"] = new Value(_gameLayer.PlayerInfo[gameObject.PlayerCtl.UserID]["circleNum"].AsInt());
-            PROTOCOL protocol = PROTOCOL.NATA_NEW_ROCKET_FIST_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_NATA_NEW_ROCKET_FIST;
             Singleton<NetManager>.getInstance().sendMessage(protocol, map);
         }
 
@@ -268,7 +265,7 @@ namespace ObviVia
             map["y"] = new Value(position.y);
             map["skilluid"] = new Value(skilluid);
             map["circle"] = new Value(_gameLayer.PlayerInfo[gameObject.PlayerCtl.UserID]["circleNum"].AsInt());
-            PROTOCOL protocol = PROTOCOL.SIWA_NEW_FIRE_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_SIWA_FIRE_RUSH;
             Singleton<NetManager>.getInstance().sendMessage(protocol, map);
         }
 
@@ -284,7 +281,7 @@ namespace ObviVia
             map["y"] = new Value(position.y);
             map["skilluid"] = new Value(uid);
             map["circle"] = new Value(_gameLayer.PlayerInfo[gameObject.PlayerCtl.UserID]["circleNum"].AsInt());
-            PROTOCOL protocol = PROTOCOL.CHANGE_SNAKE_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_CHANGE_SNAKE;
             Singleton<NetManager>.getInstance().sendMessage(protocol, map);
         }
 
@@ -301,7 +298,7 @@ namespace ObviVia
             map["y"] = new Value(position.y);
             map["condition"] = new Value(condition);
             map["circle"] = new Value(_gameLayer.PlayerInfo[gameObject.PlayerCtl.UserID]["circleNum"].AsInt());
-            PROTOCOL protocol = PROTOCOL.MRKONG_FLY_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_MRKONG_FLY;
             Singleton<NetManager>.getInstance().sendMessage(protocol, map);
         }
 
@@ -317,7 +314,7 @@ namespace ObviVia
 
             map["x"] = new Value(position.x);
             map["y"] = new Value(position.y);
-            PROTOCOL protocol = PROTOCOL.MRKONG_ROLL_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_MRKONG_ROLL;
             Singleton<NetManager>.getInstance().sendMessage(protocol, map);
         }
 
@@ -334,7 +331,7 @@ namespace ObviVia
             map["y"] = new Value(position.y);
             map["skilluid"] = new Value(skilluid);
             map["circle"] = new Value(_gameLayer.PlayerInfo[gameObject.PlayerCtl.UserID]["circleNum"].AsInt());
-            PROTOCOL protocol = PROTOCOL.PINOCCHIO_LAUNCH_LAND_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_PINOCCHIO_LAUNCH_LAND;
             Singleton<NetManager>.getInstance().sendMessage(protocol, map);
         }
 
@@ -357,7 +354,7 @@ namespace ObviVia
             map["skill_item_pos_x"] = new Value(0);
             map["skill_item_pos_y"] = new Value(0);
             map["circle"] = new Value(_gameLayer.PlayerInfo[gameObject.PlayerCtl.UserID]["circleNum"].AsInt());
-            PROTOCOL protocol = PROTOCOL.KING_NEW_BLASH_BOOM_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_KING_NEW_BLASH_BOOM;
             Singleton<NetManager>.getInstance().sendMessage(protocol, map);
         }
 
@@ -376,7 +373,7 @@ namespace ObviVia
             map["skilluid"] = new Value(skilluid);
 
             map["circle"] = new Value(_gameLayer.PlayerInfo[gameObject.PlayerCtl.UserID]["circleNum"].AsInt());
-            PROTOCOL protocol = PROTOCOL.WUWA_SUMMON_RAIN_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_WUWA_SUMMON_RAIN;
             Singleton<NetManager>.getInstance().sendMessage(protocol, map);
         }
 
@@ -398,7 +395,7 @@ namespace ObviVia
             map["param1"] = new Value(param1);
             map["param2"] = new Value(param2);
 
-            PROTOCOL protocol = PROTOCOL.COUNTER_BUSINESS_CARD_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_COUNTER_BUSINESS_CARD;
             Singleton<NetManager>.getInstance().sendMessage(protocol, map);
         }
 
@@ -420,7 +417,7 @@ namespace ObviVia
             map["param1"] = new Value(param1);
             map["param2"] = new Value(param2);
 
-            PROTOCOL protocol = PROTOCOL.NOTIFY_BUSINESS_CARD_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_COUNTERED_BUSINESS_CARD;
             Singleton<NetManager>.getInstance().sendMessage(protocol, map);
         }
 
@@ -443,7 +440,7 @@ namespace ObviVia
 
             map["circle"] = new Value(_gameLayer.PlayerInfo[gameObject.PlayerCtl.UserID]["circleNum"].AsInt()); // 关卡圈数
 
-            PROTOCOL protocol = PROTOCOL.COUNTER_SKILL_REQ;
+            PROTOCOL protocol = PROTOCOL.CMD_COUNTER_SKILL;
             Global.g_NetManager().sendMessage(protocol, map);
         }
 
@@ -460,7 +457,7 @@ namespace ObviVia
             map2["y"] = new Value(position.y);
             map2["circle"] = new Value(_gameLayer.PlayerInfo[gameObject.PlayerCtl.UserID]["circleNum"].AsInt());   // 关卡圈数
 
-            Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.CHANGE_JUMP_UP_REQ, map2);
+            Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.CMD_QUICK_GET_UP, map2);
         }
 
         // 条件满足
@@ -476,7 +473,7 @@ namespace ObviVia
             map2["circle"] = new Value(_gameLayer.PlayerInfo[gameObject.PlayerCtl.UserID]["circleNum"].AsInt());   // 关卡圈数
             map2["condition_id"] = new Value((int)condition);
 
-            Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.CONDITION_MEET_REQ, map2);
+            Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.CMD_CONDITION_SYNC, map2);
 
         }
 
@@ -505,12 +502,12 @@ namespace ObviVia
                 switch (protocol_local)
                 {
                     // 连接断开
-                    case PROTOCOL.NET_DISCONNECT:
+                    case PROTOCOL.NOTIFY_LOGOUT:
                         {
                             break;
                         }
                     // 手指按压
-                    case PROTOCOL.NET_PRESS_RESP:
+                    case PROTOCOL.NOTIFY_JUMP:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -542,7 +539,7 @@ namespace ObviVia
                             break;
                         }
                     // 技能中断
-                    case PROTOCOL.NET_COUNTER_SKILL_RESP:
+                    case PROTOCOL.NOTIFY_JUMP_DOWN:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -573,7 +570,7 @@ namespace ObviVia
                             break;
                         }
 // 松手
-                    case PROTOCOL.NET_RELEASE_RESP:
+                    case PROTOCOL.NOTIFY_LONG_JUMP_OVER:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -597,7 +594,7 @@ namespace ObviVia
                             break;
                         }
 
-                    case PROTOCOL.NET_PASS_PORTAL_RESP:
+                    case PROTOCOL.NOTIFY_PASS_PORTAL:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -617,7 +614,7 @@ namespace ObviVia
                             _gameLayer.PlayerList[userid].getCurrentCharacter().PassPartalByNet();
                         }
                         break;
-                    case PROTOCOL.NET_USER_JUANPIPEALLIANCE_CLOUD_RESP:
+                    case PROTOCOL.NOTIFY_SYN_POSITION:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -639,7 +636,7 @@ namespace ObviVia
                         }
                         break;
 
-                    case PROTOCOL.RUN_OVER_RESP: // 跑完了
+                    case PROTOCOL.NOTIFY_REACH_FINISH_LINE: // 跑完了
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -655,7 +652,7 @@ namespace ObviVia
                             _gameLayer.PlayerList[userid].getCurrentCharacter().RunOver = true;
                         }
                         break;
-                    case PROTOCOL.COMMAND_REQ:
+                    case PROTOCOL.NOTIFY_ADD_SPEED:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -678,7 +675,7 @@ namespace ObviVia
                             _gameLayer.PlayerList[userid].getCurrentCharacter().SkillCommandUpdate = true;
                         }
                         break;
-                    case PROTOCOL.USE_ITEM_RESP:
+                    case PROTOCOL.NOTIFY_USE_ITEM:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -716,7 +713,7 @@ namespace ObviVia
                             _gameLayer.ShowItem(_gameLayer.PlayerList[userid].getCurrentCharacter(), type, itemUID, target_userid, dice_num);
                         }
                         break;
-                    case PROTOCOL.NET_COUNTER_ITEM_GET_RESP:
+                    case PROTOCOL.NOTIFY_COUNTER_ITEM:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -764,7 +761,7 @@ namespace ObviVia
                             _gameLayer.PlayerList[userid].getCurrentCharacter().NotifyCounterItem(type, itemUID);
                         }
                         break;
-                    case PROTOCOL.MAN_OF_STEEL_JINDOU_CLOUD_RESP:
+                    case PROTOCOL.NOTIFY_JINDOUCLOUUD_SYS_POSITION:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -790,7 +787,7 @@ namespace ObviVia
                         }
                         break;
 
-                    case PROTOCOL.KING_NEW_BLASH_RESP:
+                    case PROTOCOL.NOTIFY_KING_NEW_BLASH_BOOM:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
 
@@ -822,7 +819,7 @@ namespace ObviVia
                             _gameLayer.PlayerInfo[userid]["circleNum"] = new Value(circleNum);
                         }
                         break;
-                    case PROTOCOL.WUWA_SUMMON_RAIN_RESP:
+                    case PROTOCOL.NOTIFY_WUWA_SUMMON_RAIN:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -849,7 +846,7 @@ namespace ObviVia
                             _gameLayer.PlayerInfo[userid]["circleNum"] = new Value(circleNum);
                         }
                         break;
-                    case PROTOCOL.MRKONG_JUMPDOWN_RESP:
+                    case PROTOCOL.NOTIFY_MRKONG_FLY:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
 
@@ -876,7 +873,7 @@ namespace ObviVia
                             _gameLayer.PlayerInfo[userid]["circleNum"] = new Value(circleNum);
                         }
                         break;
-                    case PROTOCOL.MRKONG_START_ROLL_RESP:
+                    case PROTOCOL.NOTIFY_MRKONG_ROLL:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -901,7 +898,7 @@ namespace ObviVia
                             (_gameLayer.PlayerList[userid].getCurrentCharacter().jumpController as MrKongJumpController).RollButtonPress();
                         }
                         break;
-                    case PROTOCOL.PINOCCHIO_LAUNCH_LAND_RESP:
+                    case PROTOCOL.NOTIFY_PINOCCHIO_LAUNCH_LAND:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -928,7 +925,7 @@ namespace ObviVia
                         }
                         break;
 
-                    case PROTOCOL.NATA_SLAP_RESP:
+                    case PROTOCOL.NOTIFY_NETA_SLAP:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -949,13 +946,13 @@ namespace ObviVia
                             double y = map["y"].AsDouble();
                             string skillUID = map["skilluid"].AsString();
                             _gameLayer.PlayerList[userid].transform.position = new Vector2((float)x, (float)y);
-                            (_gameLayer.PlayerList[userid].getCurrentCharacter().skillController as NaTaSkillController).DisplayNataSlap();
+                            (_gameLayer.PlayerList[userid].getCurrentCharacter().skillController as NaTaNewSkillController).DisplayNataSlap();
                             _gameLayer.ShowSkillItem(_gameLayer.PlayerList[userid].getCurrentCharacter(), SkillType.SLAP, skillUID);
                             int circleNum = map["circle"].AsInt();  // 圈数
                             _gameLayer.PlayerInfo[userid]["circleNum"] = new Value(circleNum);
                         }
                         break;
-                case PROTOCOL.NATA_NEW_ROCKET_FIST_RESP:
+                case PROTOCOL.NOTIFY_NATA_NEW_ROCKET_FIST:
                 {
                     ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                     if (_gameLayer == null)
@@ -981,7 +978,7 @@ namespace ObviVia
                     _gameLayer.PlayerInfo[userid]["circleNum"] = new Value(circleNum);
                 }
                     break;
-                case PROTOCOL.SIWA_NEW_FIRE_RESP:
+                case PROTOCOL.NOTIFY_SIWA_FIRE_PUSH:
                 {
                     ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                     if (_gameLayer == null)
@@ -1008,7 +1005,7 @@ namespace ObviVia
                 }
                         break;
 
-                    case PROTOCOL.CHANGE_SNAKE_RESP:
+                    case PROTOCOL.NOTIFY_CHANGE_SNAKE:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -1035,7 +1032,7 @@ namespace ObviVia
                         }
                         break;
 		    // 观察使用技能
-		    case PROTOCOL.SKILL_DISPLAY_RESP:
+		    case PROTOCOL.NOTIFY_DISPLAY_SKILL:
 			    {
 				    ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
 				    if (_gameLayer == null)
@@ -1061,7 +1058,7 @@ namespace ObviVia
 				    _gameLayer.PlayerInfo[userid]["circleNum"] = new Value(circleNum);
 			    }
 			    break;
-		    case PROTOCOL.WUKONG_SKILL_DISPLAY_RESP:
+		    case PROTOCOL.NOTIFY_DISPLAY_WUKONG_SKILL:
 			    {
 				    ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
 				    if (_gameLayer == null)
@@ -1091,7 +1088,7 @@ namespace ObviVia
 				    _gameLayer.PlayerInfo[userid]["circleNum"] = new Value(circleNum);
 			    }
 			    break;
-		    case PROTOCOL.LIJING_SKILL_DISPLAY_RESP:
+		    case PROTOCOL.NOTIFY_DISPLAY_LIJING_SKILL:
 			    {
 				    ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
 				    if (_gameLayer == null)
@@ -1120,7 +1117,7 @@ namespace ObviVia
 			    }
 			    break;
 
-		    case PROTOCOL.PINOCCHIO_SKILL_DISPLAY_RESP:
+		    case PROTOCOL.NOTIFY_DISPLAY_PINOCCHIO_SKILL:
 			    {
 				    ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
 				    if (_gameLayer == null)
@@ -1149,7 +1146,7 @@ namespace ObviVia
 			    }
 			    break;
 
-                    case PROTOCOL.NATA_NEW_ROCKET_FIST_SKILL_DISPLAY_RESP:
+                    case PROTOCOL.NOTIFY_DISPLAY_ROCKET_FIST_SKILL:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -1176,7 +1173,7 @@ namespace ObviVia
                         }
                         break;
                     // 跳跳龙中断
-                    case PROTOCOL.CHANGE_JUMP_UP_RESP:
+                    case PROTOCOL.NOTIFY_QUICK_GET_UP:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -1203,7 +1200,7 @@ namespace ObviVia
                         }
                         break;
                     // 条件满足
-                    case PROTOCOL.CONDITION_MEET_RESP:
+                    case PROTOCOL.NOTIFY_CONDITION_SYNC:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -1230,7 +1227,7 @@ namespace ObviVia
                             _gameLayer.PlayerInfo[userid]["circleNum"] = new Value(circleNum);
                         }
                         break;
-                    case PROTOCOL.NET_SKILL_COUNTER_RESP:
+                    case PROTOCOL.NOTIFY_COUNTER_SKILL:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -1273,7 +1270,7 @@ namespace ObviVia
                             _gameLayer.PlayerInfo[userid]["circleNum"] = new Value(circleNum);
                         }
                         break;
-                    case PROTOCOL.NET_ROUND_BEGIN_RESP:
+                    case PROTOCOL.NOTIFY_DELEGATE:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -1297,7 +1294,7 @@ namespace ObviVia
                         }
                         break;
                     // 梦中取剑
-                    case PROTOCOL.GUZILE_CATCH_SWORD_RESP:
+                    case PROTOCOL.NOTIFY_CATCH_SWORD_END:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -1329,7 +1326,7 @@ namespace ObviVia
                         }
                         break;
                     // 有人放商务名片干扰
-                    case PROTOCOL.COUNTER_BUSINESS_CARD_RESP:
+                    case PROTOCOL.NOTIFY_COUNTER_BUSINESS_CARD:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -1365,7 +1362,7 @@ namespace ObviVia
                         }
                         break;
                     // 有人放商务名片干扰
-                    case PROTOCOL.NOTIFY_BUSINESS_CARD_RESP:
+                    case PROTOCOL.NOTIFY_COUNTERED_BUSINESS_CARD:
                         {
                             ValueMap map = Global.g_NetManager().receiveMessage(protocol_local);
                             if (_gameLayer == null)
@@ -1400,33 +1397,33 @@ namespace ObviVia
                             _gameLayer.PlayerList[userid].getCurrentCharacter().NotifyCounterTooTwoManBusinessCard(type, param1, param2);
                         }
                         break;
-                    case PROTOCOL.USE_ITEM:
-                    case PROTOCOL.COUNTER_ITEM_REQ:
-                    case PROTOCOL.PRESS_REQ:
-                    case PROTOCOL.JUMPUP_REQ:
-                    case PROTOCOL.RELEASE_REQ:
-                    case PROTOCOL.SEND_COMMAND_REQ:
-                    case PROTOCOL.GET_ITEM_REQ:
-                    case PROTOCOL.PLAYER_POSITION_REQ:
-                    case PROTOCOL.SKILL_BEGIN_REQ:
-                    case PROTOCOL.SKILL_INTERRUPT_REQ:
-                    case PROTOCOL.COUNTER_SKILL_REQ:
-                    case PROTOCOL.NATA_SLAP_REQ:
-                    case PROTOCOL.SKILL_DISPLAY_REQ:
-                    case PROTOCOL.WUKONG_SKILL_DISPLAY_REQ:
-                    case PROTOCOL.LIJING_SKILL_DISPLAY_REQ:
-                    case PROTOCOL.CHANGE_SNAKE_REQ:
-                    case PROTOCOL.CHANGE_JUMP_UP_REQ:
-                    case PROTOCOL.CONDITION_MEET_REQ:
-                    case PROTOCOL.PINOCCHIO_SKILL_DISPLAY_REQ:
-                    case PROTOCOL.PINOCCHIO_LAUNCH_SKY_REQ:
-                    case PROTOCOL.MRKONG_FLY_REQ:
-                    case PROTOCOL.PINOCCHIO_LAUNCH_LAND_REQ:
-                    case PROTOCOL.KING_NEW_BLASH_BOOM_REQ:
-                    case PROTOCOL.PASS_PORTAL_REQ:
-                    case PROTOCOL.MRKONG_ROLL_REQ:
-                    case PROTOCOL.COUNTER_BUSINESS_CARD_REQ:
-                    case PROTOCOL.NOTIFY_BUSINESS_CARD_REQ:
+                    case PROTOCOL.CMD_USE_ITEM:
+                    case PROTOCOL.CMD_COUNTER_ITEM:
+                    case PROTOCOL.CMD_JUMP:
+                    case PROTOCOL.CMD_LONG_JUMP:
+                    case PROTOCOL.CMD_LONG_JUMP_OVER:
+                    case PROTOCOL.CMD_ADD_SPEED:
+                    case PROTOCOL.CMD_USE_SKILL:
+                    case PROTOCOL.CMD_PITFALL:
+                    case PROTOCOL.CMD_ATTACKED:
+                    case PROTOCOL.CMD_JUMP_DOWN:
+                    case PROTOCOL.CMD_COUNTER_SKILL:
+                    case PROTOCOL.CMD_NETA_SLAP:
+                    case PROTOCOL.CMD_DISPLAY_SKILL:
+                    case PROTOCOL.CMD_DISPLAY_WUKONG_SKILL:
+                    case PROTOCOL.CMD_DISPLAY_LIJING_SKILL:
+                    case PROTOCOL.CMD_CHANGE_SNAKE:
+                    case PROTOCOL.CMD_QUICK_GET_UP:
+                    case PROTOCOL.CMD_CONDITION_SYNC:
+                    case PROTOCOL.CMD_DISPLAY_PINOCCHIO_SKILL:
+                    case PROTOCOL.CMD_POWER_REDUCE:
+                    case PROTOCOL.CMD_MRKONG_FLY:
+                    case PROTOCOL.CMD_PINOCCHIO_LAUNCH_LAND:
+                    case PROTOCOL.CMD_KING_NEW_BLASH_BOOM:
+                    case PROTOCOL.CMD_PASS_PORTAL:
+                    case PROTOCOL.CMD_MRKONG_ROLL:
+                    case PROTOCOL.CMD_COUNTER_BUSINESS_CARD:
+                    case PROTOCOL.CMD_COUNTERED_BUSINESS_CARD:
                         Global.g_NetManager().receiveMessage(protocol_local);
                         break;
                 }

@@ -292,12 +292,12 @@ namespace ObviVia
             {
                 Singleton<SoundManager>.getInstance().PlayUIButtonSound(UISoundButton.UI_CLICK_NORMAL);
 
-                if (mSelectedGameZone != null && mSelectedGameZone.Status == SERVER_STATUS.SERVER_STATUS_FULL)
+                if (mSelectedGameZone != null && mSelectedGameZone.Status == SERVER_STATUS.FULL)
                 {
                     SimpleDialog.ShowSimpleDialog("服务器已满");
                     return;
                 }
-                else if (mSelectedGameZone != null && mSelectedGameZone.Status == SERVER_STATUS.SERVER_STATUS_MAINTAIN)
+                else if (mSelectedGameZone != null && mSelectedGameZone.Status == SERVER_STATUS.STOP)
                 {
                     bool isBackDoor = false;
 
@@ -326,7 +326,7 @@ namespace ObviVia
                         {
                             ValueMap sendData = new ValueMap();
                             sendData["pass_word"] = new Value(string.Empty);
-                            Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.MSG_CHECK_LOGIN_BACKDOOR_C2S, sendData);
+                            Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.CMD_GATE_CHECK_BACK_DOOR_PASS_WORD, sendData);
 
                             MonoSingleton<PrepareNode>.Instance.IsBackDoorEnter = true;
                             isBackDoor = true;

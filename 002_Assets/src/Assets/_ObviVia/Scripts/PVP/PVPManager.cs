@@ -39,8 +39,8 @@ namespace ObviVia
 		// Update is called once per frame
 		private void Update()
 		{
-			if (Global.g_NetManager().newMessage(pb.PROTOCOL.THRID13003)) {
-				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.THRID13003);
+			if (Global.g_NetManager().newMessage(pb.PROTOCOL.NOTIFY_INVITE)) {
+				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.NOTIFY_INVITE);
 				int newUserKey = vm["userid"].AsInt();
 				foreach(ValueMap userMap in InviteList) {
 					int oldUserKey = userMap["userid"].AsInt();
@@ -52,9 +52,9 @@ namespace ObviVia
 
 				}
 				InviteList.Add(vm);
-			} else if (Global.g_NetManager().newMessage(pb.PROTOCOL.THRID13020)) {
+			} else if (Global.g_NetManager().newMessage(pb.PROTOCOL.NOTIFY_CHOOSE_ROLE)) {
 
-				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.THRID13020);
+				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.NOTIFY_CHOOSE_ROLE);
 				Debug.Log("firend: " + vm["userid"].AsInt() + " has choose a role just now! role id: " + vm["roleid"].AsInt());
 
 				if (Global.g_PlayerManager().TeamLeader) {
@@ -92,8 +92,8 @@ namespace ObviVia
 
 				}
 
-			} else if (Global.g_NetManager().newMessage(pb.PROTOCOL.THRID13005)) {
-				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.THRID13005);
+			} else if (Global.g_NetManager().newMessage(pb.PROTOCOL.NOTIFY_ENTER_TEAM)) {
+				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.NOTIFY_ENTER_TEAM);
 				Debug.Log("firend: " + vm["nickname"].AsString() + " has entered team just now!");
 				vm["is_ready"] = new Value(false);
 				if (Global.g_PlayerManager().TeamLeader) {
@@ -127,8 +127,8 @@ namespace ObviVia
 				}
 
 
-			} else if (Global.g_NetManager().newMessage(pb.PROTOCOL.THRID13014)) {
-				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.THRID13014);
+			} else if (Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_DISMISS_TEAM)) {
+				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_DISMISS_TEAM);
 				int statusCode = vm["status_code"].AsInt();
 				if (0 == statusCode) {
 					MonoSingleton<PVPManager>.instance.TeamMemberListForLeader.Clear();
@@ -145,8 +145,8 @@ namespace ObviVia
 					}
 				}
 
-			} else if (Global.g_NetManager().newMessage(pb.PROTOCOL.THRID13013)) {
-				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.THRID13013);
+			} else if (Global.g_NetManager().newMessage(pb.PROTOCOL.NOTIFY_KICKED_OUT)) {
+				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.NOTIFY_KICKED_OUT);
 				int userKey = vm["userid"].AsInt();
 				int removeMemberPos = 1;
 
@@ -190,8 +190,8 @@ namespace ObviVia
 
 				}
 
-			} else if (Global.g_NetManager().newMessage(pb.PROTOCOL.THRID13011)) {
-				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.THRID13011);
+			} else if (Global.g_NetManager().newMessage(pb.PROTOCOL.NOTIFY_EXIT_TEAM)) {
+				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.NOTIFY_EXIT_TEAM);
 				Debug.Log("firend: " + vm["userid"].AsInt() + " has exit team just now!");
 				if (Global.g_PlayerManager().TeamLeader) {
 					foreach(ValueMap userMap in TeamMemberListForLeader) {
@@ -223,8 +223,8 @@ namespace ObviVia
 						}
 					}
 				}
-			} else if (Global.g_NetManager().newMessage(pb.PROTOCOL.THRID13015)) {
-				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.THRID13015);
+			} else if (Global.g_NetManager().newMessage(pb.PROTOCOL.NOTIFY_DISMISS_TEAM)) {
+				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.NOTIFY_DISMISS_TEAM);
 				int userKey = vm["userid"].AsInt();
 				foreach(ValueMap userMap in TeamMemberListForInvited) {
 					if (userKey == userMap["userid"].AsInt()) {
@@ -248,8 +248,8 @@ namespace ObviVia
 					PrepareLayer.instance.ResetMatchingButtonState();
 				}
 				
-			} else if (Global.g_NetManager().newMessage(pb.PROTOCOL.THRID13010)) {
-				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.THRID13010);
+			} else if (Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_EXIT_TEAM)) {
+				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_EXIT_TEAM);
 				int statusCode = vm["status_code"].AsInt();
 				if (0 == statusCode) {
 					MonoSingleton<PVPManager>.instance.TeamMemberListForInvited.Clear();
@@ -266,8 +266,8 @@ namespace ObviVia
 					}
 				}
 
-			} else if (Global.g_NetManager().newMessage(pb.PROTOCOL.THRID13007)) {
-				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.THRID13007);
+			} else if (Global.g_NetManager().newMessage(pb.PROTOCOL.NOTIFY_READY)) {
+				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.NOTIFY_READY);
 				Debug.Log("firend: " + vm["userid"].AsInt() + " has ready just now!");
 				if (Global.g_PlayerManager().TeamLeader) {
 					foreach(ValueMap userMap in TeamMemberListForLeader) {
@@ -299,8 +299,8 @@ namespace ObviVia
 						}
 					}
 				}
-			} else if (Global.g_NetManager().newMessage(pb.PROTOCOL.THRID13009)) {
-				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.THRID13009);
+			} else if (Global.g_NetManager().newMessage(pb.PROTOCOL.NOTIFY_READY_CANCEL)) {
+				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.NOTIFY_READY_CANCEL);
 				Debug.Log("firend: " + vm["userid"].AsInt() + " has cancel ready just now!");
 				if (Global.g_PlayerManager().TeamLeader) {
 					foreach(ValueMap userMap in TeamMemberListForLeader) {
@@ -332,8 +332,8 @@ namespace ObviVia
 						}
 					}
 				}
-			}else if (Global.g_NetManager().newMessage(pb.PROTOCOL.THRID13017)) {
-				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.THRID13017);
+			}else if (Global.g_NetManager().newMessage(pb.PROTOCOL.NOTIFY_TEAM_MATCHING)) {
+				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.NOTIFY_TEAM_MATCHING);
 				Debug.Log("team leader is matching right now!");
 				PrepareNode.instance.IsMatching = true;
 				if (Global.g_PlayerManager().TeamMember) {
@@ -352,8 +352,8 @@ namespace ObviVia
 						}
 					}
 				}
-			}else if (Global.g_NetManager().newMessage(pb.PROTOCOL.THRID13019)) {
-				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.THRID13019);
+			}else if (Global.g_NetManager().newMessage(pb.PROTOCOL.NOTIFY_TEAM_MATCHING_CANCEL)) {
+				ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.NOTIFY_TEAM_MATCHING_CANCEL);
 				Debug.Log("team leader has canelled matching just now!");
 				PrepareNode.instance.IsMatching = false;
 				if (Global.g_PlayerManager().TeamMember) {

@@ -139,30 +139,30 @@ namespace ObviVia
             /**
              * 协议处理,玩家搜索结果处理
              */
-            if (Singleton<NetManager>.getInstance().newMessage((PROTOCOL)PROTOCOL.GET_SERVER_TIME_REQ))
+            if (Singleton<NetManager>.getInstance().newMessage((PROTOCOL)PROTOCOL.CMD_SERVER_TIME))
             {
-                ValueMap recvData = Singleton<NetManager>.getInstance().receiveMessage((PROTOCOL)PROTOCOL.GET_SERVER_TIME_REQ);
+                ValueMap recvData = Singleton<NetManager>.getInstance().receiveMessage((PROTOCOL)PROTOCOL.CMD_SERVER_TIME);
                 m_serverTime = recvData["time"].AsInt();
 
                 if (_inputField.GetComponent<InputField>().text.Length > 0)
                 {
                     ValueMap data = new ValueMap();
                     data["nickname"] = new Value(_inputField.GetComponent<InputField>().text);
-                    Global.g_NetManager().sendMessage((PROTOCOL)PROTOCOL.QUERY_PLAYER_BY_CONDITION_REQ, data);
+                    Global.g_NetManager().sendMessage((PROTOCOL)PROTOCOL.CMD_SEARCH_FRIEND, data);
                 }
                 else if (IsShowRecommendedPlayers)
                 {
                     ValueMap data = new ValueMap();
                     data["nickname"] = new Value(string.Empty);
-                    Global.g_NetManager().sendMessage((PROTOCOL)PROTOCOL.QUERY_PLAYER_BY_CONDITION_REQ, data);
+                    Global.g_NetManager().sendMessage((PROTOCOL)PROTOCOL.CMD_SEARCH_FRIEND, data);
                 }
             }
-            else if(Global.g_NetManager().newMessage((PROTOCOL)PROTOCOL.QUERY_PLAYER_BY_CONDITION_REQ))
+            else if(Global.g_NetManager().newMessage((PROTOCOL)PROTOCOL.CMD_SEARCH_FRIEND))
             {
-                ValueMap recvData = Singleton<NetManager>.getInstance().receiveMessage((PROTOCOL)PROTOCOL.QUERY_PLAYER_BY_CONDITION_REQ);
+                ValueMap recvData = Singleton<NetManager>.getInstance().receiveMessage((PROTOCOL)PROTOCOL.CMD_SEARCH_FRIEND);
                 int statusCode = recvData["status_code"].AsInt();
                 
-                if (statusCode == (int)Errors.OK)
+                if (statusCode == (int)STATUSCODE.E_SUCCESS)
                 {
                     ValueVector temp = recvData["player"].AsValueVector();
                     Debug.Log("searched players count is: " + temp.Count);
@@ -183,11 +183,11 @@ namespace ObviVia
                 }
             }
             //发送添加好友请求协议处理
-            else if (Singleton<NetManager>.getInstance().newMessage((PROTOCOL)PROTOCOL.ADD_FRIEND_REQ))
+            else if (Singleton<NetManager>.getInstance().newMessage((PROTOCOL)PROTOCOL.CMD_SEND_FRIEND_APPLICATION))
             {
-                ValueMap recvData = Singleton<NetManager>.getInstance().receiveMessage((PROTOCOL)PROTOCOL.ADD_FRIEND_REQ);
+                ValueMap recvData = Singleton<NetManager>.getInstance().receiveMessage((PROTOCOL)PROTOCOL.CMD_SEND_FRIEND_APPLICATION);
                 int statusCode = recvData["status_code"].AsInt();
-                if (statusCode == (int)Errors.OK)
+                if (statusCode == (int)STATUSCODE.E_SUCCESS)
                 {
                     GameObject singleLineTipsDialogLayer = Instantiate(Resources.Load("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer")) as GameObject;
                     singleLineTipsDialogLayer.GetComponentInChildren<SingleLineTipsDialog>().TextTips = Global.g_LocalizationManager().GetValueByKey("Hint_SystemHint_SendFriendRequest");
@@ -274,7 +274,7 @@ namespace ObviVia
         public void ShowRecommendedPlayers()
         {
             NetManager nm = Singleton<NetManager>.getInstance();
-            nm.sendMessage((PROTOCOL)PROTOCOL.GET_SERVER_TIME_REQ, null);
+            nm.sendMessage((PROTOCOL)PROTOCOL.CMD_SERVER_TIME, null);
         }
 
 
@@ -295,7 +295,7 @@ namespace ObviVia
             
             Global.g_PlayerManager().PlayerSearchKey = _inputField.GetComponent<InputField>().text;
             NetManager nm = Singleton<NetManager>.getInstance();
-            nm.sendMessage((PROTOCOL)PROTOCOL.GET_SERVER_TIME_REQ, null);
+            nm.sendMessage((PROTOCOL)PROTOCOL.CMD_SERVER_TIME, null);
         }
 
         //邮件列表按钮按下

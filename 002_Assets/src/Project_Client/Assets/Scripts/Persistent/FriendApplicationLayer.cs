@@ -79,7 +79,7 @@ namespace ObviVia
         {
             m_needSendApplicationListMsg = sendApplicationListMsg;
             NetManager nm = Singleton<NetManager>.getInstance();
-            nm.sendMessage((PROTOCOL)PROTOCOL.GET_SERVER_TIME_REQ, null);
+            nm.sendMessage((PROTOCOL)PROTOCOL.CMD_SERVER_TIME, null);
         }
 
         //调整玩家列表的item数量
@@ -155,27 +155,27 @@ namespace ObviVia
 
         void Update()
         {
-            if (Singleton<NetManager>.getInstance().newMessage((PROTOCOL)PROTOCOL.GET_SERVER_TIME_REQ))
+            if (Singleton<NetManager>.getInstance().newMessage((PROTOCOL)PROTOCOL.CMD_SERVER_TIME))
             {
-                ValueMap recvData = Singleton<NetManager>.getInstance().receiveMessage((PROTOCOL)PROTOCOL.GET_SERVER_TIME_REQ);
+                ValueMap recvData = Singleton<NetManager>.getInstance().receiveMessage((PROTOCOL)PROTOCOL.CMD_SERVER_TIME);
                 m_serverTime = recvData["time"].AsInt();
 
                 //刷新好友申请列表
                 if (m_needSendApplicationListMsg)
                 {
-                    Global.g_NetManager().sendMessage((PROTOCOL)PROTOCOL.GET_LIST_OF_FRIEND_APPLICATION_REQ, null);
+                    Global.g_NetManager().sendMessage((PROTOCOL)PROTOCOL.CMD_FRIEND_APPLICATION_LIST, null);
                 }
                 else//同意或删除好友请求过来的请求
                 {
                     InitPlayerItem();
                 }
             }
-            else if(Global.g_NetManager().newMessage((PROTOCOL)PROTOCOL.GET_LIST_OF_FRIEND_APPLICATION_REQ))//好友申请列表
+            else if(Global.g_NetManager().newMessage((PROTOCOL)PROTOCOL.CMD_FRIEND_APPLICATION_LIST))//好友申请列表
             {
-                ValueMap recvData = Singleton<NetManager>.getInstance().receiveMessage((PROTOCOL)PROTOCOL.GET_LIST_OF_FRIEND_APPLICATION_REQ);
+                ValueMap recvData = Singleton<NetManager>.getInstance().receiveMessage((PROTOCOL)PROTOCOL.CMD_FRIEND_APPLICATION_LIST);
                 int statusCode = recvData["status_code"].AsInt();
 
-                if (statusCode == (int)Errors.OK)
+                if (statusCode == (int)STATUSCODE.E_SUCCESS)
                 {
                     Global.g_PlayerManager().PlayerFriendsApplicationList = recvData["player"].AsValueVector();
                     Debug.Log("friendApplicationList count is: " + Global.g_PlayerManager().PlayerFriendsApplicationList.Count);
@@ -183,14 +183,14 @@ namespace ObviVia
                 }
             }
             //同意或删除好友请求应答
-            else if (Singleton<NetManager>.getInstance().newMessage((PROTOCOL)PROTOCOL.PROCESS_ADD_FRIEND_REQ))
+            else if (Singleton<NetManager>.getInstance().newMessage((PROTOCOL)PROTOCOL.CMD_DEAL_FRIEND_APPLICATION))
             {
-                ValueMap recrData = Singleton<NetManager>.getInstance().receiveMessage((PROTOCOL)PROTOCOL.PROCESS_ADD_FRIEND_REQ);
+                ValueMap recrData = Singleton<NetManager>.getInstance().receiveMessage((PROTOCOL)PROTOCOL.CMD_DEAL_FRIEND_APPLICATION);
                 int statusCode = recrData["status_code"].AsInt();
 
                 if (IsAgree)
                 {
-                    if (statusCode == (int)Errors.OK)
+                    if (statusCode == (int)STATUSCODE.E_SUCCESS)
                     {//添加好友成功
                         GameObject singleLineTipsDialogLayer = Instantiate(Resources.Load("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer")) as GameObject;
                         singleLineTipsDialogLayer.GetComponentInChildren<SingleLineTipsDialog>().TextTips = Global.g_LocalizationManager().GetValueByKey("Hint_SystemHint_AddFriend_Success");
@@ -208,17 +208,17 @@ namespace ObviVia
 
                         ShowFriendsApplication(false);
                     }
-                    else if (statusCode == (int)Errors.SELF_FRIEND_MAX)
+                    else if (statusCode == (int)STATUSCODE.E_MYSELF_FRIEND_LIMIT)
                     {
                         GameObject singleLineTipsDialogLayer = Instantiate(Resources.Load("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer")) as GameObject;
                         singleLineTipsDialogLayer.GetComponentInChildren<SingleLineTipsDialog>().TextTips = Global.g_LocalizationManager().GetValueByKey("Hint_SystemHint_AddFriend_Fail_02");
                     }
-                    else if (statusCode == (int)Errors.FRIEND_MAX)
+                    else if (statusCode == (int)STATUSCODE.E_OTHER_RFIEND_LIMIT)
                     {
                         GameObject singleLineTipsDialogLayer = Instantiate(Resources.Load("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer")) as GameObject;
                         singleLineTipsDialogLayer.GetComponentInChildren<SingleLineTipsDialog>().TextTips = Global.g_LocalizationManager().GetValueByKey("Hint_SystemHint_AddFriend_Fail_01");
                     }
-                    else if(statusCode == (int)Errors.REPEAT_OP)
+                    else if(statusCode == (int)STATUSCODE.E_ALREADY_FRIEND)
                     {
                         GameObject singleLineTipsDialogLayer = Instantiate(Resources.Load("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer")) as GameObject;
                         singleLineTipsDialogLayer.GetComponentInChildren<SingleLineTipsDialog>().TextTips = Global.g_LocalizationManager().GetValueByKey("Hint_SystemHint_AddFriend_Fail_03");

@@ -126,7 +126,7 @@ namespace ObviVia
             ValueMap data = new ValueMap();
             data["userid"] = new Value(PlayerInfo["userid"].AsInt());
 
-            Global.g_NetManager().sendMessage((PROTOCOL)PROTOCOL.ADD_FRIEND_REQ, data);
+            Global.g_NetManager().sendMessage((PROTOCOL)PROTOCOL.CMD_SEND_FRIEND_APPLICATION, data);
             _objButtonAdd.GetComponent<Button>().interactable = false;
         }
 
@@ -144,7 +144,7 @@ namespace ObviVia
                 ValueMap data = new ValueMap();
                 data["userid"] = new Value(PlayerInfo["userid"].AsInt());
                 data["agree"] = new Value(false);
-                Singleton<NetManager>.getInstance().sendMessage((PROTOCOL)PROTOCOL.PROCESS_ADD_FRIEND_REQ, data);
+                Singleton<NetManager>.getInstance().sendMessage((PROTOCOL)PROTOCOL.CMD_DEAL_FRIEND_APPLICATION, data);
                 _objButtonDelete.GetComponent<Button>().interactable = false;
             }
             else if (IsShowList)
@@ -165,7 +165,7 @@ namespace ObviVia
             ValueMap data = new ValueMap();
             data["userid"] = new Value(PlayerInfo["userid"].AsInt());
             data["agree"] = new Value(true);
-            Singleton<NetManager>.getInstance().sendMessage((PROTOCOL)PROTOCOL.PROCESS_ADD_FRIEND_REQ, data);
+            Singleton<NetManager>.getInstance().sendMessage((PROTOCOL)PROTOCOL.CMD_DEAL_FRIEND_APPLICATION, data);
         }
 
         //写邮件按钮被按下

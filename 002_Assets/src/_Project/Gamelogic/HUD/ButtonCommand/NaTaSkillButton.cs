@@ -53,7 +53,7 @@ namespace ObviVia
 
             if( m_hudLayer.PlayerController.getCurrentCharacter().GetComponent<SkillController>() )
             {
-                m_hudLayer.PlayerController.getCurrentCharacter().GetComponent<NaTaSkillController>().SecSkill();
+                m_hudLayer.PlayerController.getCurrentCharacter().GetComponent<NaTaNewSkillController>().SecSkill();
             }
         }
 
@@ -65,7 +65,7 @@ namespace ObviVia
             base.Update();
 
             //计算第二CD
-            float extra_rate = ( m_hudLayer.PlayerController as NaTaPlayerController).getExtraChargeRate();
+            float extra_rate = ( m_hudLayer.PlayerController as NaTaNewPlayerController).getExtraChargeRate();
             _cdImageComponentTwo.fillAmount = extra_rate;
 
             //如果满了，就切换UI

@@ -22,8 +22,8 @@ public class FriendManager : MonoSingleton<FriendManager> {
 	}
 	
 	void Update () {
-		if (Global.g_NetManager().newMessage (PROTOCOL.eS2CDeleteFriend)) {
-			ValueMap content = Global.g_NetManager().receiveMessage(PROTOCOL.eS2CDeleteFriend);
+		if (Global.g_NetManager().newMessage (PROTOCOL.NOTIFY_REMOVE_FRIEND)) {
+			ValueMap content = Global.g_NetManager().receiveMessage(PROTOCOL.NOTIFY_REMOVE_FRIEND);
 			int userid=content ["userid"].AsInt();
 			foreach (Value item in Global.g_PlayerManager().PlayerFriendsList) {
 				int friendId=item.AsValueMap()["userid"].AsInt();
@@ -33,8 +33,8 @@ public class FriendManager : MonoSingleton<FriendManager> {
 					break;
 				}
 			}
-		}else if(Global.g_NetManager().newMessage (PROTOCOL.eS2CSendFriendApplication)){
-			ValueMap content = Global.g_NetManager().receiveMessage(PROTOCOL.eS2CSendFriendApplication);
+		}else if(Global.g_NetManager().newMessage (PROTOCOL.NOTIFY_SEND_FRIEND_APPLICATION)){
+			ValueMap content = Global.g_NetManager().receiveMessage(PROTOCOL.NOTIFY_SEND_FRIEND_APPLICATION);
 			Debug.Log("player: "+content ["nickname"].AsString()+" has send your a friend application just now!");
 			Global.g_PlayerManager().PlayerFriendsApplicationList.Add(new Value(content));
 			//如果在UIscene中,每次更新好友申请时刷新列表
@@ -44,8 +44,8 @@ public class FriendManager : MonoSingleton<FriendManager> {
 			{
 				Global.g_UIScene().CurrentCurrentLayer.GetComponentInChildren<FriendApplicationLayer>().ShowFriendsApplication(true);
 			}
-		}else if(Global.g_NetManager().newMessage (PROTOCOL.eS2CFriendApplicationResp)){
-			ValueMap content = Global.g_NetManager().receiveMessage(PROTOCOL.eS2CFriendApplicationResp);
+		}else if(Global.g_NetManager().newMessage (PROTOCOL.NOTIFY_DEAL_FRIEND_APPLICATION)){
+			ValueMap content = Global.g_NetManager().receiveMessage(PROTOCOL.NOTIFY_DEAL_FRIEND_APPLICATION);
 			if(content["agree"].AsBool()){
 				Debug.Log("player: "+content ["nickname"].AsString()+" has agreed your friend application just now!");
 				Global.g_PlayerManager().PlayerFriendsList.Add(new Value(content));

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using ObviVia.SEngine.Core;
-using ObviVia.SEngine.Core.Parser;
 
 namespace ObviVia{
 //Boss AI关键是写一个执行序列

@@ -163,7 +163,7 @@ namespace ObviVia
                         valueMap["y"] = new Value(this.gameObject.transform.position.y);
                         valueMap["condition_id"] = new Value((int)SkillConditions.LEAVE_HACK);
                         valueMap["circle"] = new Value(Global.g_GameLayer().PlayerInfo[PlayerCtl.UserID]["circleNum"].AsInt());
-                        Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.PROTOCOL_CONDITION_STATUS, valueMap);
+                        Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_CONDITION_SYNC, valueMap);
                     }
                     ConditionMeet(SkillConditions.LEAVE_HACK);
                 }

@@ -90,7 +90,7 @@ namespace ObviVia
                                     valueMap["y"] = new Value(this.gameObject.transform.position.y);
                                     valueMap["condition_id"] = new Value((int)SkillConditions.GET_ITEM);
                                     valueMap["circle"] = new Value(Global.g_GameLayer().PlayerInfo[PlayerCtl.UserID]["circleNum"].AsInt());
-                                    Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.PROTOCOL_CONDITION_STATUS, valueMap);
+                                    Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_CONDITION_SYNC, valueMap);
                                 }
                                 ConditionMeet(SkillConditions.GET_ITEM);
                             }

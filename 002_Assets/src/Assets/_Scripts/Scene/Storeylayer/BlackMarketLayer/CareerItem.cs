@@ -376,7 +376,7 @@ namespace ObviVia
 			MonoSingleton<CareerLayer>.Instance.ObjCurrentGetSingleCarrer = base.gameObject;
 			ValueMap valueMap = new ValueMap();
 			valueMap["careerid"] = new Value(this.CareerID);
-			global::Singleton<NetManager>.getInstance().sendMessage((global::pb.PROTOCOL)9022, valueMap);
+			Singleton<NetManager>.getInstance().sendMessage((global::pb.PROTOCOL)9022, valueMap);
 			MonoSingleton<CareerLayer>.Instance.IsSendingMsg = true;
 		}
 	}

@@ -1,14 +1,7 @@
 using UnityEngine;
 using pb;
 using UnityEngine.UI;
-using CodeStage.AntiCheat.ObscuredTypes;
-using BroadcastConst;
 using System;
-using DeviceIDDefine;
-using LocalNotificationDefine;
-using CommonDefine;
-using NGUnionDefine;
-using BiData;
 
 namespace ObviVia
 {
@@ -269,16 +262,16 @@ namespace ObviVia
 				ResetMatchingButtonState();
 			}
 			
-			Global.g_NetManager().sendMessage(PROTOCOL.C_2_S_ENTER_PrePareLayer, playerinfo);
+			Global.g_NetManager().sendMessage(PROTOCOL.CMD_CHOOSE_ROLE, playerinfo);
 		}
 		void Update()
 		{
 			UpdateAdButton();
 
-			if (Global.g_NetManager().newMessage(PROTOCOL.P2P_Local_EnterGameScene)) {
+			if (Global.g_NetManager().newMessage(PROTOCOL.CMD_ENTER_STAGE)) {
 				
 				// clear stored net message
-				Global.g_NetManager().receiveMessage(PROTOCOL.P2P_Local_EnterGameScene);
+				Global.g_NetManager().receiveMessage(PROTOCOL.CMD_ENTER_STAGE);
 				
 				GenerateSingleList();
 				
@@ -290,8 +283,8 @@ namespace ObviVia
 			}
 
 			// 获取排行回包处理
-			if (Global.g_NetManager().newMessage(PROTOCOL.S_2_C_GET_STAGE_RANK)) {
-				ValueMap rankVm = Global.g_NetManager().receiveMessage(PROTOCOL.S_2_C_GET_STAGE_RANK);
+			if (Global.g_NetManager().newMessage(PROTOCOL.CMD_AREA_RANKING)) {
+				ValueMap rankVm = Global.g_NetManager().receiveMessage(PROTOCOL.CMD_AREA_RANKING);
 
 				areaRankPanel.GetComponent<AreaRankingLayer>().setupWithRank(rankVm);
 				isGetAreaRank = false;
@@ -303,8 +296,8 @@ namespace ObviVia
 			}
 			
 			// 获取好友排行回包处理
-			if (Global.g_NetManager().newMessage(PROTOCOL.S_2_C_GET_FRIEND_STAGE_RANK)) {
-				ValueMap rankVm = Global.g_NetManager().receiveMessage(PROTOCOL.S_2_C_GET_FRIEND_STAGE_RANK);
+			if (Global.g_NetManager().newMessage(PROTOCOL.CMD_FRIEND_RANKING)) {
+				ValueMap rankVm = Global.g_NetManager().receiveMessage(PROTOCOL.CMD_FRIEND_RANKING);
 				
 				friendRankPanel.GetComponent<FriendRankingLayer>().setupWithRank(rankVm);
 				isGetFriendRank = false;
@@ -519,7 +512,7 @@ namespace ObviVia
 					}
 				}
 
-				Global.g_NetManager().sendMessage(PROTOCOL.C_2_S_REDAY_FOR_TEAM_MODE, null);
+				Global.g_NetManager().sendMessage(PROTOCOL.CMD_READY, null);
 			}
 			else
 			{
@@ -541,7 +534,7 @@ namespace ObviVia
 					}
 				}
 
-				Global.g_NetManager().sendMessage(PROTOCOL.C_2_S_CANCEL_READY_FOR_TEAM_MODE, null);
+				Global.g_NetManager().sendMessage(PROTOCOL.CMD_READY_CANCEL, null);
 			}
 		}
 		
@@ -820,7 +813,7 @@ namespace ObviVia
 			
 			ValueMap vm = new ValueMap ();
 			vm ["stage_id"] = new Value (MonoSingleton<PVEManager>.getInstance().getCurrentStageID() );
-			Global.g_NetManager().sendMessage(PROTOCOL.C_2_S_ENTER_SINGLE_GAME, vm);
+			Global.g_NetManager().sendMessage(PROTOCOL.CMD_ENTER_STAGE, vm);
 			
 			isEnterSingle = true;
 			
@@ -940,7 +933,7 @@ namespace ObviVia
 
 			ValueMap vm = new ValueMap ();
 			vm ["stage_id"] = new Value (MonoSingleton<PVEManager>.getInstance().getCurrentStageID() );
-			Global.g_NetManager().sendMessage(PROTOCOL.C_2_S_GET_FRIEND_STAGE_RANK, vm);
+			Global.g_NetManager().sendMessage(PROTOCOL.CMD_FRIEND_RANKING, vm);
 
 			isGetFriendRank = true;
 
@@ -953,7 +946,7 @@ namespace ObviVia
 			
 			ValueMap vm = new ValueMap ();
 			vm ["stage_id"] = new Value (MonoSingleton<PVEManager>.getInstance().getCurrentStageID() );
-			Global.g_NetManager().sendMessage(PROTOCOL.C_2_S_GET_STAGE_RANK, vm);
+			Global.g_NetManager().sendMessage(PROTOCOL.CMD_AREA_RANKING, vm);
 
 			isGetAreaRank = true;
 

@@ -242,15 +242,15 @@ namespace ObviVia
                 }
             }
 
-            if (Global.g_NetManager().newMessage(pb.PROTOCOL._IxleLiaGetPlayerInfo))
+            if (Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_SELF_INFO))
             {
-                ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL._IxleLiaGetPlayerInfo);
+                ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_SELF_INFO);
                 Global.g_PlayerManager().PlayerInfoList = vm;
             }
 
-            if (Global.g_NetManager().newMessage(pb.PROTOCOL._IxleLiaGetRoleList))
+            if (Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_ROLE_LIST))
             {
-                ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL._IxleLiaGetRoleList);
+                ValueMap vm = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_ROLE_LIST);
                 Global.g_PlayerManager().PlayerRoleList = vm;
             }
 
@@ -304,9 +304,9 @@ namespace ObviVia
             }
 
 
-            if (Global.g_NetManager().newMessage(pb.PROTOCOL._IxleLiaGetGodOfWealthInfo))
+            if (Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD))
             {
-                Global.g_PlayerManager().PlayerGodOfWealthInfo = Global.g_NetManager().receiveMessage(pb.PROTOCOL._IxleLiaGetGodOfWealthInfo);
+                Global.g_PlayerManager().PlayerGodOfWealthInfo = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD);
                 if(Global.g_PlayerManager().PlayerGodOfWealthInfo["activity_left_time"].AsInt() <= 0)
                 {
                     if(_objButtonGodOfWealth.activeSelf)
@@ -498,7 +498,7 @@ namespace ObviVia
         public void GodOfWealthButtonPressed()
         {
             Singleton<SoundManager>.getInstance().PlayUIButtonSound(UISoundButton.UI_CLICK_NORMAL);
-            Global.g_NetManager().sendMessage(pb.PROTOCOL._IxleLiaGetGodOfWealthInfo, null);
+            Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD, null);
 
         }
 

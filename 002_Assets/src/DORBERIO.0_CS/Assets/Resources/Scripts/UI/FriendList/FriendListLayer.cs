@@ -51,7 +51,7 @@ namespace ObviVia
 
 		protected void ShowFriends()
 		{
-			Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.PROTO_USER_HOME_REQ, null);
+			Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.CMD_SERVER_TIME, null);
 		}
 
 		protected void InitPlayerItem()
@@ -109,20 +109,20 @@ namespace ObviVia
 		// Update is called once per frame
 		void Update ()
 		{
-			if (Singleton<NetManager>.getInstance().newMessage(PROTOCOL.PROTO_USER_HOME_REQ)){
-				ValueMap valueMap = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.PROTO_USER_HOME_REQ);
+			if (Singleton<NetManager>.getInstance().newMessage(PROTOCOL.CMD_SERVER_TIME)){
+				ValueMap valueMap = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.CMD_SERVER_TIME);
 				
 				m_serverTime = valueMap["time"].AsInt();
 
-				Global.g_NetManager().sendMessage(PROTOCOL.PROTO_USER_GET_FRIEND_LIST_REQ, null);
+				Global.g_NetManager().sendMessage(PROTOCOL.CMD_FRIEND_LIST, null);
 			}
-			else if (Global.g_NetManager().newMessage(PROTOCOL.PROTO_USER_GET_FRIEND_LIST_REQ)){
-				ValueMap valueMap = Global.g_NetManager().receiveMessage(PROTOCOL.PROTO_USER_GET_FRIEND_LIST_REQ);
+			else if (Global.g_NetManager().newMessage(PROTOCOL.CMD_FRIEND_LIST)){
+				ValueMap valueMap = Global.g_NetManager().receiveMessage(PROTOCOL.CMD_FRIEND_LIST);
 				Global.g_PlayerManager().PlayerFriendsList = valueMap ["player"].AsValueVector ();
 				InitPlayerItem ();
 			}
-			else if (Singleton<NetManager>.getInstance().newMessage(PROTOCOL.PROTO_USER_ADD_FRIEND_RESP)){
-				ValueMap valueMap = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.PROTO_USER_ADD_FRIEND_RESP);
+			else if (Singleton<NetManager>.getInstance().newMessage(PROTOCOL.CMD_REMOVE_FRIEND)){
+				ValueMap valueMap = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.CMD_REMOVE_FRIEND);
 				int statusCode = valueMap["status_code"].AsInt();
 				if (0 == statusCode) {
 					ShowFriends();

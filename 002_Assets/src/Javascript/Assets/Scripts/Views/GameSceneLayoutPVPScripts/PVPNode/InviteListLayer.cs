@@ -48,7 +48,7 @@ namespace ObviVia
 		// Use this for initialization
 		void Start () {
 
-			NetManager.getInstance ().sendMessage (PROTOCOL.PVP_GetInviteFriendListReq, null);
+			NetManager.getInstance ().sendMessage (PROTOCOL.CMD_INVITE_STATUS_LIST, null);
 
 		}
 
@@ -109,9 +109,9 @@ namespace ObviVia
 		// Update is called once per frame
 		void Update () {
 
-			if(NetManager.getInstance().newMessage (PROTOCOL.PVP_GetInviteFriendListReq))
+			if(NetManager.getInstance().newMessage (PROTOCOL.CMD_INVITE_STATUS_LIST))
 			{
-				ValueMap recvInfo = NetManager.getInstance().receiveMessage(PROTOCOL.PVP_GetInviteFriendListReq);
+				ValueMap recvInfo = NetManager.getInstance().receiveMessage(PROTOCOL.CMD_INVITE_STATUS_LIST);
 				int statusCode = recvInfo["status_code"].AsInt();
 				
 				if (statusCode == 0)
@@ -145,10 +145,10 @@ namespace ObviVia
 
 				}
 			}
-			else if(NetManager.getInstance().newMessage (PROTOCOL.PVP_InviteFriendReq))
+			else if(NetManager.getInstance().newMessage (PROTOCOL.CMD_INVITE))
 			{
 				
-				ValueMap recvInfo = NetManager.getInstance().receiveMessage(PROTOCOL.PVP_InviteFriendReq);
+				ValueMap recvInfo = NetManager.getInstance().receiveMessage(PROTOCOL.CMD_INVITE);
 				int statusCode = recvInfo["status_code"].AsInt();
 				
 				if (statusCode == 0)
@@ -243,7 +243,7 @@ namespace ObviVia
 			}
 			ask_message ["player"] = new Value(players);
 			
-			NetManager.getInstance ().sendMessage (PROTOCOL.PVP_InviteFriendReq, ask_message);
+			NetManager.getInstance ().sendMessage (PROTOCOL.CMD_INVITE, ask_message);
 
 		}
 

@@ -33,10 +33,10 @@ namespace ObviVia
 		// Update is called once per frame
 		void Update () {
 			
-			if(Global.g_NetManager().newMessage (PROTOCOL.PVP_ChooseInviteReq))
+			if(Global.g_NetManager().newMessage (PROTOCOL.CMD_INVITE_DEAL))
 			{
 				
-				ValueMap recvInfo = Global.g_NetManager().receiveMessage(PROTOCOL.PVP_ChooseInviteReq);
+				ValueMap recvInfo = Global.g_NetManager().receiveMessage(PROTOCOL.CMD_INVITE_DEAL);
 				int statusCode = recvInfo["status_code"].AsInt();
 				
 				if (statusCode == 0)
@@ -146,7 +146,7 @@ namespace ObviVia
 			ask_message ["userid"] = new Value(FriendInfo["userid"].AsInt());
 			ask_message ["agree"] = new Value(false);
 			
-			NetManager.getInstance().sendMessage (PROTOCOL.PVP_ChooseInviteReq, ask_message);
+			NetManager.getInstance().sendMessage (PROTOCOL.CMD_INVITE_DEAL, ask_message);
 		}
 
 		public void AgreeButtonPressed()
@@ -159,7 +159,7 @@ namespace ObviVia
 
 			MonoSingleton<PVPManager>.instance.UserIDOfTeamLeader = FriendInfo["userid"].AsInt();
 			
-			NetManager.getInstance().sendMessage (PROTOCOL.PVP_ChooseInviteReq, ask_message);
+			NetManager.getInstance().sendMessage (PROTOCOL.CMD_INVITE_DEAL, ask_message);
 		}
 
 		public void ClosedButtonPressed()

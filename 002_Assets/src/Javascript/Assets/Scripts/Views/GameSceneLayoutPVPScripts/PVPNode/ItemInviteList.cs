@@ -66,7 +66,7 @@ namespace ObviVia
 			
 			ask_message ["player"] = new Value(players);
 			
-			NetManager.getInstance ().sendMessage (PROTOCOL.PVP_InviteFriendReq, ask_message);
+			NetManager.getInstance ().sendMessage (PROTOCOL.CMD_INVITE, ask_message);
 		}
 	}
 }

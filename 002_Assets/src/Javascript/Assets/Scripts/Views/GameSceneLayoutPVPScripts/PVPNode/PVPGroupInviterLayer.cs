@@ -51,9 +51,9 @@ namespace ObviVia
 		void Update () {
 
 			// 踢人
-			if(Global.g_NetManager().newMessage (PROTOCOL.PVP_KickFriendReq))
+			if(Global.g_NetManager().newMessage (PROTOCOL.CMD_KICKED_OUT))
 			{
-				ValueMap recvInfo = Global.g_NetManager().receiveMessage(PROTOCOL.PVP_KickFriendReq);
+				ValueMap recvInfo = Global.g_NetManager().receiveMessage(PROTOCOL.CMD_KICKED_OUT);
 				int statusCode = recvInfo["status_code"].AsInt();
 				
 				if (statusCode == 0)

@@ -89,7 +89,7 @@ namespace ObviVia
             ValueMap send_value = new ValueMap();
             send_value["roleid"] = m_roleID;
             
-            NetManager.getInstance().sendMessage(PROTOCOL.USER_ROLE_UNLOCK_REQ, send_value);
+            NetManager.getInstance().sendMessage(PROTOCOL.CMD_ROLE_UNLOCK, send_value);
             NetManager.getInstance().NetStateNormal = false;
             GameObject.Destroy(transform.parent.gameObject);
         }

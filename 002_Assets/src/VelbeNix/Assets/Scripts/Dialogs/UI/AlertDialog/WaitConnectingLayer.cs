@@ -123,9 +123,9 @@ namespace ObviVia
                                 ValueMap send_vm = new ValueMap();
                                 send_vm["userid"] = Singleton<LocalDataManager>.getInstance().gameData.userID;
                                 send_vm["password"] = Singleton<LocalDataManager>.getInstance().gameData.password;
-                                send_vm["client_type"] = (int)CLIENTTYPE.GAME;
+                                send_vm["client_type"] = (int)IxleLiaClientType.Android;
                                 send_vm["machine_code"] = NetManager.GetPhysicalAddress();
-                                Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.USER_LOGIN_REQ, send_vm);
+                                Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.CMD_LOGIN, send_vm);
                                 mState = WaitConnectState.Logining;
                             }
                             catch (Exception e) 
@@ -142,15 +142,15 @@ namespace ObviVia
                     break;
                 
                 case WaitConnectState.Logining:
-                    if (Singleton<NetManager>.getInstance().newMessage(PROTOCOL.USER_LOGIN_RESP))
+                    if (Singleton<NetManager>.getInstance().newMessage(PROTOCOL.CMD_LOGIN))
                     {
-                        ValueMap received_value = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.USER_LOGIN_RESP);
+                        ValueMap received_value = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.CMD_LOGIN);
                         STATUSCODE code = (STATUSCODE)received_value["status_code"].AsInt();
-                        if (code == STATUSCODE.LOGIN_FAIL)
+                        if (code == STATUSCODE.E_ACCOUNT_ERROR)
                         {
                             LoginDialog.ShowLoginDialog("账号或密码不正确\n请重新登录", true);
                         }
-                        else if (code == STATUSCODE.LOGIN_AREA_LIMIT)
+                        else if (code == STATUSCODE.E_RORBID_LOGIN)
                         {
                             LoginDialog.ShowLoginDialog("账号异常\n请联系客服人员协助解决", true);
                         }
@@ -159,7 +159,7 @@ namespace ObviVia
                             ValueMap map = new ValueMap();
                             map["platform"] = (int)PLATFORM.IOS;
                             map["platform"] = (int)PLATFORM.IOS;
-                            Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.USER_LOGIN_COMPLETE_REQ, map);
+                            Singleton<NetManager>.getInstance().sendMessage(PROTOCOL.CMD_PLATFORM, map);
                             if (Global.g_UIScene() != null) //在进入游戏主场景的情况下登陆
                             {
                                 MonoSingleton<PrepareNode>.Instance.State = PrepareLayerState.INTRO_LAYER_STATE_WAIT_MATCHING;

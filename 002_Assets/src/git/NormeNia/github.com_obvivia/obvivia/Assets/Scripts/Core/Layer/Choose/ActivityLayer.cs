@@ -67,18 +67,18 @@ namespace ObviVia
 	
 	    // Use this for initialization
 	    void Start () {
-		    NetManager.getInstance ().sendMessage (pb.PROTOCOL.GS2C_SIMPLEREP,null);
+		    NetManager.getInstance ().sendMessage (pb.PROTOCOL.CMD_SERVER_TIME,null);
 	    }
 	
 	    // Update is called once per frame
 	    void Update () {
-		    if (NetManager.getInstance ().newMessage (pb.PROTOCOL.GS2C_SIMPLEREP)) {
-			    ValueMap serverMessage = NetManager.getInstance ().receiveMessage (pb.PROTOCOL.GS2C_SIMPLEREP);
+		    if (NetManager.getInstance ().newMessage (pb.PROTOCOL.CMD_SERVER_TIME)) {
+			    ValueMap serverMessage = NetManager.getInstance ().receiveMessage (pb.PROTOCOL.CMD_SERVER_TIME);
 			    currentServerTime = serverMessage ["time"].AsInt ();
 			    Debug.Log ("tiem is:"+currentServerTime);
 			    InitActivityItems ();
-		    } else if (NetManager.getInstance ().newMessage (pb.PROTOCOL.GS2C_GETACTIVITYREWARDREP)) {
-			    ValueMap serverMessage = NetManager.getInstance ().receiveMessage (pb.PROTOCOL.GS2C_GETACTIVITYREWARDREP);
+		    } else if (NetManager.getInstance ().newMessage (pb.PROTOCOL.CMD_GET_ACTIVITY_TASK_REWARD)) {
+			    ValueMap serverMessage = NetManager.getInstance ().receiveMessage (pb.PROTOCOL.CMD_GET_ACTIVITY_TASK_REWARD);
 			    int StatusCode = serverMessage ["status_code"].AsInt ();
 			    MonoSingleton<ActivityLayer>.Instance.IsSendingMsg = false;
 			    if (StatusCode == 0) {

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace ObviVia
+{
+    public class BossKingNewBlashPlayerController : PlayerController
+    {
+        public override void InitChallenge()
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace ObviVia
+{
+    public class MrKongPlayerController : PlayerController
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace ObviVia
+{
+	// BOSS孔雀熊的技能, 与BossAI配置的SkillId一一对应
+	public enum BossMrKongSkillState
+	{
+		SKILL_STATE_NULL,
+		SKILL_STATE_USE_SHIELD,
+		SKILL_STATE_USE_OPPOSITE_SUPER_DART,
+		SKILL_STATE_SPRINT,
+		SKILL_STATE_ICE_WALL,
+		SKILL_STATE_FIRE,
+		SKILL_STATE_FOCUS
+	}
+}

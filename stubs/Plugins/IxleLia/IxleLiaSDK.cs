@@ -1,0 +1,93 @@
+// Stand-in for the IxleLia platform SDK (the channel's native account SDK, reached by the game through its Unity
+// plug-in): the sign-in dialog, the user centre and the game-entry report. Like the native SDK it answers through
+// UnitySendMessage to the game object named at Init. The sign-in answers with the account the player typed into the
+// dialog and a fresh session id, nothing more: it grants no privilege and checks no licence; the account is only
+// checked by the game server (e-rating).
+using System;
+using UnityEngine;
+
+namespace IxleLia
+{
+	public static class IxleLiaSDK
+	{
+		static string s_listenerName;       // the game object that receives the SDK's answers
+		static bool s_loginDialogOpen;
+		static string s_typedAccount;       // typed into the sign-in dialog, not yet submitted
+		static string s_account;            // the signed-in account, null when signed out
+		static bool s_userCenterOpen;
+
+		public static bool IsLoginDialogOpen { get { return s_loginDialogOpen; } }
+		public static bool IsUserCenterOpen { get { return s_userCenterOpen; } }
+		public static string Account { get { return s_account; } }
+
+		public static void Init(string listenerName)
+		{
+			s_listenerName = listenerName;
+		}
+
+		// opens the sign-in dialog; it answers once the player has typed an account
+		public static void Login()
+		{
+			s_loginDialogOpen = true;
+			if (s_typedAccount != null) Submit();
+		}
+
+		// the player types an account into the sign-in dialog and confirms it
+		public static void TypeAccount(string account)
+		{
+			s_typedAccount = account ?? string.Empty;
+			if (s_loginDialogOpen) Submit();
+		}
+
+		// the user centre: the signed-in player's page, where he may sign out; signed out, it is the sign-in dialog
+		public static void UserCenter()
+		{
+			if (s_account == null)
+			{
+				Login();
+				return;
+			}
+			s_userCenterOpen = true;
+		}
+
+		// the player signs out (or switches account) in the user centre
+		public static void Logout()
+		{
+			s_userCenterOpen = false;
+			if (s_account == null) return;
+			s_account = null;
+			SendToGame("OnLogout", string.Empty);
+		}
+
+		// the report of the player entering a game server
+		public static void EnterGame(string serverID, string roleID, string roleName)
+		{
+			Debug.Log("IxleLia: enter game, server = " + serverID + ", role = " + roleID + " " + roleName + ", account = " + s_account);
+		}
+
+		static void Submit()
+		{
+			string account = s_typedAccount;
+			s_typedAccount = null;
+			s_loginDialogOpen = false;
+			if (account.Trim().Length == 0)
+			{
+				SendToGame("OnLoginFailed", "empty account");
+				return;
+			}
+			s_account = account;
+			SendToGame("OnLoginFinished", account + "|" + Guid.NewGuid().ToString("N"));
+		}
+
+		static void SendToGame(string method, string message)
+		{
+			GameObject listener = s_listenerName == null ? null : GameObject.Find(s_listenerName);
+			if (listener == null)
+			{
+				Debug.LogWarning("IxleLia: no game object '" + s_listenerName + "' for " + method);
+				return;
+			}
+			listener.SendMessage(method, message);
+		}
+	}
+}

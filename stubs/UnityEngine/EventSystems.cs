@@ -1,0 +1,16 @@
+// Stand-in for Unity's UnityEngine.EventSystems: the pointer event a drag handler receives and the handler interfaces.
+// No event system runs here: whoever drags (a test) builds the PointerEventData and calls the handler.
+namespace UnityEngine.EventSystems
+{
+    public interface IEventSystemHandler { }
+    public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
+    public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
+
+    public class BaseEventData { }
+
+    public class PointerEventData : BaseEventData
+    {
+        public Vector2 position;
+        public Vector2 delta;
+    }
+}

@@ -1,0 +1,145 @@
+// Stand-in for Unity's UI (UnityEngine.UI: Graphic, Text, Image, Button, Toggle, InputField, Slider, Scrollbar,
+// GridLayoutGroup, Outline, CanvasScaler) and the UnityEngine types beside it (Canvas, RectOffset, FontStyle).
+// Nothing is drawn: each keeps its values and calls its listeners.
+using UnityEngine.Events;
+
+namespace UnityEngine
+{
+    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+
+    public class Canvas : Behaviour { }
+
+    public class RectOffset
+    {
+        public int left, right, top, bottom;
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public class Graphic : Behaviour
+    {
+        public Color color = Color.white;
+        public RectTransform rectTransform { get { return transform as RectTransform; } }
+    }
+
+    public class Text : Graphic
+    {
+        public string text = "";
+        public int fontSize = 14;
+        public FontStyle fontStyle = FontStyle.Normal;
+
+        // No font here: a glyph is taken as fontSize wide (a full-width one) or half of it, and a line as fontSize high
+        public float preferredWidth
+        {
+            get
+            {
+                float widest = 0f;
+                foreach (string line in (text ?? "").Split('\n'))
+                {
+                    float w = 0f;
+                    foreach (char ch in line) w += ch > 0x2E80 ? fontSize : fontSize * 0.5f;
+                    widest = Mathf.Max(widest, w);
+                }
+                return widest;
+            }
+        }
+        public float preferredHeight { get { return (text ?? "").Split('\n').Length * fontSize; } }
+    }
+
+    public class Image : Graphic
+    {
+        float m_fillAmount = 1f;
+        public Sprite sprite;
+        public float fillAmount { get { return m_fillAmount; } set { m_fillAmount = Mathf.Clamp01(value); } }
+    }
+
+    public class Selectable : Behaviour
+    {
+        public bool interactable = true;
+        public bool IsInteractable() { return interactable && enabled; }
+    }
+
+    public class Button : Selectable
+    {
+        public class ButtonClickedEvent : UnityEvent { }
+        public ButtonClickedEvent onClick = new ButtonClickedEvent();
+    }
+
+    public class Toggle : Selectable
+    {
+        public class ToggleEvent : UnityEvent<bool> { }
+        bool m_isOn = true;
+        public ToggleEvent onValueChanged = new ToggleEvent();
+        public bool isOn
+        {
+            get { return m_isOn; }
+            set { if (m_isOn == value) return; m_isOn = value; onValueChanged.Invoke(value); }
+        }
+    }
+
+    public class InputField : Selectable
+    {
+        public class SubmitEvent : UnityEvent<string> { }
+        string m_text = "";
+        public SubmitEvent onEndEdit = new SubmitEvent();
+        public int characterLimit;
+        public TouchScreenKeyboardType keyboardType = TouchScreenKeyboardType.Default;
+        public bool isFocused { get; private set; }
+
+        public string text
+        {
+            get { return m_text; }
+            set { m_text = value ?? ""; if (characterLimit > 0 && m_text.Length > characterLimit) m_text = m_text.Substring(0, characterLimit); }
+        }
+        public void ActivateInputField() { isFocused = true; }
+    }
+
+    public class Slider : Selectable
+    {
+        public class SliderEvent : UnityEvent<float> { }
+        float m_value;
+        public float minValue = 0f, maxValue = 1f;
+        public SliderEvent onValueChanged = new SliderEvent();
+        public float value
+        {
+            get { return m_value; }
+            set { float v = Mathf.Clamp(value, minValue, maxValue); if (v == m_value) return; m_value = v; onValueChanged.Invoke(v); }
+        }
+    }
+
+    public class Scrollbar : Selectable
+    {
+        public class ScrollEvent : UnityEvent<float> { }
+        float m_value;
+        public ScrollEvent onValueChanged = new ScrollEvent();
+        public float value
+        {
+            get { return m_value; }
+            set { float v = Mathf.Clamp01(value); if (v == m_value) return; m_value = v; onValueChanged.Invoke(v); }
+        }
+    }
+
+    public class LayoutGroup : Behaviour
+    {
+        public RectOffset padding = new RectOffset();
+    }
+
+    public class GridLayoutGroup : LayoutGroup
+    {
+        public Vector2 cellSize = new Vector2(100f, 100f);
+        public Vector2 spacing = Vector2.zero;
+    }
+
+    public class Shadow : Behaviour
+    {
+        public Color effectColor = new Color(0f, 0f, 0f, 0.5f);
+    }
+
+    public class Outline : Shadow { }
+
+    public class CanvasScaler : Behaviour
+    {
+        public Vector2 referenceResolution = new Vector2(800f, 600f);
+    }
+}
