@@ -29,8 +29,11 @@ namespace ObviVia
             Time.timeScale = 1;
             gameObject.SetActive(false);
             BarrageManager.Instance.RemoveSaltFromList();
-            Global.g_PlayerManager().LoadingUIObject.SetActive(true);
-            UIScene.LoadUIScene();
+            if (!Global.g_PlayerManager().singleVersion)
+            {
+                Global.g_PlayerManager().LoadingUIObject.SetActive(true);
+                UIScene.LoadUIScene();
+            }
         }
     }
 }

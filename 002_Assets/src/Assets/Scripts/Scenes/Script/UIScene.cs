@@ -652,7 +652,7 @@ namespace ObviVia
 					break;
 				case SwitchLayerEnum.LAYER_IVITE_FRIENDS:
 					{
-						Debug.Log ("now this layer doesn't exist!");
+						Global.g_UIScene().ShowInviteListLayer();
 					}
 					break;
 				case SwitchLayerEnum.LAYER_BE_INVITED:
@@ -671,7 +671,7 @@ namespace ObviVia
 					break;
 				case SwitchLayerEnum.LAYER_FRIEDN_APPLICATION:
 					{
-                        Debug.Log("now this layer doesn't exist!");
+                        Global.g_UIScene().ShowFriendApplicationLayer();
                     }
 					break;
                 case SwitchLayerEnum.LAYER_PVP_PREPARE_MATCHING:
@@ -709,12 +709,12 @@ namespace ObviVia
 					break;
 				case SwitchLayerEnum.LAYER_FRIEND_LIST:
 					{
-						Debug.Log ("now this layer doesn't exist!");
+						Global.g_UIScene().ShowFriendListLayer();
 					}
 					break;
 				case SwitchLayerEnum.LAYER_ADD_FRIEND:
 					{
-						Debug.Log("now this layer doesn't exist!");
+						Global.g_UIScene().ShowAddFriendLayer();
 					}
 					break;
                 case SwitchLayerEnum.LAYER_MAIL_LIST:

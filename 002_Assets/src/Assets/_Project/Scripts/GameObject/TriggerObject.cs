@@ -72,11 +72,6 @@ namespace ObviVia
 				gameLayer.mEnvItemPool[_toItemType][gameObject] = false;
 				gameLayer.ResetItemPoolParent(gameObject);
 			}
-			else if (gameLayer.mCloudItemPool.ContainsKey(gameObject))
-			{
-				gameLayer.mCloudItemPool[gameObject] = false;
-				gameLayer.ResetItemPoolParent(gameObject);
-			}
 		}
 
 		public virtual void OnDisable()
@@ -155,19 +150,9 @@ namespace ObviVia
 			}
 		}
 
-		// 默认的道具: 击中本机负责的玩家后回收
+		// 和玩家相遇时做什么由各物体自己决定
 		public virtual void OnTriggerEnter2D(Collider2D collision)
 		{
-			if (!checkColliderTrigger(collision))
-			{
-				return;
-			}
-
-			BaseCharacter character = GetCounterCharacter(collision);
-			if (character != null && HitCharacter(character))
-			{
-				Recycle();
-			}
 		}
 
 		public virtual void OnTriggerExit2D(Collider2D collision)
