@@ -33,6 +33,8 @@ namespace ObviVia
         {
             value = vm;
         }
+        public static implicit operator Value(int iValue) { return new Value(iValue); }
+        public static implicit operator Value(string sValue) { return new Value(sValue); }
         public string AsString()
         {
             return value.ToString();

@@ -334,7 +334,7 @@ namespace ObviVia
 
             for (int i = 0; i < count; i++)
             {
-                GameObject role = GameObject.Instantiate(careerItem) as GameObject;
+                GameObject role = GameObject.Instantiate(this.careerItem) as GameObject;
 
                 // load logo
                 string iconName = string.Empty;

@@ -88,8 +88,16 @@ namespace ObviVia
 		protected void CheckTouchingColliders()
 		{
 			List<Collider2D> touching = new List<Collider2D>();
-			Collider2D[] selfColliders = GetComponents<Collider2D>();
-			if (selfColliders.Length > 0)
+			List<Collider2D> selfColliders = new List<Collider2D>();
+			foreach (Collider2D self in GetComponents<Collider2D>())
+			{
+				if (self.enabled)
+				{
+					selfColliders.Add(self);
+				}
+			}
+
+			if (selfColliders.Count > 0)
 			{
 				foreach (Collider2D other in Physics2D.OverlapPointAll(transform.position))
 				{
@@ -107,7 +115,7 @@ namespace ObviVia
 					}
 					foreach (Collider2D found in Physics2D.OverlapPointAll(player.transform.position))
 					{
-						if (System.Array.IndexOf(selfColliders, found) < 0)
+						if (!selfColliders.Contains(found))
 						{
 							continue;
 						}
@@ -150,9 +158,19 @@ namespace ObviVia
 			}
 		}
 
-		// 和玩家相遇时做什么由各物体自己决定
+		// 技能子弹默认击中碰到的其他玩家, 效果由角色按技能类型处理; 其他物体和玩家相遇时做什么由各物体自己决定
 		public virtual void OnTriggerEnter2D(Collider2D collision)
 		{
+			if (!_isSkillItem || !checkColliderTrigger(collision))
+			{
+				return;
+			}
+
+			BaseCharacter character = GetCounterCharacter(collision);
+			if (character != null)
+			{
+				HitCharacterBySkill(character, 0.0f, 0.0f);
+			}
 		}
 
 		public virtual void OnTriggerExit2D(Collider2D collision)
