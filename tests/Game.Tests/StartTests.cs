@@ -1,0 +1,17 @@
+using ObviVia;
+using UnityEngine;
+using Xunit;
+
+// Job 2: the single-version start, as the host runs it.
+public class StartTests
+{
+    [Fact]
+    public void SingleVersionStartReachesTheGameSceneWithTheChosenRole()
+    {
+        Scene.Start();
+        Host.Run(new[] { "init", "3", "5" });
+        Assert.Equal("playground", Application.loadedLevelName);
+        Assert.Equal(3, Singleton<PlayerManager>.getInstance().PlayerList[0].AsValueMap()["role"].AsInt());
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<GameSceneLoad>());
+    }
+}
