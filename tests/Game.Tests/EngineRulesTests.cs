@@ -1,0 +1,69 @@
+using ObviVia;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Issue 3: the rules of the game that rest on the engine stand-in's frame clock, through the game's own scripts.
+public class EngineRulesTests
+{
+    [Fact]
+    public void AnEffectFindsItsParticleSystemInStartAndGoesInTheFrameItsParticlesEnd()
+    {
+        Scene.Start();
+        // a character's effect, as CharacterEffect adds the auto-destroy to it
+        var effect = new GameObject("effect");
+        ParticleSystem particles = effect.AddComponent<ParticleSystem>();
+        effect.AddComponent<ParticleSystemAutoDestroy>();
+        Scene.Frames(3);
+        Assert.True(effect != null);
+        particles.Stop();
+        Scene.Frames(1);
+        Assert.True(effect == null);
+
+        // Update only sees the system that Start took: an effect whose particles have already ended goes in its first frame
+        var ended = new GameObject("ended");
+        ended.AddComponent<ParticleSystem>().Stop();
+        ended.AddComponent<ParticleSystemAutoDestroy>();
+        Scene.Frames(1);
+        Assert.True(ended == null);
+    }
+
+    [Fact]
+    public void ASingleLineTipShowsTheTextSetAfterItOpensAndClosesItsLayerAfterItsShowTime()
+    {
+        Scene.Start();
+        GameObject prefab = Prefab("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer", root =>
+        {
+            var dialog = Part<SingleLineTipsDialog>(root, "Canvas");
+            dialog._objTextTips = Part<Text>(dialog.gameObject, "Text").gameObject;
+        });
+        // as PVPAccountItem, FriendApplicationLayer and the invite layers open it
+        GameObject layer = UnityEngine.Object.Instantiate(prefab) as GameObject;
+        SingleLineTipsDialog tips = layer.GetComponentInChildren<SingleLineTipsDialog>();
+        tips.TextTips = "邀请已过期";
+        Scene.Frames(1);
+        Assert.Equal("邀请已过期", tips._objTextTips.GetComponent<Text>().text);
+
+        Scene.Frames((int)(tips._showTime / Time.Step) - 5);
+        Assert.True(layer != null);
+        Scene.Frames(10);
+        Assert.True(layer == null);
+    }
+
+    // A prefab as Resources.Load gives it (a blank asset carrying the script of its name), with what the prefab holds
+    // built by `build` the first time (the asset is kept).
+    static GameObject Prefab(string path, Action<GameObject> build)
+    {
+        var prefab = (GameObject)Resources.Load(path);
+        if (prefab.transform.childCount == 0) build(prefab);
+        return prefab;
+    }
+
+    // a part of a prefab: a blank asset object under `parent`, carrying T
+    static T Part<T>(GameObject parent, string name) where T : Component
+    {
+        var go = Resources.Load<GameObject>("parts/" + parent.GetInstanceID() + "/" + name);
+        go.transform.SetParent(parent.transform, false);
+        return go.GetComponent<T>() ?? go.AddComponent<T>();
+    }
+}
