@@ -3,7 +3,8 @@
 // server that the zone list names (this same address). Every request is answered with its response message:
 // status E_SUCCESS, the request's own fields where the response has them, and the fields given for that
 // PROTOCOL in the JSON data file. After the requests that a race waits on, it pushes the notifications that
-// let the race go on (NOTIFY_MATCHING_OK, NOTIFY_READY_GO, NOTIFY_SETTLE). No game rules.
+// let the race go on (NOTIFY_MATCHING_OK, NOTIFY_READY_GO, NOTIFY_SETTLE); after a login, the reward ads that the
+// data file gives (NOTIFY_NEW_AD). No game rules.
 //
 // Frames and messages are the client's own: NetFrame (length, PROTOCOL, request/response, protobuf body) and
 // NetManager's PROTOCOL <-> message table.
@@ -318,6 +319,12 @@ namespace GameServer
                         }
                         m_finished.Clear();
                         Send(PROTOCOL.NOTIFY_MATCHING_OK, false, notify);
+                    }
+                    break;
+                case PROTOCOL.CMD_LOGIN:
+                    if (Program.DataFor(PROTOCOL.NOTIFY_NEW_AD).Count > 0)
+                    {
+                        Send(PROTOCOL.NOTIFY_NEW_AD, false, Program.DataFor(PROTOCOL.NOTIFY_NEW_AD));
                     }
                     break;
                 case PROTOCOL.CMD_LOADING_OK:

@@ -1,0 +1,155 @@
+using System.Diagnostics;
+using ObviVia;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Jobs 17 (loading and connection screens) and 18 (ads and exchange codes), against the server stand-in.
+public class LoadingAndAdsTests
+{
+    [Fact]
+    public void ALostConnectionShowsTheWaitConnectingDialogWhichReconnectsLogsInAgainAndCloses()
+    {
+        Scene.Start();
+        LoginScene.Instance = null;
+        WaitConnectingDialog.Instance = null;
+        Prefab("Prefabs/UI/AlertDialog/WaitConnectingLayer", root =>
+        {
+            var label = Part<Text>(root, "Label");
+            label.text = "正在连接";
+            Part<WaitConnectingDialog>(root, "Canvas").Label = label;
+        });
+        using (var server = new Server("{}"))
+        {
+            // in the main menu, connected to the game server: the prepare node waits for a match
+            Global.g_ClientSocket().SetGameServer("127.0.0.1", server.Port);
+            Global.g_ClientSocket().TryStartGameServer();
+            PrepareNode node = Scene.Add<PrepareNode>();
+            Scene.Frames(1);
+            node.State = PrepareLayerState.INTRO_LAYER_STATE_WAIT_MATCHING;
+            Assert.True(Until(() => Global.g_ClientSocket().isConnect()));
+
+            server.Stop();
+            Assert.True(Until(() => WaitConnectingDialog.Instance != null));
+            server.Start();
+            Scene.Frames(1);
+            Assert.Equal("正在连接", WaitConnectingDialog.Instance.Label.text);
+            Assert.True(Until(() => WaitConnectingDialog.Instance == null));
+            Assert.True(Global.g_ClientSocket().isConnect());
+            Assert.Equal(1f, Time.timeScale);
+        }
+    }
+
+    [Fact]
+    public void AVideoAdWatchedToItsEndOpensTheCompleteDialogWhoseOkClaimsTheReward()
+    {
+        Scene.Start();
+        Prefab("Prefabs/UI/AlertDialog/AdsCompleteDialogLayer", root =>
+        {
+            Part<AdsCompleteDialog>(root, "Canvas").Label = Part<Text>(root, "Label").gameObject;
+        });
+        string data = "{ \"NOTIFY_NEW_AD\": { \"ad\": [ { \"reward_type\": " + (int)pb.REWARD_TYPE.TOKEN + ", \"reward_num\": 20 } ] },"
+            + " \"CMD_GET_AD_REWARD\": { \"gold\": 500, \"token\": 20 } }";
+        using (var server = new Server(data))
+        {
+            // logged in (the server pushes its reward ad), with the ad manager that the login scene makes
+            ClientSocket.ServerAddress = "127.0.0.1:" + server.Port;
+            Global.g_ClientSocket().TryStartGateServer();
+            Assert.True(Until(() => Global.g_ClientSocket().isConnect()));
+            var login = new ValueMap();
+            login["userid"] = 1234;
+            Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_LOGIN, login);
+            Global.g_PlayerManager().PlayerInfoList = new ValueMap();
+            UnityEngine.Object.Instantiate(Resources.Load("Prefabs/UI/AdsLayer/AdsManager"));
+            Assert.True(Until(() => AdsManager.Instance.HasAdNow()));
+
+            bool over = false;
+            AdsManager.Instance.ShowAd(AdsManager.AD_TYPE_VIDEO, () => over = true);
+            Assert.True(Until(() => over));
+            AdsCompleteDialog dialog = UnityEngine.Object.FindObjectOfType<AdsCompleteDialog>();
+            Scene.Frames(1);
+            Assert.Equal("谢谢你的观看，\n20个冷笑话请您收好～", dialog.Label.GetComponent<Text>().text);
+
+            dialog.okButtonPressed();
+            Assert.True(Until(() => Global.g_PlayerManager().PlayerInfoList.ContainsKey("token")));
+            Assert.Equal(20, Global.g_PlayerManager().PlayerInfoList["token"].AsInt());
+            Assert.True(dialog == null);
+            Assert.False(AdsManager.Instance.HasAdNow());
+        }
+    }
+
+    // runs frames until done (the network answers on its own threads); false after 10 s
+    static bool Until(Func<bool> done)
+    {
+        for (var clock = Stopwatch.StartNew(); clock.Elapsed.TotalSeconds < 10; Thread.Sleep(5))
+        {
+            if (done()) return true;
+            Scene.Frames(1);
+        }
+        return done();
+    }
+
+    // A prefab as Resources.Load gives it (a blank asset carrying the script of its name), with what the prefab holds
+    // built by `build` the first time (the asset is kept).
+    static GameObject Prefab(string path, Action<GameObject> build)
+    {
+        var prefab = (GameObject)Resources.Load(path);
+        if (prefab.transform.childCount == 0) build(prefab);
+        return prefab;
+    }
+
+    // a part of a prefab: a blank asset object under `parent`, carrying T
+    static T Part<T>(GameObject parent, string name) where T : Component
+    {
+        var go = Resources.Load<GameObject>("parts/" + parent.GetInstanceID() + "/" + name);
+        go.transform.SetParent(parent.transform, false);
+        return go.GetComponent<T>() ?? go.AddComponent<T>();
+    }
+
+    // The server stand-in (stubs/GameServer) as a process of its own, with the test's data file; Stop and Start
+    // again keep its port, as a server that goes down and comes back.
+    sealed class Server : IDisposable
+    {
+        static string s_program;
+        readonly string m_data = Path.GetTempFileName();
+        Process m_process;
+        public int Port { get; private set; }
+
+        public Server(string json)
+        {
+            File.WriteAllText(m_data, json);
+            Start();
+        }
+
+        public void Start()
+        {
+            if (s_program == null)
+            {
+                var dir = new DirectoryInfo(AppContext.BaseDirectory);
+                while (!Directory.Exists(Path.Combine(dir.FullName, "stubs", "GameServer"))) dir = dir.Parent;
+                string project = Path.Combine(dir.FullName, "stubs", "GameServer");
+                Process.Start("dotnet", "build -v q \"" + project + "\"").WaitForExit();
+                s_program = Path.Combine(project, "bin", "Debug", "net10.0", "GameServer.dll");
+            }
+            var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
+            foreach (string arg in new[] { s_program, Port.ToString(), m_data }) start.ArgumentList.Add(arg);
+            m_process = Process.Start(start);
+            string line = m_process.StandardOutput.ReadLine();
+            Port = int.Parse(line.Substring(line.LastIndexOf(':') + 1));
+            StreamReader output = m_process.StandardOutput;
+            Task.Run(() => output.ReadToEnd());
+        }
+
+        public void Stop()
+        {
+            m_process.Kill();
+            m_process.WaitForExit();
+        }
+
+        public void Dispose()
+        {
+            Stop();
+            File.Delete(m_data);
+        }
+    }
+}
