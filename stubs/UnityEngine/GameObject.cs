@@ -85,22 +85,16 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in GetComponents<MonoBehaviour>()) mb.CallByName(methodName, value);
         }
 
+        // a name, or a path "a/b/c" whose first part may be any object ("/a/b/c": a root object)
         public static GameObject Find(string name)
         {
+            bool fromRoot = name.StartsWith("/");
+            string[] parts = name.TrimStart('/').Split('/');
             foreach (GameObject go in EngineLoop.SceneObjects())
             {
-                if (!go.activeInHierarchy) continue;
-                if (name.Contains("/"))
-                {
-                    string path = name.TrimStart('/');
-                    int cut = path.IndexOf('/');
-                    if (go.transform.parent == null && go.name == path.Substring(0, cut))
-                    {
-                        Transform t = go.transform.Find(path.Substring(cut + 1));
-                        if (t != null) return t.gameObject;
-                    }
-                }
-                else if (go.name == name) return go;
+                if (!go.activeInHierarchy || go.name != parts[0] || (fromRoot && go.transform.parent != null)) continue;
+                Transform t = parts.Length == 1 ? go.transform : go.transform.Find(string.Join("/", parts, 1, parts.Length - 1));
+                if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
             }
             return null;
         }
