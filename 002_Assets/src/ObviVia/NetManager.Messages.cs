@@ -26,7 +26,6 @@ namespace ObviVia
             { PROTOCOL.NOTIFY_GAME_PAY,                  new string[] { "GamePayReq", "GamePayRes" } },
             { PROTOCOL.NOTIFY_READY,                     new string[] { "NotifySwitchReadyReq", "NotifySwitchReadyRes" } },
             { PROTOCOL.NOTIFY_READY_CANCEL,              new string[] { "NotifySwitchReadyReq", "NotifySwitchReadyRes" } },
-            { PROTOCOL.CMD_STAGE_RECORD_LIST,            new string[] { "StageRecordListReq", "StageScheduleRes" } },
             { PROTOCOL.CMD_FRIEND_RANKING,               new string[] { "FriendRankingReq", "AreaRankingRes" } },
             { PROTOCOL.CMD_TEAM_MATCHING,                new string[] { "TeamMatchingReq", "MatchingCompeteRes" } },
             { PROTOCOL.CMD_TEAM_MATCHING_CANCEL,         new string[] { "MatchingCancelReq", "MatchingCancelRes" } },
