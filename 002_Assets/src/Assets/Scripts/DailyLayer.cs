@@ -211,7 +211,7 @@ namespace ObviVia
                                 }
                             }
                         }
-                        Singleton<PlayerManager>.getInstance().PlayerChallengeState = dailyTemp;
+                        Singleton<PlayerManager>.getInstance().PlayerDailyState = dailyTemp;
                     }
                     InitItem();
                 }
@@ -252,7 +252,7 @@ namespace ObviVia
                             }
                         }
                     }
-                    Singleton<PlayerManager>.getInstance().PlayerChallengeState = dailyTemp;
+                    Singleton<PlayerManager>.getInstance().PlayerDailyState = dailyTemp;
                 }
                 needChangeDailyState.Clear();
                 rewardList.Clear();
