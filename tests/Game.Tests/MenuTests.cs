@@ -1,0 +1,454 @@
+using System.Diagnostics;
+using ObviVia;
+using pb;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Issue 9 (screens): the main menu (job 4), roles (job 5), mail (job 11), daily tasks and sign-in (job 13), opened by
+// UIScene as the program opens them, with the player's data and the replies from the server stand-in.
+// The prefabs are not written: each test builds the child controls and fields that its layers' prefabs would hold.
+public class MenuTests : IClassFixture<MenuTests.Server>
+{
+    // The server stand-in on a free port, with the replies these tests read.
+    public sealed class Server : IDisposable
+    {
+        const string Data = @"{
+  ""CMD_SELF_INFO"": { ""nickname"": ""Player"", ""exp"": 0, ""gold"": 500, ""token"": 30, ""barrage"": 3 },
+  ""CMD_ROLE_LIST"": { ""cur_own_roleid"": 1, ""is_use_try_role"": false,
+    ""own_role"": [ { ""roleid"": 1, ""level"": 2 } ], ""try_role"": [ { ""roleid"": 2, ""level"": 1, ""try_num"": 3 } ] },
+  ""CMD_MAIL_LIST"": { ""mail"": [
+    { ""mailid"": 1, ""type"": 4, ""sender_userid"": 10002, ""sender_nickname"": ""Friend"", ""content"": ""Race me"",
+      ""sendtime"": 1700000000, ""read"": false, ""deal"": false },
+    { ""mailid"": 2, ""type"": 2, ""sender_nickname"": ""System"", ""title"": ""Welcome"", ""content"": ""A gift"",
+      ""attachment"": [ { ""type"": 1, ""num"": 100 } ], ""sendtime"": 1700000100, ""read"": false, ""deal"": false } ] },
+  ""CMD_DAILY_TASK_LIST"": { ""task_list"": [
+    { ""event_type"": 101, ""event_step"": 0, ""step"": 0, ""get_reward"": false },
+    { ""event_type"": 100, ""event_step"": 0, ""step"": 1, ""get_reward"": false },
+    { ""event_type"": 102, ""event_step"": 0, ""step"": 1, ""get_reward"": false } ] },
+  ""CMD_GET_SINGLE_DAILY_TASK_REWARD"": { ""gold"": 600, ""token"": 30 },
+  ""CMD_GET_DAILY_TASK_REWARD"": { ""gold"": 700, ""token"": 30 },
+  ""CMD_CHALLENGE_LIST"": { ""challenge_list"": [ { ""roleid"": 1, ""event_type"": 1, ""event_count"": 0, ""step"": 0 } ] },
+  ""CMD_SIGN_IN_LIST"": { ""sign_in_days"": 2, ""is_sign_in_today"": false, ""sign_in"": [
+    { ""reward_type"": 1, ""reward_num"": 100 }, { ""reward_type"": 2, ""reward_num"": 5 }, { ""reward_type"": 1, ""reward_num"": 200 },
+    { ""reward_type"": 3, ""reward_num"": 2 }, { ""reward_type"": 1, ""reward_num"": 300 }, { ""reward_type"": 2, ""reward_num"": 10 },
+    { ""reward_type"": 1, ""reward_num"": 500 } ] },
+  ""CMD_GET_SIGN_IN_REWARD"": { ""gold"": 700, ""token"": 30 },
+  ""CMD_ROLE_UNLOCK"": { ""gold"": 200, ""token"": 30 }
+}";
+        readonly Process m_process;
+        readonly List<string> m_lines = new List<string>();
+        public readonly int Port;
+
+        public Server()
+        {
+            string root = AppContext.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs", "GameServer"))) root = Path.GetDirectoryName(root);
+            string data = Path.Combine(Directory.CreateTempSubdirectory("obvivia-server").FullName, "data.json");
+            File.WriteAllText(data, Data);
+            var info = new ProcessStartInfo("dotnet", "run --project \"" + Path.Combine(root, "stubs", "GameServer") + "\" -- 0 \"" + data + "\"")
+            {
+                RedirectStandardOutput = true,
+                UseShellExecute = false,
+            };
+            info.Environment["MSBUILDDISABLENODEREUSE"] = "1";
+            info.Environment["DOTNET_CLI_USE_MSBUILD_SERVER"] = "0";
+            var listening = new TaskCompletionSource<int>();
+            m_process = new Process { StartInfo = info };
+            m_process.OutputDataReceived += (sender, e) =>
+            {
+                if (e.Data == null) return;
+                lock (m_lines) m_lines.Add(e.Data);
+                if (e.Data.StartsWith("listening on ")) listening.TrySetResult(int.Parse(e.Data.Substring(e.Data.LastIndexOf(':') + 1)));
+            };
+            m_process.Start();
+            m_process.BeginOutputReadLine();
+            Assert.True(listening.Task.Wait(TimeSpan.FromMinutes(2)), "the server stand-in did not start");
+            Port = listening.Task.Result;
+        }
+
+        // the requests the server has received
+        public int Received(PROTOCOL protocol)
+        {
+            lock (m_lines) return m_lines.Count(line => line == "<- " + protocol);
+        }
+
+        public void Dispose()
+        {
+            m_process.Kill(true);
+            m_process.WaitForExit();
+            m_process.Dispose();
+        }
+    }
+
+    readonly Server m_server;
+
+    public MenuTests(Server server)
+    {
+        m_server = server;
+    }
+
+    // Job 4: the navigation opens the option layer over the base layer, its button changes a setting, and closing it
+    // goes back to the base layer.
+    [Fact]
+    public void NavigationOpensTheOptionLayerAndItsCloseButtonGoesBack()
+    {
+        StartMenu();
+        OptionLayer optionPrefab = Prefab<OptionLayer>("Prefabs/UI/OptionLayer/OptionLayer");
+        Fill(optionPrefab);
+        Global.g_LocalDataManager().gameData.bgmPlay = true;
+        UIScene ui = ShowMenu();
+
+        NavigationLayer navigation = ui.CurrentNaviLayer.GetComponentInChildren<NavigationLayer>();
+        Assert.Equal("500", navigation._gold.GetComponent<Text>().text);
+        navigation.OptionButtonPressed();
+        Scene.Frames(1);
+        OptionLayer option = ui.CurrentCurrentLayer.GetComponentInChildren<OptionLayer>();
+        Assert.True(option._BGMOnIcon.activeSelf);
+        option.BGMButtonPressed();
+        Assert.False(Global.g_LocalDataManager().gameData.bgmPlay);
+        Assert.True(option._BGMOffIcon.activeSelf);
+
+        option.CloseButtonPressed();
+        Scene.Frames(1);
+        Assert.True(ui.CurrentCurrentLayer == null);
+        Assert.True(ui.CurrentBaseLayer.activeSelf);
+    }
+
+    // Job 5: choosing the try role marks it and keeps it chosen (first of the list) when the role layer opens again.
+    [Fact]
+    public void ChosenTryRoleStaysChosenWhenTheRoleLayerOpensAgain()
+    {
+        StartMenu();
+        BuildRoleChooseLayer();
+        UIScene ui = ShowMenu();
+        ui.ShowRoleChooseLayer();
+        Scene.Frames(2);
+
+        RoleItem[] roles = RoleItems(ui);
+        Assert.Equal(14, roles.Length);
+        Assert.True(roles[0].RoleID == 1 && roles[0].m_choose.activeSelf);
+        RoleItem tryRole = roles.Single(role => role.IsTryRole);
+        Assert.Equal(2, tryRole.RoleID);
+        tryRole.ChooseButtonPressed();
+        Assert.True(tryRole.m_choose.activeSelf);
+        Assert.False(roles[0].m_choose.activeSelf);
+        Assert.True(Global.g_PlayerManager().SelectedTryRole);
+        Assert.Equal(2, Global.g_PlayerManager().TryRoleIndex);
+
+        ui.CurrentBaseLayer.GetComponent<RoleChooseLayer>().BackButtonPress();
+        Scene.Frames(1);
+        ui.ShowRoleChooseLayer();
+        Scene.Frames(2);
+        roles = RoleItems(ui);
+        Assert.True(roles[0].IsTryRole && roles[0].m_choose.activeSelf);
+        Assert.False(roles.Single(role => role.RoleID == 1 && !role.IsLocked).m_choose.activeSelf);
+    }
+
+    // Job 5: a locked role's unlock is refused with the not-enough-gold dialog while the gold is short (nothing is
+    // sent); with enough gold the confirm dialog unlocks it, and its unlock button becomes the upgrade button.
+    [Fact]
+    public void RoleUnlockIsRefusedWhileTheGoldIsShortAndConfirmedWhenEnough()
+    {
+        StartMenu();
+        BuildRoleChooseLayer();
+        Fill(Part(Prefab<GameObject>("Prefabs/UI/AlertDialog/UnlockConfirmLayer"), "Canvas").AddComponent<UnlockConfirmDialog>());
+        UIScene ui = ShowMenu();
+        ui.ShowRoleChooseLayer();
+        Scene.Frames(2);
+        RoleItem pinocchio = RoleItems(ui).Single(role => role.RoleID == 3);
+        Assert.True(pinocchio.IsLocked && pinocchio._objButtonUnlock.activeSelf);
+        int unlocks = m_server.Received(PROTOCOL.CMD_ROLE_UNLOCK);
+
+        pinocchio.ChooseButtonPressed();
+        Scene.Frames(1);
+        Assert.NotNull(GameObject.Find("NotEnoughGoldLayer(Clone)"));
+        Assert.Null(UnityEngine.Object.FindObjectOfType<UnlockConfirmDialog>());
+
+        Global.g_PlayerManager().PlayerInfoList["gold"] = new Value(800);
+        pinocchio.UnlockButtonPressed();
+        Scene.Frames(1);
+        Assert.Null(GameObject.Find("NotEnoughGoldLayer(Clone)"));
+        UnlockConfirmDialog dialog = UnityEngine.Object.FindObjectOfType<UnlockConfirmDialog>();
+        Assert.Equal("600", dialog.costNum.GetComponent<Text>().text);
+        Assert.True(dialog.goldIcon.activeSelf && !dialog.jokeIcon.activeSelf);
+        dialog.okButtonPressed();
+        Frames(() => !pinocchio.IsLocked);
+        Scene.Frames(1);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<UnlockConfirmDialog>());
+        Until(() => m_server.Received(PROTOCOL.CMD_ROLE_UNLOCK) > unlocks);
+        Assert.Equal(unlocks + 1, m_server.Received(PROTOCOL.CMD_ROLE_UNLOCK));
+        Assert.True(pinocchio._objButtonUpgrade.activeSelf && !pinocchio._objButtonUnlock.activeSelf);
+        Assert.Contains(Global.g_PlayerManager().PlayerRoleList["own_role"].AsValueVector(), role => role.AsValueMap()["roleid"].AsInt() == 3);
+    }
+
+    // Job 11: the mail list shows the two mails, newest first; the friend's mail opened is read, and deleted from its
+    // layer it leaves one mail in the list.
+    [Fact]
+    public void MailListShowsTwoMailsAndOneDeletedLeavesOne()
+    {
+        StartMenu();
+        MailListLayer listPrefab = Prefab<MailListLayer>("Prefabs/UI/Mail/MailListLayer");
+        listPrefab._objPrefabMailItem = Prefab<GameObject>("Prefabs/UI/Mail/MailListItem");
+        Fill(listPrefab);
+        listPrefab._objScrollMailGrid.AddComponent<GridLayoutGroup>();
+        Fill(listPrefab._objPrefabMailItem.GetComponent<MailListItem>());
+        foreach (string icon in new[] { "icon_system", "icon_reward_taken", "icon_reward_new", "icon_gift_taken", "icon_gift_new", "icon_friend" })
+            Part(listPrefab._objPrefabMailIcons, icon, typeof(Image));
+        Fill(Prefab<MailFriendLayer>("Prefabs/UI/Mail/MailFriendLayer"));
+        Fill(Part(Prefab<GameObject>("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer"), "CanvasAuto").AddComponent<SingleLineTipsDialog>());
+        UIScene ui = ShowMenu();
+
+        ui.CurrentNaviLayer.GetComponentInChildren<NavigationLayer>().SocialButtonPressed();
+        MailListLayer list = null;
+        Frames(() => (list = ui.CurrentCurrentLayer.GetComponent<MailListLayer>())._objScrollMailGrid.transform.childCount == 2);
+        Scene.Frames(1);
+        MailListItem[] mails = list._objScrollMailGrid.GetComponentsInChildren<MailListItem>();
+        Assert.Equal("【系统】Welcome", mails[0]._objTextMailTitle.GetComponent<Text>().text);
+        Assert.Equal("【Friend】Race me", mails[1]._objTextMailTitle.GetComponent<Text>().text);
+        Assert.True(mails[1]._objBgNew.activeSelf);
+        Assert.Equal("2", list._objMailRedpointNum.GetComponent<Text>().text);
+
+        mails[1].OpenButtonPressed();
+        MailFriendLayer friendMail = UnityEngine.Object.FindObjectOfType<MailFriendLayer>();
+        Frames(() => friendMail._objMailContent.GetComponent<Text>().text == "Race me");
+        Assert.Equal(1, MailManager.Instance.MailNotDealNum);
+        friendMail.DeleteButtonPressed();
+        Frames(() => MailManager.Instance.MailList.Count == 1);
+        Scene.Frames(1);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<MailFriendLayer>());
+        Assert.Equal("删除成功", UnityEngine.Object.FindObjectOfType<SingleLineTipsDialog>().TextTips);
+        mails = list._objScrollMailGrid.GetComponentsInChildren<MailListItem>();
+        Assert.Equal(2, mails.Single().MailInfo["mailid"].AsInt());
+    }
+
+    // Job 13: a finished daily task's reward taken from its item turns its button into the done mark and shows the
+    // reward; the get-all button takes the other finished task's; the roles' challenges are left as they were.
+    [Fact]
+    public void DailyRewardsTakenTurnTheirButtonsIntoDoneMarks()
+    {
+        StartMenu();
+        DailyLayer dailyPrefab = Prefab<DailyLayer>("Prefabs/UI/Career/DailyLayer");
+        dailyPrefab._objPrefabDailyItem = Prefab<GameObject>("Prefabs/UI/Career/DailyItem");
+        Fill(dailyPrefab);
+        dailyPrefab._objScrollRecordGrid.AddComponent<GridLayoutGroup>();
+        dailyPrefab.getRewardButton.AddComponent<Button>();
+        Fill(dailyPrefab._objPrefabDailyItem.GetComponent<DailyItem>());
+        BuildRewardDialog();
+        UIScene ui = ShowMenu();
+
+        ui.CurrentNaviLayer.GetComponentInChildren<NavigationLayer>().CareerPressed();
+        DailyLayer daily = null;
+        Frames(() => DailyItems(daily = ui.CurrentCurrentLayer.GetComponent<DailyLayer>()).Length == 3);
+        Scene.Frames(1);
+        DailyItem match = DailyItems(daily).Single(item => item.EventType == 100);
+        Assert.True(match._objButtonFinish.activeSelf && !match._objIconOver.activeSelf);
+        Assert.False(DailyItems(daily).Single(item => item.EventType == 101)._objButtonFinish.activeSelf);
+
+        match.GetButtonPress();
+        Frames(() => UnityEngine.Object.FindObjectOfType<ShowRewardDialog>() != null);
+        Scene.Frames(1);
+        match = DailyItems(daily).Single(item => item.EventType == 100);
+        Assert.True(match._objIconOver.activeSelf && !match._objButtonFinish.activeSelf);
+        Assert.Equal(600, Global.g_PlayerManager().PlayerInfoList["gold"].AsInt());
+        Assert.Equal("100", UnityEngine.Object.FindObjectOfType<ShowRewardDialog>()._objTextRewardNum.GetComponent<Text>().text);
+        Assert.True(daily.getRewardButton.GetComponent<Button>().interactable);
+
+        daily.GetRewardButton();
+        Frames(() => UnityEngine.Object.FindObjectsOfType<ShowRewardDialog>().Length == 2);
+        Scene.Frames(1);
+        DailyItem barrage = DailyItems(daily).Single(item => item.EventType == 102);
+        Assert.True(barrage._objIconOver.activeSelf && !barrage._objButtonFinish.activeSelf);
+        Assert.Equal(700, Global.g_PlayerManager().PlayerInfoList["gold"].AsInt());
+        Assert.False(daily.getRewardButton.GetComponent<Button>().interactable);
+        Assert.Single(Global.g_PlayerManager().GetChallengeStateByRoleId(1));
+    }
+
+    // Job 13: the sign layer, shown on entering the menu when today is not signed, marks the signed days and today's;
+    // today's item signs, and its reward is shown.
+    [Fact]
+    public void SignLayerSignsTodayAndShowsItsReward()
+    {
+        StartMenu();
+        SignLayer signPrefab = Prefab<SignLayer>("Prefabs/UI/Career/SignLayer");
+        signPrefab._objPrefabSignItem = Prefab<GameObject>("Prefabs/UI/Career/SignItem");
+        Fill(signPrefab);
+        foreach (string icon in new[] { "gold", "token", "barrage" }) Part(signPrefab._objIconTypePrefab, icon, typeof(Image));
+        Part(signPrefab._objIconCharacter, "default", typeof(Image));
+        signPrefab._objPrefabSignItem.AddComponent<Button>();
+        Fill(signPrefab._objPrefabSignItem.GetComponent<SignItem>());
+        signPrefab._objPrefabSignItem.GetComponent<SignItem>()._objIconSigned.AddComponent<Animator>();
+        BuildRewardDialog();
+        Global.g_PlayerManager().NeedShowSingLayer = !Global.g_PlayerManager().PlayerSignList["is_sign_in_today"].AsBool();
+        UIScene ui = ShowMenu();
+
+        SignLayer sign = ui.CurrentCurrentLayer.GetComponent<SignLayer>();
+        Frames(() => SignItems(sign).Length == 7);
+        Scene.Frames(1);
+        SignItem[] days = SignItems(sign);
+        Assert.True(days[1]._objIconSigned.activeSelf && days[1]._objCover.activeSelf);
+        Assert.True(days[2]._objSignToday.activeSelf && !days[2]._objIconSigned.activeSelf);
+        Assert.True(days[2].GetComponent<Button>().interactable);
+        Assert.False(days[3].GetComponent<Button>().interactable);
+
+        days[2].SingleSignButtonPressed();
+        Frames(() => UnityEngine.Object.FindObjectOfType<ShowRewardDialog>() != null);
+        Scene.Frames(1);
+        Assert.Equal("200", UnityEngine.Object.FindObjectOfType<ShowRewardDialog>()._objTextRewardNum.GetComponent<Text>().text);
+        Assert.True(days[2]._objIconSigned.activeSelf && days[2]._objIconSigned.GetComponent<Animator>().enabled);
+        Assert.False(days[2].GetComponent<Button>().interactable);
+        Assert.Equal(3, Global.g_PlayerManager().PlayerSignList["sign_in_days"].AsInt());
+        Assert.True(Global.g_PlayerManager().PlayerSignList["is_sign_in_today"].AsBool());
+        Assert.Equal(700, Global.g_PlayerManager().PlayerInfoList["gold"].AsInt());
+    }
+
+    static RoleItem[] RoleItems(UIScene ui)
+    {
+        return ui.CurrentBaseLayer.GetComponent<RoleChooseLayer>().ScrollRoleGrid.GetComponentsInChildren<RoleItem>();
+    }
+
+    static DailyItem[] DailyItems(DailyLayer daily)
+    {
+        return daily._objScrollRecordGrid.GetComponentsInChildren<DailyItem>();
+    }
+
+    static SignItem[] SignItems(SignLayer sign)
+    {
+        return sign._objScrollSignGrid.GetComponentsInChildren<SignItem>();
+    }
+
+    #region the scene as the login leaves it
+
+    // a new start, connected to the server, with the player's data fetched as PrepareNode fetches it at the login,
+    // and the navigation's prefab
+    void StartMenu()
+    {
+        Scene.Start();
+        // the prefab placeholders and the main menu of an earlier test are forgotten
+        Resources.RootPath = Resources.RootPath;
+        if (Global.g_UIScene() != null) UnityEngine.Object.DestroyImmediate(Global.g_UIScene().gameObject);
+
+        ClientSocket.ServerAddress = "127.0.0.1:" + m_server.Port;
+        Singleton<ClientSocket>.getInstance().TryStartGateServer();
+        Until(() => Singleton<ClientSocket>.getInstance().isConnect());
+        NetManager net = Global.g_NetManager();
+        net.ConnectSocket();
+        while (net.MessageSize() > 0) net.receiveMessage(net.newMessage(0));
+
+        PlayerManager player = Global.g_PlayerManager();
+        player.singleVersion = false;
+        player.TeamLeader = player.TeamMember = false;
+        player.PlayerChallengeState = Reply(PROTOCOL.CMD_CHALLENGE_LIST)["challenge_list"].AsValueVector();
+        player.PlayerChallengeNotify = new ValueVector();
+        player.PlayerCareerNotify = new ValueVector();
+        player.PlayerDailyNotify = new ValueVector();
+        player.PlayerInfoList = Reply(PROTOCOL.CMD_SELF_INFO);
+        player.PlayerFriendsApplicationList = new ValueVector();
+        player.PlayerMailList = Reply(PROTOCOL.CMD_MAIL_LIST)["mail"].AsValueVector();
+        player.PlayerCashCowInfo = Reply(PROTOCOL.CMD_GET_GOLD_TREE_DATA);
+        // no pb message carries CMD_GET_RIVER_GOD (it is not sent): the activity's info as an ended one
+        player.PlayerGodOfWealthInfo = new ValueMap { { "activity_left_time", new Value(0) } };
+        player.PlayerRoleList = Reply(PROTOCOL.CMD_ROLE_LIST);
+        player.PlayerSignList = Reply(PROTOCOL.CMD_SIGN_IN_LIST);
+        player.NeedShowSingLayer = false;
+        // the role that the prepare layer takes (its prefab is not built here)
+        player.roleIndex = player.PlayerRoleList["cur_own_roleid"].AsInt();
+        player.SelectedOwnRole = true;
+        player.SelectedTryRole = false;
+        PrepareNode.Instance.IsMatching = false;
+
+        NavigationLayer navigation = Prefab<GameObject>("Prefabs/UI/Navigation/Navigation").AddComponent<NavigationLayer>();
+        Fill(navigation);
+    }
+
+    // UIScene as the host builds it, showing the prepare layer and the navigation as PrepareNode asks it to
+    static UIScene ShowMenu()
+    {
+        UIScene ui = Scene.Add<UIScene>();
+        ui.ShowPrepareLayer();
+        Scene.Frames(1);
+        return ui;
+    }
+
+    // the roles' layer and the role item it instantiates for each role, a locked role costing 600 gold
+    static void BuildRoleChooseLayer()
+    {
+        RoleChooseLayer layer = Prefab<RoleChooseLayer>("Prefabs/UI/RoleChooseLayer/RoleChooseLayer");
+        layer.idleAnimPrefab = Prefab<GameObject>("Prefabs/UI/RoleChooseLayer/RoleItem");
+        Fill(layer);
+        layer.m_objScrollRoleGrid.AddComponent<GridLayoutGroup>();
+        layer.m_leftButton.AddComponent<Button>();
+        layer.m_rightButton.AddComponent<Button>();
+        RoleItem item = layer.idleAnimPrefab.GetComponent<RoleItem>();
+        Fill(item);
+        item._objIdleAnimation.AddComponent<UIIdleAnimation>();
+        item._unlockCostNum = 600;
+        item._unlockCostType = CostType.CT_GOLD;
+    }
+
+    // the reward dialog that daily tasks and sign-in pop up
+    static void BuildRewardDialog()
+    {
+        Fill(Part(Prefab<GameObject>("Prefabs/UI/AlertDialog/ShowRewardLayer"), "CanvasAuto").AddComponent<ShowRewardDialog>());
+    }
+
+    static ValueMap Reply(PROTOCOL protocol)
+    {
+        Global.g_NetManager().sendMessage(protocol, null);
+        ValueMap reply = null;
+        Until(() => (reply = Global.g_NetManager().receiveMessage(protocol)) != null);
+        return reply;
+    }
+
+    // frames run (and the replies come in) until done
+    static void Frames(Func<bool> done)
+    {
+        Until(() => { Scene.Frames(1); return done(); });
+    }
+
+    static void Until(Func<bool> done)
+    {
+        var clock = Stopwatch.StartNew();
+        while (!done())
+        {
+            Assert.True(clock.ElapsedMilliseconds < 5000, "timed out");
+            Thread.Sleep(5);
+        }
+    }
+
+    #endregion
+
+    #region prefabs
+
+    // the prefab that Resources.Load gives the scripts (with its root script T), to fill in
+    static T Prefab<T>(string path) where T : class
+    {
+        GameObject prefab = (GameObject)Resources.Load(path);
+        return typeof(T) == typeof(GameObject) ? prefab as T : prefab.GetComponent<T>();
+    }
+
+    static int s_parts;
+
+    // each GameObject field of the script: a child control (a text and an image on it) of the script's prefab
+    static void Fill(Component script)
+    {
+        foreach (var field in script.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject) && f.GetValue(script) == null))
+            field.SetValue(script, Part(script, field.Name, typeof(Text), typeof(Image)));
+    }
+
+    // a child of a prefab, with its controls: an asset like the prefab (not in the scene until the prefab is instantiated)
+    static GameObject Part(Component parent, string name, params Type[] controls)
+    {
+        return Part(parent.gameObject, name, controls);
+    }
+
+    static GameObject Part(GameObject parent, string name, params Type[] controls)
+    {
+        var part = (GameObject)Resources.Load("MenuTests/" + ++s_parts + "/" + name);
+        part.transform.SetParent(parent.transform, false);
+        foreach (Type control in controls) part.AddComponent(control);
+        return part;
+    }
+
+    #endregion
+}
