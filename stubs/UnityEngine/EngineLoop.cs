@@ -154,9 +154,10 @@ namespace UnityEngine
             SceneLoader?.Invoke(scene);
         }
 
-        // Forgets every object and invoke: a new start (used between runs in one process).
+        // Destroys every object and forgets every invoke: a new start (used between runs in one process).
         public static void Reset()
         {
+            foreach (GameObject go in SceneObjects().Where(g => g.transform.parent == null).ToList()) DestroyNow(go);
             s_objects.Clear(); s_invokes.Clear(); s_toDestroy.Clear(); s_pendingScenes.Clear(); FrameCount = 0; QuitRequested = false;
             Time.Reset();
         }
