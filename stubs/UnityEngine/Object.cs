@@ -52,7 +52,7 @@ namespace UnityEngine
             GameObject clone = source.CloneTree(map);
             clone.name = source.name + "(Clone)";
             foreach (var pair in map)
-                if (pair.Value is Component c) CopyFields((Component)pair.Key, c, map);
+                if (pair.Value is Component c && !(c is Transform)) CopyFields((Component)pair.Key, c, map);
             if (parent != null) clone.transform.SetParent(parent, false);
             clone.Live();
             return original is Component ? (Object)map[original] : clone;
@@ -66,9 +66,23 @@ namespace UnityEngine
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     object v = f.GetValue(from);
-                    if (v != null && map.TryGetValue(v, out object mapped)) v = mapped;
+                    if (v is System.Collections.IList list) v = CopyList(list, map);
+                    else if (v != null && map.TryGetValue(v, out object mapped)) v = mapped;
                     f.SetValue(to, v);
                 }
+        }
+
+        // a list or array of the clone's own, its items mapped as fields are
+        static System.Collections.IList CopyList(System.Collections.IList list, Dictionary<object, object> map)
+        {
+            var copy = list is Array array ? (System.Collections.IList)array.Clone() : (System.Collections.IList)Activator.CreateInstance(list.GetType());
+            for (int i = 0; i < list.Count; i++)
+            {
+                object item = list[i];
+                if (item != null && map.TryGetValue(item, out object mapped)) item = mapped;
+                if (copy is Array) copy[i] = item; else copy.Add(item);
+            }
+            return copy;
         }
 
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
