@@ -62,12 +62,13 @@ namespace UnityEngine
         {
             FrameCount++;
             Time.Advance();
+            // a script destroyed by another's call earlier in the loop gets no call
             foreach (MonoBehaviour b in Behaviours())
-                if (!b.m_started) { b.m_started = true; b.Call("Start"); }
-            foreach (MonoBehaviour b in Behaviours()) if (b.m_started) b.Call("FixedUpdate");
-            foreach (MonoBehaviour b in Behaviours()) if (b.m_started) b.Call("Update");
+                if (!b.m_started && !b.m_destroyed) { b.m_started = true; b.Call("Start"); }
+            foreach (MonoBehaviour b in Behaviours()) if (b.m_started && !b.m_destroyed) b.Call("FixedUpdate");
+            foreach (MonoBehaviour b in Behaviours()) if (b.m_started && !b.m_destroyed) b.Call("Update");
             RunInvokes();
-            foreach (MonoBehaviour b in Behaviours()) if (b.m_started) b.Call("LateUpdate");
+            foreach (MonoBehaviour b in Behaviours()) if (b.m_started && !b.m_destroyed) b.Call("LateUpdate");
             EndOfFrame();
         }
 
