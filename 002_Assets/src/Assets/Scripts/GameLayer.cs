@@ -1642,9 +1642,9 @@ namespace ObviVia
                 int fontColor = barrage["font_color"].AsInt();
                 int fontSize = barrage["font_size"].AsInt();
                 ValueVector barrageEffect = null;
-                if (barrage.ContainsKey("font effect_list"))
+                if (barrage.ContainsKey("font_effect_list"))
                 {
-                    barrageEffect = barrage["font effect_list"].AsValueVector();
+                    barrageEffect = barrage["font_effect_list"].AsValueVector();
                 }
                 string saltUserID = null;
                 if (barrage.ContainsKey("salt_userid"))
