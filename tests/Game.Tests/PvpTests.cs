@@ -1,0 +1,482 @@
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using ObviVia;
+using pb;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Job 6: PVP matching and teams on the main menu's PrepareLayer, against the server stand-in (stubs/GameServer), or,
+// for what other players do (invites, a team's members), against a peer that pushes the server's messages down the socket.
+public class PvpTests : IDisposable
+{
+    const int UserId = 10001;
+    Process m_server;
+    TcpListener m_listener;
+    TcpClient m_peer;
+    readonly List<string> m_sent = new List<string>();   // the requests the client sent, as the other end read them
+
+    [Fact]
+    public void MatchingOnThePrepareLayerEntersTheRaceOnTheServersMatch()
+    {
+        PrepareLayer layer = MainMenu(() => StartServer("{}"));
+
+        layer.MatchingButtonPress();
+        Until(() => Application.loadedLevelName != "UIScene");
+
+        string map = Global.g_DataManager().GetMapByID(1);
+        Assert.Equal(map, Application.loadedLevelName);
+        Assert.Equal(map, EmptyScene.NextGameSceneName);
+        Assert.Equal(UserId, Global.g_PlayerManager().PlayerList[0].AsValueMap()["userid"].AsInt());
+    }
+
+    [Fact]
+    public void StoppingAMatchCancelsItOnTheServerAndItsLateNotificationIsIgnored()
+    {
+        PrepareLayer layer = MainMenu(() => StartServer("{}"));
+        PrepareNode node = PrepareNode.Instance;
+        layer.MatchingButtonPress();
+        Scene.Frames(1);                  // the matching request goes out; the server answers with a match at once
+        layer.MatchingButtonPress();      // pressed again while matching: stop
+        Assert.True(layer._objButtonMatching.activeSelf);
+        Assert.False(layer._objButtonAbortMatching.activeSelf);
+        Assert.True(layer.GroupButton.activeSelf);
+
+        Until(() => Sent(PROTOCOL.CMD_MATCHING_CANCEL) && Global.g_NetManager().newMessage(PROTOCOL.NOTIFY_MATCHING_OK));
+        Scene.Frames(3);
+        Assert.Equal("UIScene", Application.loadedLevelName);
+
+        layer.MatchingButtonPress();      // a new match: the stopped one's notification must not start it
+        Until(() => Application.loadedLevelName != "UIScene");
+        Assert.Equal(node.CurrentMatchingID, Global.g_PlayerManager().PlayerList[0].AsValueMap()["matching_num"].AsInt());
+    }
+
+    [Fact]
+    public void InvitingAnOnlineFriendFromTheInviteListMakesThePlayerTheTeamLeader()
+    {
+        PrepareLayer layer = MainMenu(() => StartServer(@"{ ""CMD_INVITE_STATUS_LIST"": { ""invite"": [
+            { ""userid"": 10002, ""nickname"": ""Friend"", ""accout_level"": 5, ""online"": true },
+            { ""userid"": 10003, ""nickname"": ""Away"", ""accout_level"": 3, ""online"": false } ] } }"));
+        Prefab<PVPGroupInviterLayer>("Prefabs/UI/prepareLayer/PVPGroupInviter");
+        InviteListLayer list = Prefab<InviteListLayer>("Prefabs/UI/prepareLayer/InviteListLayer");
+        list._objPrefabInviteItem = Prefab<ItemInviteList>("Prefabs/UI/prepareLayer/ItemInviteList").gameObject;
+        Prefab<SingleLineTipsDialog>("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer");
+        layer.GroupButtonPressed();
+        Scene.Frames(1);
+        layer.PVPGroupLeaderPrefab.GetComponent<PVPGroupInviterLayer>()._objPVPItemOne.GetComponent<PVPGroupMemberInviter>().InviteButtonPressed();
+
+        Until(() => Global.g_UIScene().CurrentCurrentLayer.GetComponentsInChildren<ItemInviteList>().Length == 2);
+        Scene.Frames(1);
+        ItemInviteList[] items = Global.g_UIScene().CurrentCurrentLayer.GetComponentsInChildren<ItemInviteList>();
+        InviteListLayer shown = Global.g_UIScene().CurrentCurrentLayer.GetComponent<InviteListLayer>();
+        Assert.True(items[0]._objButtonInvite.activeSelf);
+        Assert.Equal("离线", items[1]._objButtonHasInvitedOrOffLine.GetComponentInChildren<Text>().text);
+        Assert.True(shown._objButtonInviteAll.GetComponent<Button>().interactable);
+
+        items[0].InviteButtonPressed();
+        Until(() => Global.g_PlayerManager().TeamLeader);
+        Assert.Equal("已邀请", items[0]._objButtonHasInvitedOrOffLine.GetComponentInChildren<Text>().text);
+        Assert.False(items[0]._objButtonInvite.activeSelf);
+        Assert.False(shown._objButtonInviteAll.GetComponent<Button>().interactable);
+    }
+
+    [Fact]
+    public void AnInviteWaitsForTheMatchToStopAndAgreeingSeatsThePlayerInTheLeadersTeam()
+    {
+        PrepareLayer layer = MainMenu(StartPeer);
+        Prefab<InvitedConfirmLayer>("Prefabs/UI/prepareLayer/InvitedConfirmLayer");
+        Prefab<PVPGroupInvitedLayer>("Prefabs/UI/prepareLayer/PVPGroupInvited");
+        layer.MatchingButtonPress();
+        Push(PROTOCOL.NOTIFY_INVITE, false, Map("userid", 10002, "nickname", "Leader"));
+        Push(PROTOCOL.NOTIFY_INVITE, false, Map("userid", 10003, "nickname", "Other"));
+        Push(PROTOCOL.NOTIFY_INVITE, false, Map("userid", 10002, "nickname", "Leader"));   // the same friend again
+        Until(() => PVPManager.Instance.InviteList.Count == 2 && !Global.g_NetManager().newMessage(PROTOCOL.NOTIFY_INVITE));
+        Assert.True(Global.g_UIScene().CurrentCurrentLayer == null);  // not while matching
+
+        layer.MatchingButtonPress();      // stop matching: the newest invite is shown
+        Until(() => Global.g_UIScene().CurrentCurrentLayer != null);
+        Scene.Frames(1);
+        InvitedConfirmLayer confirm = Global.g_UIScene().CurrentCurrentLayer.GetComponent<InvitedConfirmLayer>();
+        Assert.Equal("Leader", confirm._objTextName.GetComponent<Text>().text);
+
+        confirm.AgreeButtonPressed();
+        Until(() => Sent(PROTOCOL.CMD_INVITE_DEAL));
+        Push(PROTOCOL.CMD_INVITE_DEAL, true, Map("status_code", 0, "player", Vector(
+            Map("userid", 10004, "nickname", "Mate", "roleid", 2, "role_level", 3, "is_ready", true),
+            Map("userid", 10002, "nickname", "Leader", "roleid", 1, "role_level", 2, "is_ready", false))));
+        Until(() => Global.g_PlayerManager().TeamMember && Global.g_UIScene().CurrentCurrentLayer == null);
+        Scene.Frames(2);
+
+        List<ValueMap> team = PVPManager.Instance.TeamMemberListForInvited;
+        Assert.Equal(new[] { 10002, 10004, UserId }, team.Select(m => m["userid"].AsInt()));
+        Assert.True(layer._objButtonReady.activeSelf);
+        Assert.False(layer._objButtonMatching.activeSelf);
+        PVPGroupInvitedLayer group = layer.PVPGroupInvitedPrefab.GetComponent<PVPGroupInvitedLayer>();
+        Assert.True(group._objPVPItemLeader.GetComponent<PVPGroupMemberInvited>()._objIconLeader.activeSelf);
+        Assert.Equal("Mate", group._objPVPItemOne.GetComponent<PVPGroupMemberInvited>()._objTextName.GetComponent<Text>().text);
+        Assert.True(group._objPVPItemOne.GetComponent<PVPGroupMemberInvited>()._objIconPreparing.activeSelf);
+    }
+
+    [Fact]
+    public void AnExpiredInviteDropsTheWaitingInvitesAndLeavesThePlayerOutOfTeams()
+    {
+        MainMenu(StartPeer);
+        Prefab<InvitedConfirmLayer>("Prefabs/UI/prepareLayer/InvitedConfirmLayer");
+        Prefab<SingleLineTipsDialog>("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer");
+        Push(PROTOCOL.NOTIFY_INVITE, false, Map("userid", 10002, "nickname", "Leader"));
+        Push(PROTOCOL.NOTIFY_INVITE, false, Map("userid", 10003, "nickname", "Other"));
+        Until(() => PVPManager.Instance.InviteList.Count == 1 && PVPManager.Instance.InviteList[0]["userid"].AsInt() == 10003);
+
+        Global.g_UIScene().CurrentCurrentLayer.GetComponent<InvitedConfirmLayer>().AgreeButtonPressed();
+        Push(PROTOCOL.CMD_INVITE_DEAL, true, Map("status_code", (int)STATUSCODE.E_INVITE_TIMEOUT));
+        Until(() => Global.g_UIScene().CurrentCurrentLayer == null);
+        Scene.Frames(3);
+        Assert.Empty(PVPManager.Instance.InviteList);
+        Assert.True(PVPManager.Instance.CanShowNextInvite);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<SingleLineTipsDialog>());
+        Assert.False(Global.g_PlayerManager().TeamMember);
+        Assert.True(Global.g_UIScene().CurrentCurrentLayer == null);
+    }
+
+    [Fact]
+    public void TheLeaderMatchesOnlyOnceEveryMemberIsReadyAndTheTeamEntersTheRace()
+    {
+        PrepareLayer layer = MainMenu(StartPeer, leader: true);
+        Prefab<TeamMemberReadyDialog>("Prefabs/UI/AlertDialog/TeamMemberReadyDialogLayer");
+        PVPGroupInviterLayer group = layer.PVPGroupLeaderPrefab.GetComponent<PVPGroupInviterLayer>();
+        Push(PROTOCOL.NOTIFY_ENTER_TEAM, false, Map("userid", 10002, "nickname", "Mate", "roleid", 2, "role_level", 3));
+        Until(() => PVPManager.Instance.TeamMemberListForLeader.Count == 1);
+        Assert.Equal("Mate", group._objPVPItemOne.GetComponent<PVPGroupMemberInviter>()._objTextName.GetComponent<Text>().text);
+
+        layer.MatchingButtonPress();      // the mate is not ready
+        Assert.False(PrepareNode.Instance.IsMatching);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<TeamMemberReadyDialog>());
+        UnityEngine.Object.FindObjectOfType<TeamMemberReadyDialog>().okButtonPressed();
+
+        Push(PROTOCOL.NOTIFY_READY, false, Map("userid", 10002, "ready", true));
+        Until(() => group._objPVPItemOne.GetComponent<PVPGroupMemberInviter>()._objIconPreparing.activeSelf);
+        layer.MatchingButtonPress();
+        Until(() => Sent(PROTOCOL.CMD_TEAM_MATCHING));
+        Assert.True(group._objPVPItemSelf.GetComponent<PVPGroupMemberInviter>()._objIconPreparing.activeSelf);
+
+        Push(PROTOCOL.NOTIFY_MATCHING_OK, false, Map("mapid", 2, "player", Vector(
+            Map("userid", UserId, "matching_num", PrepareNode.Instance.CurrentMatchingID, "role", 1, "host_userid", UserId),
+            Map("userid", 10002, "matching_num", 0, "role", 2, "host_userid", UserId))));
+        Until(() => Application.loadedLevelName != "UIScene");
+        Assert.Equal(Global.g_DataManager().GetMapByID(2), Application.loadedLevelName);
+        Assert.False(Global.g_PlayerManager().TeamLeader);
+        Assert.Empty(PVPManager.Instance.TeamMemberListForLeader);
+    }
+
+    [Fact]
+    public void MembersLeavingOrKickedOutFreeTheirSeatsAndTheLeaderDismissingTheTeamClosesIt()
+    {
+        PrepareLayer layer = MainMenu(StartPeer, leader: true);
+        Prefab<KickOutDialog>("Prefabs/UI/AlertDialog/KickOutDialogLayer");
+        PVPGroupInviterLayer group = layer.PVPGroupLeaderPrefab.GetComponent<PVPGroupInviterLayer>();
+        PVPGroupMemberInviter first = group._objPVPItemOne.GetComponent<PVPGroupMemberInviter>();
+        PVPGroupMemberInviter second = group._objPVPItemTwo.GetComponent<PVPGroupMemberInviter>();
+        Push(PROTOCOL.NOTIFY_ENTER_TEAM, false, Map("userid", 10002, "nickname", "Mate", "roleid", 2, "role_level", 3));
+        Push(PROTOCOL.NOTIFY_ENTER_TEAM, false, Map("userid", 10003, "nickname", "Pal", "roleid", 3, "role_level", 1));
+        Until(() => second.IsFriendEntered);
+
+        Push(PROTOCOL.NOTIFY_EXIT_TEAM, false, Map("userid", 10002));   // the first leaves
+        Until(() => !first.IsFriendEntered);
+        Assert.False(first._objTextName.activeSelf);
+        Assert.True(first._objButtonInvite.activeSelf);
+
+        second.DeleteButtonPressed();                                  // the second is kicked out
+        UnityEngine.Object.FindObjectOfType<KickOutDialog>().okButtonPressed();
+        Until(() => Sent(PROTOCOL.CMD_KICKED_OUT));
+        Push(PROTOCOL.CMD_KICKED_OUT, true, Map("status_code", 0));
+        Until(() => !second.IsFriendEntered);
+        Assert.Empty(PVPManager.Instance.TeamMemberListForLeader);
+
+        group.DismissButtonPressed();
+        UnityEngine.Object.FindObjectOfType<DismissDialogLayer>().okButtonPressed();
+        Until(() => Sent(PROTOCOL.CMD_DISMISS_TEAM));
+        Push(PROTOCOL.CMD_DISMISS_TEAM, true, Map("status_code", 0));
+        Until(() => !Global.g_PlayerManager().TeamLeader);
+        Scene.Frames(1);
+        Assert.True(layer.PVPGroupLeaderPrefab == null);
+        Assert.True(layer.GroupButton.activeSelf);
+        Assert.True(layer._objButtonMatching.activeSelf);
+    }
+
+    [Fact]
+    public void AReadyMemberFollowsTheLeadersMatchIntoTheRace()
+    {
+        PrepareLayer layer = MainMenu(StartPeer, member: true);
+        PVPManager pvp = PVPManager.Instance;
+        PVPGroupInvitedLayer group = layer.PVPGroupInvitedPrefab.GetComponent<PVPGroupInvitedLayer>();
+        layer.ReadyButtonPress();
+        Assert.True(layer._objButtonReadyAbort.activeSelf);
+        Until(() => Sent(PROTOCOL.CMD_READY));
+        Assert.True(group._objPVPItemOne.GetComponent<PVPGroupMemberInvited>()._objIconPreparing.activeSelf);
+
+        Push(PROTOCOL.NOTIFY_TEAM_MATCHING, false, new ValueMap());
+        Until(() => PrepareNode.Instance.IsMatching);
+        Assert.True(group._objPVPItemLeader.GetComponent<PVPGroupMemberInvited>()._objIconPreparing.activeSelf);
+        Assert.True(layer._objImageButtonReadyAbortDisable.activeSelf);
+        layer.ReadyButtonPress();         // no taking the ready back while the leader matches
+        Assert.True(layer._objButtonReadyAbort.activeSelf);
+
+        Push(PROTOCOL.NOTIFY_MATCHING_OK, false, Map("mapid", 3, "player", Vector(
+            Map("userid", 10002, "matching_num", 7, "role", 1, "host_userid", 10002),
+            Map("userid", UserId, "matching_num", 7, "role", 1, "host_userid", 10002))));
+        Until(() => Application.loadedLevelName != "UIScene");
+        Assert.Equal(Global.g_DataManager().GetMapByID(3), Application.loadedLevelName);
+        Assert.False(Sent(PROTOCOL.CMD_READY_CANCEL));
+        Assert.False(Global.g_PlayerManager().TeamMember);
+        Assert.Empty(pvp.TeamMemberListForInvited);
+    }
+
+    [Fact]
+    public void AMemberWhoseLeaderDismissesTheTeamIsToldAndLeftOnTheirOwn()
+    {
+        PrepareLayer layer = MainMenu(StartPeer, member: true);
+        PVPManager pvp = PVPManager.Instance;
+        Prefab<SingleLineTipsDialog>("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer");
+        Assert.NotNull(layer.PVPGroupInvitedPrefab);
+
+        Push(PROTOCOL.NOTIFY_DISMISS_TEAM, false, Map("userid", 10002));
+        Until(() => !Global.g_PlayerManager().TeamMember);
+        Scene.Frames(1);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<SingleLineTipsDialog>());
+        Assert.Empty(pvp.TeamMemberListForInvited);
+        Assert.True(pvp.CanShowNextInvite);
+        Assert.True(layer.PVPGroupInvitedPrefab == null);
+        Assert.True(layer.GroupButton.activeSelf);
+        Assert.True(layer._objButtonMatching.activeSelf);
+        Assert.False(layer._objButtonReady.activeSelf);
+    }
+
+    #region the main menu
+
+    // a logged-in player (own role 1) in the PVP mode of the main menu: PrepareNode shows the PrepareLayer once the
+    // UIScene is up, as after the login. A leader (or a member) comes back to it in a team.
+    PrepareLayer MainMenu(Action connect, bool leader = false, bool member = false)
+    {
+        Scene.Start();
+        for (NetManager net = Global.g_NetManager(); net.MessageSize() > 0;) net.receiveMessage(net.newMessage(0)); // left by an earlier test
+        EngineLoop.LoadScene("UIScene");
+        Resources.RootPath = Resources.RootPath; // fresh prefab placeholders: the test fills them
+        connect();
+
+        PlayerManager player = Global.g_PlayerManager();
+        player.singleVersion = false;
+        player.IsPveMode = false;
+        player.TeamLeader = leader;
+        player.TeamMember = member;
+        player.NeedSendDismissTeamToServer = player.NeedShowSingLayer = false;
+        player.SelectedOwnRole = true;
+        player.SelectedTryRole = false;
+        player.roleIndex = 1;
+        player.PlayerInfoList = Map("nickname", "Player", "exp", 0);
+        player.PlayerRoleList = Map("cur_own_roleid", 1, "is_use_try_role", false,
+            "own_role", Vector(Map("roleid", 1, "level", 1)), "try_role", new ValueVector());
+        player.LoadingObject = new GameObject("LoadingLayer");
+        Global.g_LocalDataManager().gameData.userID = UserId;
+        Global.g_NetManager().sendMessage(PROTOCOL.CMD_LOGIN, Map("userid", UserId));
+        MonoSingleton<PVEManager>.Instance.SetupStageList(new ValueVector());
+        MonoSingleton<PVEManager>.Instance.setCurrentStageID(0);
+
+        Prefab<PrepareLayer>("Prefabs/UI/prepareLayer/PrepareLayer");
+        foreach (Value stage in Global.g_DataManager().GetStageConfig())
+            Prefab<Image>("Prefabs/UI/prepareLayer/" + stage.AsValueMap()["MapPreview"].AsString());
+        if (leader) Prefab<PVPGroupInviterLayer>("Prefabs/UI/prepareLayer/PVPGroupInviter");
+        if (member) Prefab<PVPGroupInvitedLayer>("Prefabs/UI/prepareLayer/PVPGroupInvited");
+
+        PVPManager pvp = Scene.Add<PVPManager>();
+        pvp.ResetManager();
+        if (member)
+        {
+            // the team that agreeing to the leader's invite made (InvitedConfirmLayer): the leader, then the player
+            pvp.UserIDOfTeamLeader = 10002;
+            pvp.TeamMemberListForInvited.Add(Map("userid", 10002, "nickname", "Leader", "roleid", 1, "role_level", 2, "is_ready", false));
+            pvp.TeamMemberListForInvited.Add(Map("userid", UserId, "nickname", "Player", "roleid", 1, "role_level", 1, "is_ready", false));
+        }
+        PrepareNode node = Scene.Add<PrepareNode>();
+        Scene.Frames(1);
+        node.IsMatching = false;
+        node.State = PrepareLayerState.INTRO_LAYER_STATE_WAITING_LOADING_UI_SCENE;
+        UIScene old = Global.g_UIScene();
+        if (old != null) UnityEngine.Object.DestroyImmediate(old.gameObject); // a UIScene left by an earlier test
+        Scene.Add<UIScene>();
+        EmptyScene.NextGameSceneName = "UIScene";
+        Scene.Frames(2);
+        return Global.g_UIScene().CurrentBaseLayer.GetComponentInChildren<PrepareLayer>();
+    }
+
+    // the controls of the prefabs' fields (a GameObject field with no entry is a plain child)
+    static readonly Dictionary<string, Type> s_controls = new Dictionary<string, Type>
+    {
+        { "_objRoleLevel", typeof(Text) }, { "_objTextMatchingTime", typeof(Text) }, { "_objIdelAnimation", typeof(UIIdleAnimation) },
+        { "_objButtonsPVEPVP", typeof(Animator) }, { "singleButton", typeof(Button) }, { "multiButton", typeof(Button) },
+        { "worldPic", typeof(Image) }, { "worldName", typeof(Text) }, { "stageName", typeof(Text) }, { "stageType", typeof(Text) },
+        { "star1Desc", typeof(Text) }, { "star2Desc", typeof(Text) }, { "star3Desc", typeof(Text) },
+        { "_objTextName", typeof(Text) }, { "_objTextLevel", typeof(Text) }, { "_objText", typeof(Text) }, { "_objTextTips", typeof(Text) },
+        { "_objScrollInviteGrid", typeof(GridLayoutGroup) }, { "_objButtonInviteAll", typeof(Button) },
+        { "_objButtonHasInvitedOrOffLine", typeof(Text) },
+    };
+
+    // the prefab at `path` as the game's prefab holds it: its script T and a child control for each GameObject field
+    static T Prefab<T>(string path) where T : Component
+    {
+        GameObject prefab = (GameObject)Resources.Load(path);
+        T script = prefab.GetComponent<T>() ?? prefab.AddComponent<T>();
+        Fill(script);
+        return script;
+    }
+
+    static void Fill(Component script)
+    {
+        foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+        {
+            if (field.FieldType != typeof(GameObject) || field.GetValue(script) != null) continue;
+            GameObject child = new GameObject(field.Name);
+            child.SetActive(false);
+            child.transform.SetParent(script.transform, false);
+            Type control = !field.Name.StartsWith("_objPVPItem") ? (s_controls.TryGetValue(field.Name, out Type t) ? t : null)
+                : script is PVPGroupInviterLayer ? typeof(PVPGroupMemberInviter) : typeof(PVPGroupMemberInvited);
+            if (control != null)
+            {
+                Component c = child.AddComponent(control);
+                if (c is PVPGroupMemberInviter || c is PVPGroupMemberInvited) Fill(c);
+            }
+            field.SetValue(script, child);
+            child.SetActive(true);
+        }
+    }
+
+    #endregion
+
+    #region the other end: the server stand-in, or a peer
+
+    void StartServer(string serverData)
+    {
+        string root = AppContext.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(root, "stubs", "GameServer"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+        string project = Path.Combine(root, "stubs", "GameServer");
+        lock (s_lock)
+        {
+            if (!s_serverBuilt)
+            {
+                using (Process build = Process.Start(new ProcessStartInfo("dotnet", "build -nologo -v q " + project) { UseShellExecute = false }))
+                {
+                    build.WaitForExit();
+                    Assert.Equal(0, build.ExitCode);
+                }
+                s_serverBuilt = true;
+            }
+        }
+        string data = Path.Combine(Application.persistentDataPath, "server.json");
+        File.WriteAllText(data, serverData);
+        var info = new ProcessStartInfo("dotnet", Path.Combine(project, "bin", "Debug", "net10.0", "GameServer.dll") + " 0 " + data)
+        { RedirectStandardOutput = true, UseShellExecute = false };
+        var listening = new TaskCompletionSource<string>();
+        m_server = new Process { StartInfo = info };
+        m_server.OutputDataReceived += (s, e) =>
+        {
+            if (e.Data == null) return;
+            if (e.Data.StartsWith("listening on ")) listening.TrySetResult(e.Data.Substring("listening on ".Length));
+            if (e.Data.StartsWith("<- ")) lock (m_sent) m_sent.Add(e.Data.Substring(3));
+        };
+        m_server.Start();
+        m_server.BeginOutputReadLine();
+        Assert.True(listening.Task.Wait(20000), "the server stand-in did not start");
+        Connect(listening.Task.Result);
+    }
+
+    static readonly object s_lock = new object();
+    static bool s_serverBuilt;
+
+    // a peer on the client's socket: it sends what the test pushes and reads what the client sends
+    void StartPeer()
+    {
+        m_listener = new TcpListener(IPAddress.Loopback, 0);
+        m_listener.Start();
+        Connect("127.0.0.1:" + ((IPEndPoint)m_listener.LocalEndpoint).Port);
+        m_peer = m_listener.AcceptTcpClient();
+        NetworkStream stream = m_peer.GetStream();
+        var reader = new Thread(() =>
+        {
+            var frames = new NetFrame.Reader();
+            byte[] buffer = new byte[8192];
+            try
+            {
+                for (int count; (count = stream.Read(buffer, 0, buffer.Length)) > 0;)
+                    foreach (NetFrame frame in frames.Feed(buffer, 0, count))
+                        lock (m_sent) m_sent.Add(((PROTOCOL)frame.Protocol).ToString());
+            }
+            catch (Exception) { }
+        }) { IsBackground = true };
+        reader.Start();
+    }
+
+    // the server's message (a response, or a notification), down the socket
+    void Push(PROTOCOL protocol, bool response, ValueMap fields)
+    {
+        object message = NetManager.ValueMapToMessage(fields, NetManager.GetMessageType(protocol, response));
+        byte[] frame = new NetFrame((int)protocol, response, NetManager.SerializeMessage(message)).Pack();
+        m_peer.GetStream().Write(frame, 0, frame.Length);
+    }
+
+    static void Connect(string address)
+    {
+        ClientSocket.ServerAddress = address;
+        Global.g_ClientSocket().TryStartGateServer();
+        var clock = Stopwatch.StartNew();
+        while (!Global.g_ClientSocket().isConnect() && clock.ElapsedMilliseconds < 5000) Thread.Sleep(10);
+        Assert.True(Global.g_ClientSocket().isConnect());
+    }
+
+    bool Sent(PROTOCOL protocol)
+    {
+        lock (m_sent) return m_sent.Contains(protocol.ToString());
+    }
+
+    // frames until the condition holds (the other end's messages come in on the socket's thread)
+    static void Until(Func<bool> condition)
+    {
+        var clock = Stopwatch.StartNew();
+        while (!condition())
+        {
+            Assert.True(clock.ElapsedMilliseconds < 5000, "timed out");
+            Scene.Frames(1);
+            Thread.Sleep(5);
+        }
+    }
+
+    public void Dispose()
+    {
+        Global.g_ClientSocket().CloseSocket();
+        m_peer?.Close();
+        m_listener?.Stop();
+        if (m_server != null && !m_server.HasExited) m_server.Kill();
+        m_server?.Dispose();
+        Resources.RootPath = Resources.RootPath; // the filled prefabs stay with this test
+    }
+
+    #endregion
+
+    static ValueMap Map(params object[] pairs)
+    {
+        var map = new ValueMap();
+        for (int i = 0; i < pairs.Length; i += 2)
+        {
+            object v = pairs[i + 1];
+            map[(string)pairs[i]] = v is ValueMap m ? new Value(m) : v is ValueVector vv ? new Value(vv) : new Value(v);
+        }
+        return map;
+    }
+
+    static ValueVector Vector(params ValueMap[] maps)
+    {
+        var vector = new ValueVector();
+        foreach (ValueMap m in maps) vector.Add(new Value(m));
+        return vector;
+    }
+}
