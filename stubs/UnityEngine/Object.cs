@@ -60,7 +60,9 @@ namespace UnityEngine
 
         static void CopyFields(Component from, Component to, Dictionary<object, object> map)
         {
-            // the script's own fields; the engine's flags (awoken, started) stay those of a new component
+            // the script's own fields; the engine's flags (awoken, started) stay those of a new component, and a
+            // transform's parent and children those of the cloned tree (its place and scale are copied with the tree)
+            if (from is Transform) return;
             if (from is MonoBehaviour) ((Behaviour)to).enabled = ((Behaviour)from).enabled;
             for (Type t = from.GetType(); t != typeof(Component) && t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
