@@ -1,0 +1,455 @@
+using ObviVia;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+// Jobs 7 (the race), 8 (PVE stages) and 9 (tutorial), issue 8: the race through GameLayer/GameLayerPVE and the real items.
+// The scenes and prefabs are not written: a test fills the prefab placeholders with what the prefabs would hold (the
+// track, the racers, the HUD), then the game builds the race from them. No physics: a test moves the racers.
+public class RaceTests : IDisposable
+{
+    readonly List<string> _exceptions = new List<string>();
+
+    public RaceTests()
+    {
+        Scene.Start();
+        Resources.RootPath = Resources.RootPath;    // blank placeholders: what a test puts in them stays in that test
+        Debug.LogWritten += Logged;
+        Singleton<PlayerManager>.getInstance().singleVersion = true;
+        Singleton<PlayerManager>.getInstance().IsPveMode = false;
+        Singleton<PlayerManager>.getInstance().EnableVelocityX = false;
+    }
+
+    public void Dispose()
+    {
+        Debug.LogWritten -= Logged;
+        Resources.RootPath = Resources.RootPath;
+    }
+
+    void Logged(string line)
+    {
+        if (line.StartsWith("Exception: ")) _exceptions.Add(line);
+    }
+
+    // Job 7: the single version's race, from GameSceneLoad to racers running and ranked on the HUD
+    [Fact]
+    public void RaceRunsFromTheGameSceneOnceTheCountdownEnds()
+    {
+        HUDLayer hud = PvpRace();
+        GameLayer layer = Global.g_GameLayer();
+        PlayerController local = layer.GetLocalPlayer(), ai = layer.GetAIPlayerList()[0];
+        Assert.Same(layer, Global.g_InteractiveManager().GameLayer);
+        Assert.True(hud._gameStartCountDown.activeSelf);
+        Assert.Equal(CharacterState.IDLE, local.getCurrentCharacter().CharacterState);
+
+        hud.CountDownEnd();                         // the countdown animation's last frame
+        Scene.Frames(2);
+        Assert.Equal(CharacterState.RUN, local.getCurrentCharacter().CharacterState);
+        Assert.Equal(CharacterState.RUN, ai.getCurrentCharacter().CharacterState);
+        Assert.Equal(8f, ai.GetComponent<Rigidbody2D>().velocity.x);    // WuWa's ForwardMovementSpeed
+
+        ai.transform.position += new Vector3(5, 0, 0);
+        Scene.Frames(1);
+        Assert.True(hud.transform.Find("CharacterHUD/Character1/Rank/2nd").GetComponent<Image>().enabled);
+        Assert.True(hud.transform.Find("CharacterHUD/Character2/Rank/1st").GetComponent<Image>().enabled);
+        Assert.Empty(_exceptions);
+    }
+
+    // GetPlayerRank: laps first, then distance; a racer who has finished is out of the ranking and ahead of the others.
+    // GetMaxLap: the last lap shows the finish line in place of the finish portal.
+    [Fact]
+    public void RankGoesByLapThenDistanceWithFinishedRacersAhead()
+    {
+        PvpRace().CountDownEnd();
+        GameLayer layer = Global.g_GameLayer();
+        PlayerController local = layer.GetLocalPlayer(), ai = layer.GetAIPlayerList()[0];
+
+        local.transform.position = new Vector3(50, 0, 0);
+        ai.transform.position = new Vector3(10, 0, 0);
+        Scene.Frames(1);
+        Assert.Equal(1, layer.GetPlayerRank(local.UserID));
+        layer.PlayerInfo[ai.UserID]["circleNum"] = new Value(2);
+        Assert.Equal(2, layer.GetPlayerRank(local.UserID));
+        Assert.Equal(1, layer.GetPlayerRank(ai.UserID));
+        ai.getCurrentCharacter().RunOver = true;
+        Assert.Equal(-1, layer.GetPlayerRank(ai.UserID));
+        Assert.Equal(2, layer.GetPlayerRank(local.UserID));
+
+        Assert.Equal(3, layer.GetMaxLap());
+        layer.OneCircleBegin(2);
+        Assert.True(Shown("FinishPortal") && !Shown("FinishLine"));
+        layer.OneCircleBegin(layer.GetMaxLap());
+        Assert.True(!Shown("FinishPortal") && Shown("FinishLine"));
+        Assert.Empty(_exceptions);
+    }
+
+    // Issue 8: a trap on the track knocks down the racer who meets it, not the racer who laid it, and is used up;
+    // a shield takes the hit in the racer's place
+    [Fact]
+    public void TrapKnocksDownTheRacerItMeetsButNotItsUserAndAShieldTakesTheHit()
+    {
+        PvpRace().CountDownEnd();
+        Scene.Frames(1);
+        GameLayer layer = Global.g_GameLayer();
+        PlayerController local = layer.GetLocalPlayer(), ai = layer.GetAIPlayerList()[0];
+        Part(Prefab("Prefabs/GameObject/GameItem/TrapItem"), "", typeof(BoxCollider2D));
+
+        TrapItem trap = LayTrap(local, local);      // both racers are on it
+        Scene.Frames(1);
+        Assert.False(trap.gameObject.activeSelf);
+        Assert.Equal(CharacterState.HIT_ON_GROUND, ai.getCurrentCharacter().CharacterState);
+        Assert.Equal(CharacterState.RUN, local.getCurrentCharacter().CharacterState);
+
+        layer.ShowItem(local.getCurrentCharacter(), ItemType.SHIELD, "3_" + local.UserID);
+        trap = LayTrap(ai, local);
+        Scene.Frames(1);
+        Assert.False(trap.gameObject.activeSelf);
+        Assert.Null(local.ShieldEffect);
+        Assert.Equal(CharacterState.RUN, local.getCurrentCharacter().CharacterState);
+        Assert.Empty(_exceptions);
+    }
+
+    // AIJumpController: an AI racer who reaches the trigger jumps (here its weights make every jump a short one:
+    // the jump key is let go the next frame); the local racer on the same trigger does not
+    [Fact]
+    public void AiRacerJumpsAtItsTriggerAndTheLocalRacerDoesNot()
+    {
+        PvpRace().CountDownEnd();
+        Scene.Frames(1);
+        GameLayer layer = Global.g_GameLayer();
+        PlayerController local = layer.GetLocalPlayer(), ai = layer.GetAIPlayerList()[0];
+
+        AIJumpController jump = Scene.Add<AIJumpController>(j => { j.nothingWeight = -1; j.shortJumpWeight = 1000; j.longJumpWeight = 0; });
+        jump.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
+        jump.transform.position = ai.transform.position;
+        Scene.Frames(1);
+        Assert.Equal(CharacterState.BEGIN, ai.getCurrentCharacter().CharacterState);
+        Assert.Equal(CharacterState.RUN, local.getCurrentCharacter().CharacterState);
+        Scene.Frames(1);
+        Assert.True(ai.getCurrentCharacter().JumpPressEnd);
+        Assert.Empty(_exceptions);
+    }
+
+    // Job 8: a racing stage from GameSceneLoad (not the single version: the menu chose the stage and the racers);
+    // its clock runs once the countdown ends, and the time at the end gives the stars, kept by PVEManager
+    [Fact]
+    public void PveRacingStageRunsFromTheGameSceneAndItsTimeGivesTheStars()
+    {
+        HUDLayer hud = PveStage(0);
+        GameLayerPVE layer = (GameLayerPVE)Global.g_GameLayer();
+        Assert.Equal(PVEMode.RACINGMODE, layer.PveMode);
+        Assert.Equal(3, layer.GetMaxLap());
+        hud.CountDownEnd();
+        Scene.Frames(30);
+        Assert.InRange(layer.ClockTime, 900, 1000);
+        Assert.Equal(CharacterState.RUN, layer.GetAIPlayerList()[0].getCurrentCharacter().CharacterState);
+
+        layer.ClockTime = 70000;                    // 70 s: more than the 3 stars' 60 s, within the 2 stars' 75 s
+        layer.PVEStageEnd();                        // as the finish line does
+        Assert.Equal(2, layer.StarResult);
+        Assert.Equal(70000, layer.ScoreResult);
+        Assert.Equal("HUD_Win 0", hud.transform.Find("HUD_Win(Clone)").GetComponent<Animator>().currentState);
+        Assert.Equal(2, MonoSingleton<PVEManager>.getInstance().getStarByStageID(0));
+        Assert.True(layer.GetLocalPlayer().getCurrentCharacter().RunOver);
+        Assert.Empty(_exceptions);
+    }
+
+    // GameLayerPVE ends an endurance stage when its clock runs out; the distance run gives the stars (the more the
+    // better), and PVEResultLayer shows them with what the next star needs
+    [Fact]
+    public void EnduranceStageEndsWhenItsClockRunsOutWithStarsForTheDistance()
+    {
+        HUDLayer hud = PveStage(3);
+        GameLayerPVE layer = (GameLayerPVE)Global.g_GameLayer();
+        Assert.Equal(PVEMode.ENDURANCEMODE, layer.PveMode);
+        hud.CountDownEnd();
+        Scene.Frames(1);
+        layer.ClockTime = 300;
+        for (int i = 0; i < 5; i++)
+        {
+            layer.GetLocalPlayer().transform.position += new Vector3(90, 0, 0);
+            Scene.Frames(1);
+        }
+        Assert.Equal(0, layer.StarResult);          // the clock still runs
+        Scene.Frames(10);
+        Assert.Equal(450, layer.ScoreResult);
+        Assert.Equal(2, layer.StarResult);          // 400 m for 2 stars, 600 m for 3
+        Assert.Equal("HUD_Timeout", hud.transform.Find("HUD_Timeout(Clone)").GetComponent<Animator>().currentState);
+
+        ResultLayerHolds();
+        layer.ShowResultLayer();                    // at the end of the HUD's result animation
+        Scene.Frames(1);
+        Transform result = Object.FindObjectOfType<PVEResultLayer>().transform;
+        Assert.Equal("HUD_PVE_Result_Star_Appear", result.Find("Result/Star2").GetComponent<Animator>().currentState);
+        Assert.Equal("HUD_PVE_Result_Star_Normal", result.Find("Result/Star3").GetComponent<Animator>().currentState);
+        Assert.Equal("600米", result.Find("Result/StarText").GetComponent<Text>().text);
+        Assert.Equal("450米", result.Find("Result/ScoreInfor/ScoreText").GetComponent<Text>().text);
+        Assert.Empty(_exceptions);
+    }
+
+    // Job 9: the tutorial scene: its start dialog, one lap, the HUD without lap count or exit, the race, and its end
+    // dialog back to the menu
+    [Fact]
+    public void TutorialRunsFromItsSceneToItsEndDialog()
+    {
+        Singleton<PlayerManager>.getInstance().PlayerInfoList = new ValueMap { ["nickname"] = new Value("me") };
+        Singleton<PlayerManager>.getInstance().LoadingUIObject = new GameObject("LoadingUI");
+        Singleton<PlayerManager>.getInstance().LoadingUIObject.SetActive(false);
+        Racer("NaTa", typeof(PlayerController), typeof(BaseCharacter), typeof(AnimationController), typeof(CharacterEffect), typeof(JumpController));
+        Racer("KingNewBlash", typeof(PlayerController), typeof(KingNewBlashCharacter), typeof(AnimationController), typeof(CharacterEffect), typeof(JumpController));
+        HUDLayer hud = Hud(2, "NaTa");
+        Part(Prefab("Prefabs/UI/AlertDialog/TutorialStartLayer"), "Dialog", typeof(TutorialStartDialog));
+        Part(Prefab("Prefabs/UI/AlertDialog/TutorialEndLayer"), "Dialog", typeof(TutorialEndDialog));
+        Object.Instantiate(Track("Tutorial", null));
+        GameLayerTutorial layer = Scene.Add<GameLayerTutorial>();
+        hud = Global.g_HUDLayer();
+        Scene.Frames(1);
+        Assert.Equal(1, layer.GetMaxLap());
+        Assert.False(hud.CircleObject.activeSelf);
+        Assert.False(hud.ExitButton.activeSelf);
+        Assert.True(hud._tutorialmask.activeSelf);
+
+        Object.FindObjectOfType<TutorialStartDialog>().okButtonPressed();
+        Assert.True(hud._gameStartCountDown.activeSelf);
+        hud.CountDownEnd();
+        Scene.Frames(2);
+        Assert.Equal(CharacterState.RUN, layer.GetAIPlayerList()[0].getCurrentCharacter().CharacterState);
+
+        layer.ShowResultLayer();                    // at the finish line
+        Assert.Equal(0f, Time.timeScale);
+        Object.FindObjectOfType<TutorialEndDialog>().okButtonPressed();
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(Singleton<PlayerManager>.getInstance().IsFromTutorial);
+        Scene.Frames(1);
+        Assert.Equal("UIScene", Application.loadedLevelName);
+        Assert.Empty(_exceptions);
+    }
+
+    // ---- the race as the scene and prefabs would hold it ----
+
+    // the single version's race: local racer WuWa against the AI's WuWa, up to the countdown
+    HUDLayer PvpRace()
+    {
+        Track("GameScene", typeof(GameLayer));
+        WuWa();
+        Hud(2, "WuWa");
+        Host.Run(new[] { "init", "11", "3" });
+        return Global.g_HUDLayer();
+    }
+
+    // a PVE stage chosen from the menu, local WuWa against an AI WuWa, up to the countdown
+    HUDLayer PveStage(int stageID)
+    {
+        Track("GameScenePVE", typeof(GameLayerPVE));
+        WuWa();
+        HUDLayer hud = Hud(2, "WuWa");
+        hud._progressBarPos = Part(hud.gameObject, "ProgressBarPos");
+        hud._pveStageTargetPos = Part(hud.gameObject, "StageTargetPos");
+        hud._clockPos = Part(hud.gameObject, "ClockPos");
+        hud._distancePosForEndurance = Part(hud.gameObject, "DistancePos");
+        hud._pveTutorialPos = Part(hud.gameObject, "PVETutorialPos");
+        Prefab("Prefabs/UI/PVEHUD/ProgressBar").AddComponent<Slider>();
+        GameObject target = Prefab("Prefabs/UI/PVEHUD/PVEStageTarget");
+        StageTarget stageTarget = target.AddComponent<StageTarget>();
+        stageTarget._racingTarget = Part(target, "Racing", typeof(Image)).GetComponent<Image>();
+        stageTarget._bossTarget = Part(target, "Boss", typeof(Image)).GetComponent<Image>();
+        stageTarget._treasureTarget = Part(target, "Treasure", typeof(Image)).GetComponent<Image>();
+        stageTarget._scoringTarget = Part(target, "Scoring", typeof(Image)).GetComponent<Image>();
+        stageTarget._enduracingTarget = Part(target, "Endurance", typeof(Image)).GetComponent<Image>();
+        stageTarget._targetText = Part(target, "TargetText", typeof(tk2dTextMesh)).GetComponent<tk2dTextMesh>();
+        stageTarget._target1 = Part(target, "Target1", typeof(Animator)).GetComponent<Animator>();
+        stageTarget._target2 = Part(target, "Target2", typeof(Animator)).GetComponent<Animator>();
+        stageTarget._target3 = Part(target, "Target3", typeof(Animator)).GetComponent<Animator>();
+        Part(Prefab("Prefabs/UI/PVEHUD/Clock"), "ClockText", typeof(tk2dTextMesh), typeof(Animator));
+        Part(Prefab("Prefabs/UI/PVEHUD/EnduranceDistance"), "DistanceText", typeof(tk2dTextMesh));
+        foreach (string result in new[] { "HUD_Win", "HUD_Lose", "HUD_Timeout" }) Prefab("Prefabs/UI/PVEHUD/" + result).AddComponent<Animator>();
+
+        PlayerManager players = Singleton<PlayerManager>.getInstance();
+        players.singleVersion = false;
+        players.IsPveMode = true;
+        int self = Singleton<LocalDataManager>.getInstance().gameData.userID;
+        players.PlayerList = new ValueVector
+        {
+            new Value(new ValueMap { ["userid"] = new Value(self), ["nickname"] = new Value("me"), ["role"] = new Value(11), ["role_level"] = new Value(1) }),
+            new Value(new ValueMap { ["userid"] = new Value(10), ["nickname"] = new Value("ai"), ["role"] = new Value(11), ["role_level"] = new Value(1), ["host_userid"] = new Value(self) }),
+        };
+        Scene.Add<PVEManager>();
+        Scene.Frames(1);
+        MonoSingleton<PVEManager>.getInstance().setCurrentStageID(stageID);
+        Scene.Add<GameSceneLoad>();
+        Scene.Frames(1);
+        return Global.g_HUDLayer();
+    }
+
+    // the result layer's prefab: the stars, their texts, the score, the ranks and rewards, the buttons
+    static void ResultLayerHolds()
+    {
+        GameObject prefab = Prefab("Prefabs/UI/ResultLayer/PVE_AccountsLayer");
+        foreach (string star in new[] { "Star1", "Star2", "Star3" }) Part(prefab, "Result/" + star, typeof(Animator));
+        foreach (string text in new[] { "StarText", "StarTextInfor", "ScoreInfor/ScoreText", "Rank/AreaRankInfo", "Rank/AreaOldRank", "Rank/AreaNewRank",
+            "Rank/FriendRankInfo", "Rank/FriendOldRank", "Rank/FriendNewRank", "Reward/ExpText", "Reward/GoldText", "Reward/ExtraGoldText", "Reward/ExtraGoldInfo" })
+            Part(prefab, "Result/" + text, typeof(Text));
+        PVEResultLayer layer = prefab.AddComponent<PVEResultLayer>();
+        layer._nextStageButton = Part(prefab, "Buttons/Next", typeof(Button));
+        layer._retryText = Part(prefab, "Buttons/RetryText", typeof(Text));
+        layer._menuText = Part(prefab, "Buttons/MenuText", typeof(Text));
+        layer._nextText = Part(prefab, "Buttons/NextText", typeof(Text));
+        layer._nextLockText = Part(prefab, "Buttons/NextLockText", typeof(Text));
+        layer._lastLockText = Part(prefab, "Buttons/LastLockText", typeof(Text));
+    }
+
+    static TrapItem LayTrap(PlayerController user, PlayerController at)
+    {
+        TrapItem trap = ((GameObject)Object.Instantiate(Prefab("Prefabs/GameObject/GameItem/TrapItem"))).GetComponent<TrapItem>();
+        trap.ItemUID = "2_" + user.UserID;
+        trap.LifeCircle = 5;
+        trap.transform.position = at.transform.position;
+        trap.Active();
+        return trap;
+    }
+
+    static bool Shown(string mark)
+    {
+        return GameObject.FindGameObjectWithTag(mark).GetComponent<SpriteRenderer>().enabled;
+    }
+
+    // ---- what the prefabs would hold ----
+
+    const int GroundLayer = 8;
+    static int s_parts;
+
+    static GameObject Prefab(string path) { return Resources.Load(path) as GameObject; }
+
+    // a child at `path` under a prefab (made along the way, outside the scene like the prefab), with the components it holds
+    static GameObject Part(GameObject prefab, string path, params Type[] components)
+    {
+        Transform t = prefab.transform;
+        foreach (string name in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
+        {
+            Transform child = t.Find(name);
+            if (child == null)
+            {
+                child = ((GameObject)Resources.Load("RaceTests/" + ++s_parts + "/part", typeof(GameObject))).transform;
+                child.gameObject.name = name;
+                child.SetParent(t, false);
+            }
+            t = child;
+        }
+        foreach (Type type in components)
+        {
+            if (t.gameObject.GetComponent(type) == null) t.gameObject.AddComponent(type);
+        }
+        return t.gameObject;
+    }
+
+    // the game scene's prefab: its layer, the racers' start places, the portals and lines of a lap, the ground
+    static GameObject Track(string scene, Type layer)
+    {
+        GameObject prefab = Prefab("Prefabs/GameScene/" + scene);
+        if (layer != null) Part(prefab, "GameLayer", layer);
+        for (int i = 1; i <= 4; i++)
+        {
+            GameObject start = Part(prefab, "TrackPlayer" + i);
+            start.tag = "trackplayer" + i;
+            start.transform.position = new Vector3(0, 0, i);
+        }
+        string[] marks = { "StartPortal", "StartLine", "FinishLine", "FinishPortal" };
+        float[] at = { -10, 0, 100, 110 };
+        for (int i = 0; i < marks.Length; i++)
+        {
+            GameObject mark = Part(prefab, marks[i], typeof(SpriteRenderer));
+            mark.tag = marks[i];
+            mark.transform.position = new Vector3(at[i], 0, 0);
+        }
+        GameObject ground = Part(prefab, "Ground", typeof(BoxCollider2D));
+        ground.layer = GroundLayer;
+        ground.GetComponent<BoxCollider2D>().size = new Vector2(10000, 1);
+        ground.transform.position = new Vector3(0, -0.5f, 0);
+        return prefab;
+    }
+
+    static void WuWa()
+    {
+        Racer("WuWa", typeof(WuWaPlayerController), typeof(WuWaCharacter), typeof(WuWaAnimationController), typeof(WuWaEffect),
+            typeof(WuWaJumpController), typeof(WuWaSkillController), typeof(WuWaSoundController));
+    }
+
+    // a racer's prefabs: the player (controller, body, name, item bubble) and its character (the state machine and its
+    // parts, on the ground, tagged Player), the rice cookers it may turn into, and their HUD avatars
+    static void Racer(string name, Type controller, Type character, params Type[] parts)
+    {
+        GameObject player = Prefab("Prefabs/Character/" + name);
+        player.AddComponent(controller);
+        player.AddComponent<Rigidbody2D>();
+        Part(player, "UserName/Text", typeof(Text));
+        Part(player, "Bubble", typeof(ItemBubbleController));
+        Role(name + "Character", character, parts);
+        Role("RiceCookerCharacter", typeof(RiceCookerCharacter), typeof(AnimationController), typeof(CharacterEffect), typeof(JumpController));
+        Role("GoldRiceCookerCharacter", typeof(RiceCookerCharacter), typeof(AnimationController), typeof(CharacterEffect), typeof(JumpController));
+    }
+
+    static void Role(string name, Type character, params Type[] parts)
+    {
+        GameObject role = Prefab("Prefabs/Character/" + name);
+        if (role.GetComponent<PositionController>() != null) return;
+        if (role.GetComponent(character) == null) role.AddComponent(character);
+        foreach (Type part in parts) role.AddComponent(part);
+        role.AddComponent<SkeletonAnimation>();
+        role.AddComponent<PositionController>();
+        role.AddComponent<BoxCollider2D>();
+        role.tag = "Player";
+        BaseCharacter c = role.GetComponent<BaseCharacter>();
+        c._groundCheckObject = Part(role, "GroundCheck").transform;
+        c._whatIsGround = 1 << GroundLayer;
+        Prefab("Prefabs/UI/CharacterHUD/" + name + "Avatar").AddComponent<AvatarAnimationEvent>();
+    }
+
+    // the HUD: the controls HUDLayer finds by name, a CharacterHUD slot per racer, the skill and item buttons
+    static HUDLayer Hud(int racers, string skillOf)
+    {
+        GameObject hud = Prefab("Prefabs/UI/HUDLayer/HUDLayer");
+        hud.tag = "hudlayer";
+        HUDLayer layer = hud.GetComponent<HUDLayer>();
+        layer._skillPos = Part(hud, "SkillPos");
+        layer._itemVfxPos = Part(hud, "ItemVfxPos");
+        layer._gameStartCountDown = Part(hud, "GameStartCountDown");
+        layer._gameStartCountDown.SetActive(false);
+        layer.ExitButton = Part(hud, "ExitButton");
+        layer._tutorialmask = Part(hud, "TutorialMask");
+        layer._tutorialmask.SetActive(false);
+        Part(hud, "JumpButton", typeof(Button));
+        Part(hud, "CrushButton", typeof(Image), typeof(Animator));
+        Part(hud, "FastPlayButton", typeof(Image), typeof(Animator));
+        Part(hud, "Circle", typeof(Animator));
+        Part(hud, "DragonCutscenes");
+        Part(hud, "UICamera", typeof(Camera));
+        Part(hud, "BarrageWarningTip");
+        Part(hud, "Hourglass/Slider", typeof(Slider));
+        Part(hud, "Hourglass/SliderLight", typeof(Slider));
+        Part(hud, "Exit");
+        Part(hud, "Pause", typeof(Button));
+        for (int i = 1; i <= racers; i++)
+        {
+            GameObject info = Part(hud, "CharacterHUD/Character" + i, typeof(CharacterInfo), typeof(Animator));
+            info.SetActive(false);
+            foreach (string image in new[] { "Background", "HitEffect", "Rank/1st", "Rank/2nd", "Rank/3rd", "Rank/4th" }) Part(info, image, typeof(Image));
+            foreach (string child in new[] { "Avatar", "BuffSign/Shield01", "BuffSign/Shield02", "WarningLayer", "BarrageLayer", "BonusLayer", "Offline" }) Part(info, child);
+            Part(info, "Sign", typeof(Image), typeof(Animator));
+            Part(info, "NickName", typeof(Text));
+            Part(info, "Coin/CoinNum", typeof(Text));
+            CharacterInfo ci = info.GetComponent<CharacterInfo>();
+            ci._finishBack = Part(info, "FinishBack");
+            ci._finishFront = Part(info, "FinishFront");
+        }
+        GameObject skillUI = Prefab("Prefabs/UI/SkillUI/BaseCharacterSkillUI");
+        GameObject skill = Part(skillUI, "Skill", typeof(BaseCharacterSkillButton));
+        Part(skill, "cd_1", typeof(Image));
+        Part(skill, "cd_light", typeof(Image), typeof(Animator));
+        Part(skill, skillOf + "Skill", typeof(Animator), typeof(Button));
+        Part(skill, "SkillbuttonEffectStar", typeof(ParticleSystem));
+        Part(skill, "SkillbuttonEffectShine", typeof(Animator), typeof(Image));
+        Part(skillUI, "Item", typeof(BaseCharacterItemButton));
+        return layer;
+    }
+}
