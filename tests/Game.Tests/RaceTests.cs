@@ -9,7 +9,7 @@ using Object = UnityEngine.Object;
 // track, the racers, the HUD), then the game builds the race from them. No physics: a test moves the racers.
 public class RaceTests : IDisposable
 {
-    readonly List<string> _exceptions = new List<string>();
+    string _exceptions = "";                        // the scripts' exceptions, logged as Unity does
 
     public RaceTests()
     {
@@ -29,7 +29,7 @@ public class RaceTests : IDisposable
 
     void Logged(string line)
     {
-        if (line.StartsWith("Exception: ")) _exceptions.Add(line);
+        if (line.StartsWith("Exception: ")) _exceptions += line + "\n";
     }
 
     // Job 7: the single version's race, from GameSceneLoad to racers running and ranked on the HUD
@@ -53,7 +53,7 @@ public class RaceTests : IDisposable
         Scene.Frames(1);
         Assert.True(hud.transform.Find("CharacterHUD/Character1/Rank/2nd").GetComponent<Image>().enabled);
         Assert.True(hud.transform.Find("CharacterHUD/Character2/Rank/1st").GetComponent<Image>().enabled);
-        Assert.Empty(_exceptions);
+        Assert.Equal("", _exceptions);
     }
 
     // GetPlayerRank: laps first, then distance; a racer who has finished is out of the ranking and ahead of the others.
@@ -81,7 +81,7 @@ public class RaceTests : IDisposable
         Assert.True(Shown("FinishPortal") && !Shown("FinishLine"));
         layer.OneCircleBegin(layer.GetMaxLap());
         Assert.True(!Shown("FinishPortal") && Shown("FinishLine"));
-        Assert.Empty(_exceptions);
+        Assert.Equal("", _exceptions);
     }
 
     // Issue 8: a trap on the track knocks down the racer who meets it, not the racer who laid it, and is used up;
@@ -107,7 +107,31 @@ public class RaceTests : IDisposable
         Assert.False(trap.gameObject.activeSelf);
         Assert.Null(local.ShieldEffect);
         Assert.Equal(CharacterState.RUN, local.getCurrentCharacter().CharacterState);
-        Assert.Empty(_exceptions);
+        Assert.Equal("", _exceptions);
+    }
+
+    // Job 7's items: the AI uses the dart it picked up, GameLayer throws one from its pool, and the dart flies on
+    // until it knocks down the racer ahead, then goes back to the pool
+    [Fact]
+    public void AiThrowsItsDartAndItKnocksDownTheRacerAhead()
+    {
+        Part(Prefab("Prefabs/GameObject/GameItem/DartItem"), "", typeof(BoxCollider2D));
+        PvpRace().CountDownEnd();
+        Scene.Frames(1);
+        GameLayer layer = Global.g_GameLayer();
+        PlayerController local = layer.GetLocalPlayer(), ai = layer.GetAIPlayerList()[0];
+        local.transform.position = new Vector3(3, 0, 0);
+
+        ai.getCurrentCharacter().CounterPickUp(ItemType.DART);
+        Scene.Frames(16);                           // the AI waits half a second before using an item
+        Assert.Equal(ItemType.NULL, ai.ItemType);
+        DartItem dart = Object.FindObjectOfType<DartItem>();
+        Assert.NotNull(dart);
+        Scene.Frames(6);
+        Assert.Equal(CharacterState.HIT_ON_GROUND, local.getCurrentCharacter().CharacterState);
+        Assert.False(dart.gameObject.activeSelf);
+        Assert.False(layer.mEnvItemPool[ItemType.DART][dart.gameObject]);
+        Assert.Equal("", _exceptions);
     }
 
     // AIJumpController: an AI racer who reaches the trigger jumps (here its weights make every jump a short one:
@@ -128,7 +152,7 @@ public class RaceTests : IDisposable
         Assert.Equal(CharacterState.RUN, local.getCurrentCharacter().CharacterState);
         Scene.Frames(1);
         Assert.True(ai.getCurrentCharacter().JumpPressEnd);
-        Assert.Empty(_exceptions);
+        Assert.Equal("", _exceptions);
     }
 
     // Job 8: a racing stage from GameSceneLoad (not the single version: the menu chose the stage and the racers);
@@ -152,7 +176,7 @@ public class RaceTests : IDisposable
         Assert.Equal("HUD_Win 0", hud.transform.Find("HUD_Win(Clone)").GetComponent<Animator>().currentState);
         Assert.Equal(2, MonoSingleton<PVEManager>.getInstance().getStarByStageID(0));
         Assert.True(layer.GetLocalPlayer().getCurrentCharacter().RunOver);
-        Assert.Empty(_exceptions);
+        Assert.Equal("", _exceptions);
     }
 
     // GameLayerPVE ends an endurance stage when its clock runs out; the distance run gives the stars (the more the
@@ -171,7 +195,7 @@ public class RaceTests : IDisposable
             layer.GetLocalPlayer().transform.position += new Vector3(90, 0, 0);
             Scene.Frames(1);
         }
-        Assert.Equal(0, layer.StarResult);          // the clock still runs
+        Assert.False(layer.GetLocalPlayer().getCurrentCharacter().RunOver);     // the clock still runs
         Scene.Frames(10);
         Assert.Equal(450, layer.ScoreResult);
         Assert.Equal(2, layer.StarResult);          // 400 m for 2 stars, 600 m for 3
@@ -185,7 +209,7 @@ public class RaceTests : IDisposable
         Assert.Equal("HUD_PVE_Result_Star_Normal", result.Find("Result/Star3").GetComponent<Animator>().currentState);
         Assert.Equal("600米", result.Find("Result/StarText").GetComponent<Text>().text);
         Assert.Equal("450米", result.Find("Result/ScoreInfor/ScoreText").GetComponent<Text>().text);
-        Assert.Empty(_exceptions);
+        Assert.Equal("", _exceptions);
     }
 
     // Job 9: the tutorial scene: its start dialog, one lap, the HUD without lap count or exit, the race, and its end
@@ -194,16 +218,17 @@ public class RaceTests : IDisposable
     public void TutorialRunsFromItsSceneToItsEndDialog()
     {
         Singleton<PlayerManager>.getInstance().PlayerInfoList = new ValueMap { ["nickname"] = new Value("me") };
+        Singleton<PlayerManager>.getInstance().IsFromTutorial = false;
         Singleton<PlayerManager>.getInstance().LoadingUIObject = new GameObject("LoadingUI");
         Singleton<PlayerManager>.getInstance().LoadingUIObject.SetActive(false);
         Racer("NaTa", typeof(PlayerController), typeof(BaseCharacter), typeof(AnimationController), typeof(CharacterEffect), typeof(JumpController));
         Racer("KingNewBlash", typeof(PlayerController), typeof(KingNewBlashCharacter), typeof(AnimationController), typeof(CharacterEffect), typeof(JumpController));
-        HUDLayer hud = Hud(2, "NaTa");
+        Hud(2, "NaTa");
         Part(Prefab("Prefabs/UI/AlertDialog/TutorialStartLayer"), "Dialog", typeof(TutorialStartDialog));
         Part(Prefab("Prefabs/UI/AlertDialog/TutorialEndLayer"), "Dialog", typeof(TutorialEndDialog));
         Object.Instantiate(Track("Tutorial", null));
         GameLayerTutorial layer = Scene.Add<GameLayerTutorial>();
-        hud = Global.g_HUDLayer();
+        HUDLayer hud = Global.g_HUDLayer();
         Scene.Frames(1);
         Assert.Equal(1, layer.GetMaxLap());
         Assert.False(hud.CircleObject.activeSelf);
@@ -223,7 +248,7 @@ public class RaceTests : IDisposable
         Assert.True(Singleton<PlayerManager>.getInstance().IsFromTutorial);
         Scene.Frames(1);
         Assert.Equal("UIScene", Application.loadedLevelName);
-        Assert.Empty(_exceptions);
+        Assert.Equal("", _exceptions);
     }
 
     // ---- the race as the scene and prefabs would hold it ----
@@ -402,7 +427,7 @@ public class RaceTests : IDisposable
         BaseCharacter c = role.GetComponent<BaseCharacter>();
         c._groundCheckObject = Part(role, "GroundCheck").transform;
         c._whatIsGround = 1 << GroundLayer;
-        Prefab("Prefabs/UI/CharacterHUD/" + name + "Avatar").AddComponent<AvatarAnimationEvent>();
+        Part(Prefab("Prefabs/UI/CharacterHUD/" + name + "Avatar"), "", typeof(AvatarAnimationEvent), typeof(Animator));
     }
 
     // the HUD: the controls HUDLayer finds by name, a CharacterHUD slot per racer, the skill and item buttons
