@@ -1727,6 +1727,12 @@ namespace ObviVia
 				Global.g_InteractiveManager().CounterItem(this, item, itemUID, (int)itemType);
 			}
 			NotifyCounterItem(itemType, itemUID);
+
+			TrapItem trap = item.GetComponent<TrapItem>();
+			if (trap != null)
+			{	// 踩到陷阱倒地的时间由放陷阱的BOSS决定
+				_counterLayDownTime = trap.LayDownTime;
+			}
 		}
 
 		// 被道具击中的效果
