@@ -212,6 +212,36 @@ public class RaceTests : IDisposable
         Assert.Equal("", _exceptions);
     }
 
+    // Job 8's boss stage, issue 8: the boss lays a trap from GameLayer's pool (the skill its AI orders); the racer who
+    // meets it lies down for the boss's trap time (2 s), not for the racer's own (1.5 s), and the trap goes back to the pool
+    [Fact]
+    public void BossLaysATrapAndTheRacerWhoMeetsItLiesDownForTheBossTrapTime()
+    {
+        HUDLayer hud = PveStage(4, 101, BossHolds);
+        GameLayerPVE layer = (GameLayerPVE)Global.g_GameLayer();
+        Assert.Equal(PVEMode.BOSSMODE, layer.PveMode);
+        hud.ShowGameStartCountDown();               // at the end of the stage's tutorial animation
+        hud.CountDownEnd();
+        Scene.Frames(1);
+        PlayerController boss = layer.GetBossPlayerController(), local = layer.GetLocalPlayer();
+        local.transform.position = boss.transform.position;
+
+        ((BossSkillController)boss.getCurrentCharacter().skillController).BossSkill(1);
+        Scene.Frames(3);
+        Assert.True(local.getCurrentCharacter().IsHitedState());
+        Assert.False(boss.getCurrentCharacter().IsHitedState());
+        GameObject trap = layer.mEnvItemPool[ItemType.TRAP].Keys.Single(item => item.transform.position == boss.transform.position);
+        Assert.False(trap.activeSelf || layer.mEnvItemPool[ItemType.TRAP][trap]);
+        int lying = 0;
+        for (int i = 0; i < 150 && local.getCurrentCharacter().CharacterState != CharacterState.RUN; i++)
+        {
+            Scene.Frames(1);
+            if (local.getCurrentCharacter().CharacterState == CharacterState.LAY_DOWN) lying++;
+        }
+        Assert.InRange(lying * Time.Step, 1.95f, 2.05f);
+        Assert.Equal("", _exceptions);
+    }
+
     // Job 9: the tutorial scene: its start dialog, one lap, the HUD without lap count or exit, the race, and its end
     // dialog back to the menu
     [Fact]
@@ -264,11 +294,12 @@ public class RaceTests : IDisposable
     }
 
     // a PVE stage chosen from the menu, local WuWa against an AI WuWa, up to the countdown
-    HUDLayer PveStage(int stageID)
+    HUDLayer PveStage(int stageID, int rival = 11, Action<HUDLayer> holds = null)
     {
         Track("GameScenePVE", typeof(GameLayerPVE));
         WuWa();
         HUDLayer hud = Hud(2, "WuWa");
+        holds?.Invoke(hud);
         hud._progressBarPos = Part(hud.gameObject, "ProgressBarPos");
         hud._pveStageTargetPos = Part(hud.gameObject, "StageTargetPos");
         hud._clockPos = Part(hud.gameObject, "ClockPos");
@@ -297,7 +328,7 @@ public class RaceTests : IDisposable
         players.PlayerList = new ValueVector
         {
             new Value(new ValueMap { ["userid"] = new Value(self), ["nickname"] = new Value("me"), ["role"] = new Value(11), ["role_level"] = new Value(1) }),
-            new Value(new ValueMap { ["userid"] = new Value(10), ["nickname"] = new Value("ai"), ["role"] = new Value(11), ["role_level"] = new Value(1), ["host_userid"] = new Value(self) }),
+            new Value(new ValueMap { ["userid"] = new Value(10), ["nickname"] = new Value("ai"), ["role"] = new Value(rival), ["role_level"] = new Value(1), ["host_userid"] = new Value(self) }),
         };
         Scene.Add<PVEManager>();
         Scene.Frames(1);
@@ -305,6 +336,22 @@ public class RaceTests : IDisposable
         Scene.Add<GameSceneLoad>();
         Scene.Frames(1);
         return Global.g_HUDLayer();
+    }
+
+    // the boss stage's prefabs: the boss racer, the boss parts of the HUD, the stage's tutorial, the trap
+    static void BossHolds(HUDLayer hud)
+    {
+        Racer("BossKingNewBlash", typeof(BossKingNewBlashPlayerController), typeof(BossKingNewBlashCharacter), typeof(AnimationController),
+            typeof(CharacterEffect), typeof(JumpController), typeof(BossSkillController));
+        hud._changeBossPos = Part(hud.gameObject, "ChangeBossPos");
+        Part(hud.gameObject, "BossModeHero/RoastBar", typeof(Image));
+        Part(hud.gameObject, "BossModeBoss/HpBar", typeof(Image));
+        Part(hud.gameObject, "BossTitle");
+        Part(Prefab("Prefabs/UI/PVEHUD/ChallengeBossHUD"), "", typeof(ChallengeBoss));
+        foreach (string anim in new[] { "BossIn", "TapNormal", "TapHurt1", "TapHurt2" })
+            Part(Prefab("Prefabs/UI/PVEHUD/Anim_BossKingNewBlash_" + anim), "", typeof(Animator));
+        Part(Prefab("Prefabs/UI/PVEHUD/PVETutorial"), "", typeof(Animator));
+        Part(Prefab("Prefabs/GameObject/GameItem/TrapItem"), "", typeof(BoxCollider2D)).tag = "trap";
     }
 
     // the result layer's prefab: the stars, their texts, the score, the ranks and rewards, the buttons
@@ -458,7 +505,7 @@ public class RaceTests : IDisposable
         {
             GameObject info = Part(hud, "CharacterHUD/Character" + i, typeof(CharacterInfo), typeof(Animator));
             info.SetActive(false);
-            foreach (string image in new[] { "Background", "HitEffect", "Rank/1st", "Rank/2nd", "Rank/3rd", "Rank/4th" }) Part(info, image, typeof(Image));
+            foreach (string image in new[] { "Background", "Background/BackgroundSelf", "HitEffect", "Rank/1st", "Rank/2nd", "Rank/3rd", "Rank/4th" }) Part(info, image, typeof(Image));
             foreach (string child in new[] { "Avatar", "BuffSign/Shield01", "BuffSign/Shield02", "WarningLayer", "BarrageLayer", "BonusLayer", "Offline" }) Part(info, child);
             Part(info, "Sign", typeof(Image), typeof(Animator));
             Part(info, "NickName", typeof(Text));
