@@ -293,7 +293,7 @@ public class RaceTests : IDisposable
         return Global.g_HUDLayer();
     }
 
-    // a PVE stage chosen from the menu, local WuWa against an AI WuWa, up to the countdown
+    // a PVE stage chosen from the menu, local WuWa against an AI rival (a WuWa unless told), up to the countdown
     HUDLayer PveStage(int stageID, int rival = 11, Action<HUDLayer> holds = null)
     {
         Track("GameScenePVE", typeof(GameLayerPVE));
