@@ -52,7 +52,7 @@ namespace UnityEngine
             GameObject clone = source.CloneTree(map);
             clone.name = source.name + "(Clone)";
             foreach (var pair in map)
-                if (pair.Value is Component c) CopyFields((Component)pair.Key, c, map);
+                if (pair.Value is Component c && !(c is Transform)) CopyFields((Component)pair.Key, c, map);
             if (parent != null) clone.transform.SetParent(parent, false);
             clone.Live();
             return original is Component ? (Object)map[original] : clone;
