@@ -124,7 +124,102 @@ public class CareerActivityHelpTests : IDisposable
         NoErrors();
     }
 
+    // Job 16: the help layers opened from the main menu: the first unread item demo is played and read at once, another
+    // viewed by its icon; each view sent as CMD_VIEW_DEMO, its read flag kept in the local data and the menu's help red
+    // point counting the rest; then the skill demos, whose first unread one is read the same way.
+    [Fact]
+    public void HelpDemosViewedAreSentAndKeptRead()
+    {
+        Start("{}");
+        Global.g_LocalDataManager().gameData._infoHelpGameItemRead[0] = true;
+        NavigationLayer navigation = AddUIScene();
+        HelpPrefabs();
+        Global.g_UIScene().ShowHelpGameItemDemonLayer();
+        Scene.Frames(2);
+        ItemGameItemDemo[] items = Object.FindObjectsOfType<ItemGameItemDemo>();
+        Assert.Equal(new[] { "UFO", "Shield", "Dog", "RiceCooker", "Salt", "Cloud", "JinDouCloud", "Dart" }, items.Select(i => i.ItemName));
+        Assert.True(items[0]._objIconSelect.activeSelf && !items[0]._objIconNew.activeSelf);
+        Assert.True(items[1]._objIconNew.activeSelf && !items[7]._objIconNew.activeSelf);
+        Assert.Equal("16", navigation._objRedPointNumHelp.GetComponent<Text>().text);
+
+        items[1].IconGameItemPressed();
+        Assert.False(items[0]._objIconSelect.activeSelf);
+        Assert.Equal("15", navigation._objRedPointNumHelp.GetComponent<Text>().text);
+        Global.g_UIScene().CurrentCurrentLayer.GetComponent<GameItemDemonstrateLayer>().SkillButtonPressed();
+        Scene.Frames(2);
+        Assert.Equal("14", navigation._objRedPointNumHelp.GetComponent<Text>().text);
+        Assert.Equal(3, Replies(pb.PROTOCOL.CMD_VIEW_DEMO, 3));
+
+        Global.g_LocalDataManager().InitLocalDataManagerAndLoad();
+        GameData data = Global.g_LocalDataManager().gameData;
+        Assert.Equal(new[] { true, true, true, false }, data._infoHelpGameItemRead.Take(4));
+        Assert.Equal(new[] { true, false }, data._infoHelpSkillRead.Take(2));
+        NoErrors();
+    }
+
+    // Job 15: the god of wealth opened with the activity's state from the server, a join confirmed, the tokens won shown
+    // and the next join's price.
+    [Fact]
+    public void GodOfWealthJoinedShowsTheTokensWon()
+    {
+        Start(@"{ ""CMD_GET_RIVER_GOD"": { ""activity_id"": 3, ""join_count"": 0, ""activity_left_time"": 90000,
+                    ""step_price"": [ { ""price"": 10 }, { ""price"": 20 } ], ""news"": [ { ""nickname"": ""Lucky"", ""token"": 50 } ] },
+                  ""CMD_JOIN_RIVER_GOD"": { ""token"": 45 } }");
+        AddUIScene();
+        Prefab("Prefabs/UI/Activity/GodOfWealthLayer", t => Controls(t.GetComponent<GodOfWealthLayer>()));
+        Prefab("Prefabs/UI/AlertDialog/GodOfWealthConfirmLayer", t => Controls(Scene.Child<GodOfWealthConfirmDialog>(t, "Canvas")));
+        // the navigation bar's button, and its reply's handling
+        Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD, null);
+        Wait(() => Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD));
+        Global.g_PlayerManager().PlayerGodOfWealthInfo = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD);
+        Global.g_UIScene().ShowgGodOfWealthLayer();
+        Scene.Frames(1);
+        GodOfWealthLayer layer = Global.g_UIScene().CurrentCurrentLayer.GetComponent<GodOfWealthLayer>();
+        Assert.Equal("10", layer._objTextNumGoldCase.GetComponent<Text>().text);
+        Assert.Equal("1天0小时", layer._objTextActivityLfetTime.GetComponent<Text>().text);
+        Assert.Equal("喜讯：【Lucky 】获得了50个冷笑话!", layer._objPlayerRewardText.GetComponent<Text>().text);
+
+        layer.GetRewardButtonPressed();
+        Scene.Frames(1);
+        GameObject.Find("GodOfWealthConfirmLayer(Clone)").GetComponentInChildren<GodOfWealthConfirmDialog>().okButtonPressed();
+        Frames(() => Global.g_PlayerManager().PlayerInfoList["token"].AsInt() == 45);
+        Assert.Equal("25", ShownReward().RewardNum);
+        Assert.Equal((int)pb.REWARD_TYPE.TOKEN, ShownReward().RewardType);
+        Assert.Equal("20", layer._objTextNumGoldCase.GetComponent<Text>().text);
+        NoErrors();
+    }
+
     #region scene
+
+    // the main menu's scene object, with the navigation bar that ShowPrepareLayer puts up from its prefab: only its help
+    // red point here (the bar's own script waits, the rest of it is the main menu's job)
+    static NavigationLayer AddUIScene()
+    {
+        UIScene earlier = Global.g_UIScene();
+        if (earlier != null) Object.DestroyImmediate(earlier.gameObject);
+        UIScene scene = Scene.Add<UIScene>();
+        NavigationLayer navigation = Scene.Add<NavigationLayer>(n =>
+        {
+            n.enabled = false;
+            n._objRedPointHelp = Scene.Child<Image>(n.transform, "RedPointHelp").gameObject;
+            n._objRedPointNumHelp = Scene.Child<Text>(n.transform, "RedPointNumHelp").gameObject;
+        });
+        typeof(UIScene).GetField("m_Navigation", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(scene, navigation.gameObject);
+        return navigation;
+    }
+
+    // the help layers and the icons they load, one for each item and skill of the help config
+    static void HelpPrefabs()
+    {
+        Prefab("Prefabs/UI/Help/GameItemDemonstrateLayer", t => Controls(t.GetComponent<GameItemDemonstrateLayer>()));
+        Prefab("Prefabs/UI/Help/GameSkillDemonstrateLayer", t => Controls(t.GetComponent<GameSkillDemonstrateLayer>()));
+        foreach (Value item in Global.g_DataManager().GetGameItemListFromHelpConfig())
+            Prefab("Prefabs/UI/Help/icon_item/Str_Help_Item_" + item.AsValueMap()["Name"].AsString() + "_Desc",
+                t => Controls(t.gameObject.AddComponent<ItemGameItemDemo>()));
+        foreach (Value skill in Global.g_DataManager().GetSkillListFromHelpConfig())
+            Prefab("Prefabs/UI/RoleChooseLayer/icon_skill/icon_skill_" + skill.AsValueMap()["Name"].AsString(),
+                t => Controls(t.gameObject.AddComponent<ItemSkillDemo>()));
+    }
 
     // a man of the cash cow: his animator and his image
     static void CashCowMan(Transform man)
@@ -210,6 +305,14 @@ public class CareerActivityHelpTests : IDisposable
     void NoErrors()
     {
         Assert.DoesNotContain(m_log, line => line.StartsWith("Error") || line.StartsWith("Exception"));
+    }
+
+    // waits for `count` replies of `protocol` and takes them
+    static int Replies(pb.PROTOCOL protocol, int count)
+    {
+        int taken = 0;
+        Wait(() => { while (Global.g_NetManager().receiveMessage(protocol) != null) taken++; return taken >= count; });
+        return taken;
     }
 
     static int Gold() { return Global.g_PlayerManager().PlayerInfoList["gold"].AsInt(); }
