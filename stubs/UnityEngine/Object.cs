@@ -1,5 +1,6 @@
 // Stand-in for Unity's UnityEngine.Object: the base of every engine object, with Unity's "destroyed equals null" rule,
-// Instantiate (a clone of the object, its children and its components' fields) and Destroy at the end of the frame.
+// Instantiate (a clone of the object, its children and its components' fields: a script's serialized ones) and Destroy
+// at the end of the frame.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -60,15 +61,50 @@ namespace UnityEngine
 
         static void CopyFields(Component from, Component to, Dictionary<object, object> map)
         {
-            // the script's own fields; the engine's flags (awoken, started) stay those of a new component
-            if (from is MonoBehaviour) ((Behaviour)to).enabled = ((Behaviour)from).enabled;
+            // a script's serialized fields, as Unity copies them (its other fields keep a new component's values);
+            // an engine component's fields; the engine's flags (awoken, started) stay those of a new component
+            bool script = from is MonoBehaviour;
+            if (script) ((Behaviour)to).enabled = ((Behaviour)from).enabled;
             for (Type t = from.GetType(); t != typeof(Component) && t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
+                    if (script && !(f.IsPublic && !f.IsInitOnly && !f.IsNotSerialized && Serialized(f.FieldType))) continue;
                     object v = f.GetValue(from);
-                    if (v != null && map.TryGetValue(v, out object mapped)) v = mapped;
-                    f.SetValue(to, v);
+                    f.SetValue(to, script ? CopyValue(v, map) : v != null && map.TryGetValue(v, out object mapped) ? mapped : v);
                 }
+        }
+
+        // the field types that Unity serializes: values, strings, engine objects, [Serializable] classes, and arrays and lists of them
+        static bool Serialized(Type t)
+        {
+            if (t.IsArray) return t.GetArrayRank() == 1 && Serialized(t.GetElementType());
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Serialized(t.GetGenericArguments()[0]);
+            return t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t)
+                || (t.IsClass && !t.IsAbstract && !t.IsGenericType && t.IsDefined(typeof(SerializableAttribute), false) && !(t.Namespace ?? "").StartsWith("System"));
+        }
+
+        // a serialized value as a clone gets it: its own arrays, lists and [Serializable] objects, and references to the
+        // original's objects turned into references to their copies
+        static object CopyValue(object v, Dictionary<object, object> map)
+        {
+            if (v == null || v is string || v.GetType().IsPrimitive || v.GetType().IsEnum) return v;
+            if (v is Object) return map.TryGetValue(v, out object mapped) ? mapped : v;
+            if (v is Array array)
+            {
+                Array copy = Array.CreateInstance(array.GetType().GetElementType(), array.Length);
+                for (int i = 0; i < array.Length; i++) copy.SetValue(CopyValue(array.GetValue(i), map), i);
+                return copy;
+            }
+            if (v is System.Collections.IList list)
+            {
+                var copy = (System.Collections.IList)Activator.CreateInstance(v.GetType());
+                foreach (object item in list) copy.Add(CopyValue(item, map));
+                return copy;
+            }
+            object clone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null);
+            foreach (FieldInfo f in v.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!f.FieldType.IsPrimitive) f.SetValue(clone, CopyValue(f.GetValue(v), map));
+            return clone;
         }
 
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
