@@ -57,14 +57,8 @@ public class CareerActivityHelpTests : IDisposable
         Start(@"{ ""CMD_GET_ACTIVITY_TASK_REWARD"": { ""gold"": 5500, ""token"": 30, ""barrage"": 3 } }");
         Global.g_PlayerManager().PlayerActivityList = Vector(Map("task_id", 101, "finish_num", 1, "is_over", false));
         ActivityManager.Instance.RefreshActivityState();
-        ActivityLayer layer = Scene.Add<ActivityLayer>(l =>
-        {
-            l._objPrefabActivityItem = Prefab("Prefabs/UI/Activity/ActivityItem", t => Controls(t.GetComponent<ActivityItem>()));
-            l._objPrefabActivityItemContent = Prefab("Prefabs/UI/Activity/ActivityItemContent", t => Controls(t.GetComponent<ActivityItemContent>()));
-            Controls(l);
-        });
-        Frames(() => layer.GetComponentsInChildren<ActivityItemContent>().Length == 2);
-        Scene.Frames(1);
+        AddUIScene();
+        ActivityLayer layer = OpenActivityLayer();
         ActivityItem activity = layer.GetComponentsInChildren<ActivityItem>()[0];
         ActivityItemContent task = layer.GetComponentsInChildren<ActivityItemContent>()[0];
         Assert.Equal("新人活动", activity._objTextName.GetComponent<Text>().text);
@@ -189,7 +183,41 @@ public class CareerActivityHelpTests : IDisposable
         NoErrors();
     }
 
+    // Job 15: the activity layer opened again (its button pressed while it shows) lists the same activities: nothing
+    // of the first one's lists is carried into the second.
+    [Fact]
+    public void ActivityLayerOpenedAgainListsTheSameActivities()
+    {
+        Start("{}");
+        Global.g_PlayerManager().PlayerActivityList = new ValueVector();
+        AddUIScene();
+        OpenActivityLayer();
+        ActivityLayer layer = OpenActivityLayer();
+        Assert.Equal(2, layer.GetComponentsInChildren<ActivityItem>().Length);
+        Assert.True(layer.GetComponentsInChildren<ActivityItem>()[0]._objHighLight.activeSelf);
+        NoErrors();
+    }
+
     #region scene
+
+    // the activity layer as the navigation bar's button opens it (from its prefab), with its lists once the server's
+    // time came
+    static ActivityLayer OpenActivityLayer()
+    {
+        Prefab("Prefabs/UI/Activity/ActivityLayer", t =>
+        {
+            ActivityLayer l = t.GetComponent<ActivityLayer>();
+            if (l._objPrefabActivityItem != null) return;
+            l._objPrefabActivityItem = Prefab("Prefabs/UI/Activity/ActivityItem", p => Controls(p.GetComponent<ActivityItem>()));
+            l._objPrefabActivityItemContent = Prefab("Prefabs/UI/Activity/ActivityItemContent", p => Controls(p.GetComponent<ActivityItemContent>()));
+            Controls(l);
+        });
+        Global.g_UIScene().ShowActivityLayer();
+        ActivityLayer layer = Global.g_UIScene().CurrentCurrentLayer.GetComponent<ActivityLayer>();
+        Frames(() => layer.GetComponentsInChildren<ActivityItemContent>().Length > 0);
+        Scene.Frames(1);
+        return layer;
+    }
 
     // the main menu's scene object, with the navigation bar that ShowPrepareLayer puts up from its prefab: only its help
     // red point here (the bar's own script waits, the rest of it is the main menu's job)
