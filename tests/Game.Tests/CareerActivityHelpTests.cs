@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Reflection;
 using ObviVia;
@@ -11,6 +12,7 @@ using Xunit;
 public class CareerActivityHelpTests : IDisposable
 {
     Process m_server;
+    readonly ConcurrentQueue<string> m_serverLog = new ConcurrentQueue<string>();
     readonly List<string> m_log = new List<string>();
 
     public CareerActivityHelpTests() { Debug.LogWritten += m_log.Add; }
@@ -30,7 +32,8 @@ public class CareerActivityHelpTests : IDisposable
         Start(@"{ ""CMD_CAREER_LIST"": { ""career_list"": [ { ""careerid"": 1, ""event_count"": 60, ""step"": 0 } ] },
                   ""CMD_GET_SINGLE_CAREER_REWARD"": { ""gold"": 5300, ""token"": 30 } }");
         Global.g_PlayerManager().PlayerCareerNotify = Vector(Map("careerid", 1));
-        CareerLayer layer = AddCareerLayer();
+        AddUIScene();
+        CareerLayer layer = OpenCareerLayer();
         Frames(() => layer.GetComponentsInChildren<CareerItem>().Length == 3);
         Scene.Frames(1);
         CareerItem item = layer.GetComponentsInChildren<CareerItem>().Single(i => i.CareerID == 1);
@@ -47,6 +50,43 @@ public class CareerActivityHelpTests : IDisposable
         Assert.Equal(1, Global.g_PlayerManager().PlayerCareerState[0].AsValueMap()["step"].AsInt());
         Assert.Empty(Global.g_PlayerManager().PlayerCareerNotify);
         Assert.Equal("300", ShownReward().RewardNum);
+        NoErrors();
+    }
+
+    // Job 14: the layer's own reward button takes every reached step at once: the items are laid out reached first,
+    // then by progress, the completed last; the rewards are shown one after another and the states move on.
+    [Fact]
+    public void CareerRewardsTakenAtOnceAreShownInTurn()
+    {
+        Start(@"{ ""CMD_CAREER_LIST"": { ""career_list"": [ { ""careerid"": 1, ""event_count"": 1000, ""step"": 4 },
+                    { ""careerid"": 2, ""event_count"": 5, ""step"": -1 }, { ""careerid"": 3, ""event_count"": 60, ""step"": -1 } ] },
+                  ""CMD_GET_CAREER_REWARD"": { ""gold"": 5400, ""token"": 30 } }");
+        AddUIScene();
+        CareerLayer layer = OpenCareerLayer();
+        Frames(() => layer.m_objScrollRoleGrid.transform.childCount == 3);
+        Scene.Frames(1);
+        CareerItem[] items = layer.m_objScrollRoleGrid.GetComponentsInChildren<CareerItem>();
+        Assert.Equal(new[] { 3, 2, 1 }, items.Select(i => i.CareerID));
+        Assert.Equal("5/10", items[1]._objTextProgress.GetComponent<Text>().text);
+        Assert.True(items[2]._objIconFinish.activeSelf && items[2]._objStar_05.activeSelf);
+        Assert.True(layer.getRewardButton.GetComponent<Button>().interactable);
+
+        layer.GetRewardButton();
+        Frames(() => Gold() == 5400);
+        Assert.False(layer.getRewardButton.GetComponent<Button>().interactable);
+        var shown = new Dictionary<int, string>();
+        Frames(() =>
+        {
+            GameObject dialog = GameObject.Find("ShowRewardLayer(Clone)");
+            if (dialog != null) shown[dialog.GetInstanceID()] = ShownReward().RewardNum;
+            return shown.Count == 2;
+        });
+        Assert.Equal(new[] { "100", "300" }, shown.Values);
+        ValueMap third = Global.g_PlayerManager().PlayerCareerState.Select(v => v.AsValueMap()).Single(m => m["careerid"].AsInt() == 3);
+        Assert.Equal(1, third["step"].AsInt());
+        Scene.Frames(1);
+        CareerItem again = layer.m_objScrollRoleGrid.GetComponentsInChildren<CareerItem>().Single(i => i.CareerID == 3);
+        Assert.Equal("60/100", again._objTextProgress.GetComponent<Text>().text);
         NoErrors();
     }
 
@@ -76,6 +116,72 @@ public class CareerActivityHelpTests : IDisposable
         NoErrors();
     }
 
+    // Job 15: the new-man activity's last task, a role: the role is unlocked and named in the reward, and the new-man
+    // activity is over.
+    [Fact]
+    public void NewManActivityEndsWithItsRoleReward()
+    {
+        Start("{}");
+        Global.g_PlayerManager().PlayerActivityList = Vector(Map("task_id", 101, "finish_num", 1, "is_over", true),
+            Map("task_id", 102, "finish_num", 1, "is_over", false));
+        Global.g_PlayerManager().PlayerRoleList = Map("own_role", Vector(Map("roleid", 1, "level", 1)));
+        ActivityManager.Instance.RefreshActivityState();
+        Assert.True(ActivityManager.Instance.IsNewManActivityExist);
+        AddUIScene();
+        ActivityLayer layer = OpenActivityLayer();
+        ActivityItemContent task = layer.GetComponentsInChildren<ActivityItemContent>()[0];
+        Assert.Equal(102, task.TaskInfo["TaskId"].AsInt());
+
+        task.GetButtonPressed();
+        Frames(() => !layer.IsSendingMsg);
+        Assert.Equal(11, Global.g_PlayerManager().PlayerRoleList["own_role"].AsValueVector()[1].AsValueMap()["roleid"].AsInt());
+        Assert.True(ShownReward().RewardForAcitivityUnlockRole);
+        Assert.Equal("五娃", ShownReward().RewardNum);
+        Assert.False(ActivityManager.Instance.IsNewManActivityExist);
+        Assert.Equal(0, ActivityManager.Instance.NumNotReadAndCanGet);
+        NoErrors();
+    }
+
+    // Job 15: a task's reward asked twice while the first request waits goes once; refused by the server, nothing is
+    // given, the task stays to be taken and can be asked again.
+    [Fact]
+    public void ActivityRewardRefusedLeavesTheTaskToTake()
+    {
+        Start(@"{ ""CMD_GET_ACTIVITY_TASK_REWARD"": { ""status_code"": 203, ""gold"": 9999 } }");
+        Global.g_PlayerManager().PlayerActivityList = Vector(Map("task_id", 101, "finish_num", 1, "is_over", false));
+        AddUIScene();
+        ActivityLayer layer = OpenActivityLayer();
+        ActivityItemContent task = layer.GetComponentsInChildren<ActivityItemContent>()[0];
+
+        task.GetButtonPressed();
+        task.GetButtonPressed();
+        Frames(() => !layer.IsSendingMsg);
+        Wait(() => Requests(pb.PROTOCOL.CMD_GET_ACTIVITY_TASK_REWARD) > 0);
+        Assert.Equal(1, Requests(pb.PROTOCOL.CMD_GET_ACTIVITY_TASK_REWARD));
+        Assert.Equal(5000, Gold());
+        Assert.True(task._objButtonGet.activeSelf && !task._objButtonGot.activeSelf);
+        Assert.False(Global.g_PlayerManager().PlayerActivityList[0].AsValueMap()["is_over"].AsBool());
+        Assert.Null(GameObject.Find("ShowRewardLayer(Clone)"));
+        task.GetButtonPressed();
+        Wait(() => Requests(pb.PROTOCOL.CMD_GET_ACTIVITY_TASK_REWARD) == 2);
+        NoErrors();
+    }
+
+    // Job 15: the activity layer opened again (its button pressed while it shows) lists the same activities: nothing
+    // of the first one's lists is carried into the second.
+    [Fact]
+    public void ActivityLayerOpenedAgainListsTheSameActivities()
+    {
+        Start("{}");
+        Global.g_PlayerManager().PlayerActivityList = new ValueVector();
+        AddUIScene();
+        OpenActivityLayer();
+        ActivityLayer layer = OpenActivityLayer();
+        Assert.Equal(2, layer.GetComponentsInChildren<ActivityItem>().Length);
+        Assert.True(layer.GetComponentsInChildren<ActivityItem>()[0]._objHighLight.activeSelf);
+        NoErrors();
+    }
+
     // Job 15: the cash cow shaken (the device's acceleration), one of its men drops and the gold it brought is shown;
     // when the reward closes, the tree shows the server's new state.
     [Fact]
@@ -85,14 +191,8 @@ public class CareerActivityHelpTests : IDisposable
             ""gold_tree1_level_limit"": 0, ""gold_tree2_level_limit"": 2, ""gold_tree3_level_limit"": 4";
         Start(@"{ ""CMD_GET_GOLD_TREE_DATA"": { ""free_shake_times"": 3, ""tree_cur_exp"": 0, " + tree + @" },
                   ""CMD_GET_GOLD_TREE_DROP"": { ""gold"": 5150, ""token"": 30, ""drop_man"": 0, ""free_shake_times"": 2, ""tree_cur_exp"": 1, " + tree + " } }");
-        GameObject man = Prefab("Prefabs/UI/Activity/CashCowItem", t => CashCowMan(t));
-        CashCowLayer layer = Scene.Add<CashCowLayer>(l =>
-        {
-            l._prefabItemOne = l._prefabItemTwo = l._prefabItemThree = man;
-            Controls(l);
-            foreach (GameObject pos in new[] { l._itemOnePos, l._itemTwoPos, l._itemThreePos })
-                CashCowMan(Scene.Child<CashCowItem>(pos.transform).transform);
-        });
+        AddUIScene();
+        CashCowLayer layer = OpenCashCowLayer();
         Frames(() => layer.IsInitOK);
         Assert.True(layer._itemOnePos.transform.GetChild(0).gameObject.activeSelf);
         Assert.Equal("今日剩余次数 3", layer._objTextLeftFreeNum.GetComponent<Text>().text);
@@ -115,6 +215,93 @@ public class CareerActivityHelpTests : IDisposable
         Assert.Equal("1/10", layer._objTextExp.GetComponent<Text>().text);
         Assert.Equal("今日剩余次数 2", layer._objTextLeftFreeNum.GetComponent<Text>().text);
         Assert.True(layer._itemOnePos.transform.GetChild(0).gameObject.activeSelf);
+        NoErrors();
+    }
+
+    // Job 15: the cash cow shaken without a free shake and without the tokens it costs: it says so and asks nothing.
+    [Fact]
+    public void CashCowWithoutTokensIsNotShaken()
+    {
+        Start(@"{ ""CMD_GET_GOLD_TREE_DATA"": { ""free_shake_times"": 0, ""pay_token"": 40, ""tree_levelup_exp"": 10 } }");
+        AddUIScene();
+        TipsPrefab();
+        CashCowLayer layer = OpenCashCowLayer();
+        Frames(() => layer.IsInitOK);
+        Assert.True(layer._objCostTokenNum.activeSelf);
+        Assert.Equal("40", layer._objTextCostTokeNum.GetComponent<Text>().text);
+
+        layer.ShakeBUtton();
+        Scene.Frames(1);
+        Assert.Equal("冷笑话不足", GameObject.Find("SingleLineTipsDialogLayer(Clone)").GetComponentInChildren<SingleLineTipsDialog>().TextTips);
+        Assert.True(layer.IsInitOK && !layer.IsShakeHeavily);
+        Assert.Equal(0, Requests(pb.PROTOCOL.CMD_GET_GOLD_TREE_DROP));
+        NoErrors();
+    }
+
+    // Job 15: the god of wealth opened with the activity's state from the server, a join confirmed, the tokens won shown
+    // and the next join's price.
+    [Fact]
+    public void GodOfWealthJoinedShowsTheTokensWon()
+    {
+        Start(@"{ ""CMD_GET_RIVER_GOD"": { ""activity_id"": 3, ""join_count"": 0, ""activity_left_time"": 90000,
+                    ""step_price"": [ { ""price"": 10 }, { ""price"": 20 } ], ""news"": [ { ""nickname"": ""Lucky"", ""token"": 50 } ] },
+                  ""CMD_JOIN_RIVER_GOD"": { ""token"": 45 } }");
+        AddUIScene();
+        GodOfWealthLayer layer = OpenGodOfWealthLayer();
+        Assert.Equal("10", layer._objTextNumGoldCase.GetComponent<Text>().text);
+        Assert.Equal("1天0小时", layer._objTextActivityLfetTime.GetComponent<Text>().text);
+        Assert.Equal("喜讯：【Lucky 】获得了50个冷笑话!", layer._objPlayerRewardText.GetComponent<Text>().text);
+
+        layer.GetRewardButtonPressed();
+        Scene.Frames(1);
+        GameObject.Find("GodOfWealthConfirmLayer(Clone)").GetComponentInChildren<GodOfWealthConfirmDialog>().okButtonPressed();
+        Frames(() => Global.g_PlayerManager().PlayerInfoList["token"].AsInt() == 45);
+        Assert.Equal("25", ShownReward().RewardNum);
+        Assert.Equal((int)pb.REWARD_TYPE.TOKEN, ShownReward().RewardType);
+        Assert.Equal("20", layer._objTextNumGoldCase.GetComponent<Text>().text);
+        NoErrors();
+    }
+
+    // Job 15: the god of wealth pressed once its time ran out: no join asked, the activity is told over, its button
+    // leaves the navigation bar and the layer closes.
+    [Fact]
+    public void GodOfWealthOverClosesItself()
+    {
+        Start(@"{ ""CMD_GET_RIVER_GOD"": { ""join_count"": 0, ""activity_left_time"": 1, ""step_price"": [ { ""price"": 10 } ] } }");
+        NavigationLayer navigation = AddUIScene();
+        TipsPrefab();
+        GodOfWealthLayer layer = OpenGodOfWealthLayer();
+        Assert.Equal("小于 1 小时", layer._objTextActivityLfetTime.GetComponent<Text>().text);
+
+        layer.GetRewardButtonPressed();
+        Scene.Frames(1);
+        Assert.False(layer);
+        Assert.False(navigation._objButtonGodOfWealth.activeSelf);
+        Assert.Equal("活动已结束", GameObject.Find("SingleLineTipsDialogLayer(Clone)").GetComponentInChildren<SingleLineTipsDialog>().TextTips);
+        Assert.Null(GameObject.Find("GodOfWealthConfirmLayer(Clone)"));
+        NoErrors();
+    }
+
+    // Job 15: the league's reward layer lists the config's reward bands, each band's ranks counted on from the user
+    // counts of the ones above it; the bars left over stay hidden.
+    [Fact]
+    public void LeagueRewardBandsCountTheirRanks()
+    {
+        Start("{}");
+        AddUIScene();
+        Prefab("Prefabs/UI/RewardLayer/RewardLayer", t =>
+        {
+            RewardLayer l = t.GetComponent<RewardLayer>();
+            Controls(l);
+            foreach (FieldInfo bar in typeof(RewardLayer).GetFields().Where(f => f.Name.StartsWith("_objReward")))
+                Controls(((GameObject)bar.GetValue(l)).AddComponent<RewardItem>());
+        });
+        Global.g_UIScene().ShowRewardLayer();
+        Scene.Frames(2);
+        RewardItem[] items = Global.g_UIScene().CurrentCurrentLayer.GetComponentsInChildren<RewardItem>();
+        Assert.Equal(new[] { "第1名", "第2-3名", "第4-10名", "第11-100名" }, items.Select(i => i._objTextRank.GetComponent<Text>().text));
+        Assert.Equal("3000", items[1]._objTextGold.GetComponent<Text>().text);
+        Assert.True(items[0]._objIconRank1.activeSelf && !items[3]._objIconJoke.activeSelf);
         NoErrors();
     }
 
@@ -142,59 +329,12 @@ public class CareerActivityHelpTests : IDisposable
         Global.g_UIScene().CurrentCurrentLayer.GetComponent<GameItemDemonstrateLayer>().SkillButtonPressed();
         Scene.Frames(2);
         Assert.Equal("14", navigation._objRedPointNumHelp.GetComponent<Text>().text);
-        Assert.Equal(3, Replies(pb.PROTOCOL.CMD_VIEW_DEMO, 3));
+        Wait(() => Requests(pb.PROTOCOL.CMD_VIEW_DEMO) == 3);
 
         Global.g_LocalDataManager().InitLocalDataManagerAndLoad();
         GameData data = Global.g_LocalDataManager().gameData;
         Assert.Equal(new[] { true, true, true, false }, data._infoHelpGameItemRead.Take(4));
         Assert.Equal(new[] { true, false }, data._infoHelpSkillRead.Take(2));
-        NoErrors();
-    }
-
-    // Job 15: the god of wealth opened with the activity's state from the server, a join confirmed, the tokens won shown
-    // and the next join's price.
-    [Fact]
-    public void GodOfWealthJoinedShowsTheTokensWon()
-    {
-        Start(@"{ ""CMD_GET_RIVER_GOD"": { ""activity_id"": 3, ""join_count"": 0, ""activity_left_time"": 90000,
-                    ""step_price"": [ { ""price"": 10 }, { ""price"": 20 } ], ""news"": [ { ""nickname"": ""Lucky"", ""token"": 50 } ] },
-                  ""CMD_JOIN_RIVER_GOD"": { ""token"": 45 } }");
-        AddUIScene();
-        Prefab("Prefabs/UI/Activity/GodOfWealthLayer", t => Controls(t.GetComponent<GodOfWealthLayer>()));
-        Prefab("Prefabs/UI/AlertDialog/GodOfWealthConfirmLayer", t => Controls(Scene.Child<GodOfWealthConfirmDialog>(t, "Canvas")));
-        // the navigation bar's button, and its reply's handling
-        Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD, null);
-        Wait(() => Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD));
-        Global.g_PlayerManager().PlayerGodOfWealthInfo = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD);
-        Global.g_UIScene().ShowgGodOfWealthLayer();
-        Scene.Frames(1);
-        GodOfWealthLayer layer = Global.g_UIScene().CurrentCurrentLayer.GetComponent<GodOfWealthLayer>();
-        Assert.Equal("10", layer._objTextNumGoldCase.GetComponent<Text>().text);
-        Assert.Equal("1天0小时", layer._objTextActivityLfetTime.GetComponent<Text>().text);
-        Assert.Equal("喜讯：【Lucky 】获得了50个冷笑话!", layer._objPlayerRewardText.GetComponent<Text>().text);
-
-        layer.GetRewardButtonPressed();
-        Scene.Frames(1);
-        GameObject.Find("GodOfWealthConfirmLayer(Clone)").GetComponentInChildren<GodOfWealthConfirmDialog>().okButtonPressed();
-        Frames(() => Global.g_PlayerManager().PlayerInfoList["token"].AsInt() == 45);
-        Assert.Equal("25", ShownReward().RewardNum);
-        Assert.Equal((int)pb.REWARD_TYPE.TOKEN, ShownReward().RewardType);
-        Assert.Equal("20", layer._objTextNumGoldCase.GetComponent<Text>().text);
-        NoErrors();
-    }
-
-    // Job 15: the activity layer opened again (its button pressed while it shows) lists the same activities: nothing
-    // of the first one's lists is carried into the second.
-    [Fact]
-    public void ActivityLayerOpenedAgainListsTheSameActivities()
-    {
-        Start("{}");
-        Global.g_PlayerManager().PlayerActivityList = new ValueVector();
-        AddUIScene();
-        OpenActivityLayer();
-        ActivityLayer layer = OpenActivityLayer();
-        Assert.Equal(2, layer.GetComponentsInChildren<ActivityItem>().Length);
-        Assert.True(layer.GetComponentsInChildren<ActivityItem>()[0]._objHighLight.activeSelf);
         NoErrors();
     }
 
@@ -220,7 +360,7 @@ public class CareerActivityHelpTests : IDisposable
     }
 
     // the main menu's scene object, with the navigation bar that ShowPrepareLayer puts up from its prefab: only its help
-    // red point here (the bar's own script waits, the rest of it is the main menu's job)
+    // red point and god of wealth button here (the bar's own script waits, the rest of it is the main menu's job)
     static NavigationLayer AddUIScene()
     {
         UIScene earlier = Global.g_UIScene();
@@ -231,9 +371,34 @@ public class CareerActivityHelpTests : IDisposable
             n.enabled = false;
             n._objRedPointHelp = Scene.Child<Image>(n.transform, "RedPointHelp").gameObject;
             n._objRedPointNumHelp = Scene.Child<Text>(n.transform, "RedPointNumHelp").gameObject;
+            n._objButtonGodOfWealth = Scene.Child<Button>(n.transform, "ButtonGodOfWealth").gameObject;
         });
         typeof(UIScene).GetField("m_Navigation", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(scene, navigation.gameObject);
         return navigation;
+    }
+
+    // the god of wealth's layer as the navigation bar opens it: its button asks the server for the activity, its reply
+    // opens the layer (the prefab's script sits below its root, which the layer closes)
+    static GodOfWealthLayer OpenGodOfWealthLayer()
+    {
+        Prefab("Prefabs/UI/Activity/GodOfWealthLayer", t =>
+        {
+            Object.DestroyImmediate(t.GetComponent<GodOfWealthLayer>());
+            Controls(Scene.Child<GodOfWealthLayer>(t, "Canvas"));
+        });
+        Prefab("Prefabs/UI/AlertDialog/GodOfWealthConfirmLayer", t => Controls(Scene.Child<GodOfWealthConfirmDialog>(t, "Canvas")));
+        Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD, null);
+        Wait(() => Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD));
+        Global.g_PlayerManager().PlayerGodOfWealthInfo = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD);
+        Global.g_UIScene().ShowgGodOfWealthLayer();
+        Scene.Frames(1);
+        return Global.g_UIScene().CurrentCurrentLayer.GetComponentInChildren<GodOfWealthLayer>();
+    }
+
+    // the one-line tip that the layers show
+    static void TipsPrefab()
+    {
+        Prefab("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer", t => Controls(Scene.Child<SingleLineTipsDialog>(t, "CanvasAuto")));
     }
 
     // the help layers and the icons they load, one for each item and skill of the help config
@@ -249,14 +414,31 @@ public class CareerActivityHelpTests : IDisposable
                 t => Controls(t.gameObject.AddComponent<ItemSkillDemo>()));
     }
 
-    // a man of the cash cow: his animator and his image
+    // the cash cow's layer as the menu opens it, from its prefab: its three men in their places, the prefab of a man
+    // (his animator and his image), its texts and buttons
+    static CashCowLayer OpenCashCowLayer()
+    {
+        GameObject man = Prefab("Prefabs/UI/Activity/CashCowItem", t => CashCowMan(t));
+        Prefab("Prefabs/UI/Activity/CashCowLayer", t =>
+        {
+            CashCowLayer l = t.GetComponent<CashCowLayer>();
+            l._prefabItemOne = l._prefabItemTwo = l._prefabItemThree = man;
+            Controls(l);
+            foreach (GameObject pos in new[] { l._itemOnePos, l._itemTwoPos, l._itemThreePos })
+                CashCowMan(Scene.Child<CashCowItem>(pos.transform).transform);
+        });
+        Global.g_UIScene().ShowCashCowLayer();
+        return Global.g_UIScene().CurrentCurrentLayer.GetComponent<CashCowLayer>();
+    }
+
     static void CashCowMan(Transform man)
     {
         man.gameObject.AddComponent<Animator>();
         Scene.Child<RectTransform>(man, "Image");
     }
 
-    CareerLayer AddCareerLayer()
+    // the career layer as the menu opens it, from its prefab: its item prefab, its scroll view and buttons
+    static CareerLayer OpenCareerLayer()
     {
         GameObject careerItem = Prefab("Prefabs/UI/Career/CareerItem", t =>
         {
@@ -265,12 +447,13 @@ public class CareerActivityHelpTests : IDisposable
             foreach (GameObject star in new[] { item._objStar_01, item._objStar_02, item._objStar_03, item._objStar_04, item._objStar_05 })
                 star.SetActive(false);
         });
-        return Scene.Add<CareerLayer>(l =>
+        Prefab("Prefabs/UI/Career/CareerLayer", t =>
         {
-            l.careerItem = careerItem;
-            Controls(l);
-            l.m_objScrollRole = l.scrollRole;
+            t.GetComponent<CareerLayer>().careerItem = careerItem;
+            Controls(t.GetComponent<CareerLayer>());
         });
+        Global.g_UIScene().ShowCareerLayer();
+        return Global.g_UIScene().CurrentCurrentLayer.GetComponent<CareerLayer>();
     }
 
     #endregion
@@ -287,7 +470,7 @@ public class CareerActivityHelpTests : IDisposable
         player.PlayerCareerState = new ValueVector();
         player.PlayerCareerNotify = new ValueVector();
         player.PlayerDailyNotify = new ValueVector();
-        Prefab("Prefabs/UI/AlertDialog/ShowRewardLayer", t => Controls(Scene.Child<ShowRewardDialog>(t, "CanvasAuto")));
+        Prefab("Prefabs/UI/AlertDialog/ShowRewardLayer", t => Controls(Scene.Child<ShowRewardDialog>(t, "CanvasAuto")));   // every layer here shows it
 
         string file = Path.Combine(Application.persistentDataPath, "server.json");
         File.WriteAllText(file, data);
@@ -295,7 +478,7 @@ public class CareerActivityHelpTests : IDisposable
         string line = m_server.StandardOutput.ReadLine();
         Assert.StartsWith("listening on ", line);
         Process server = m_server;
-        Task.Run(() => server.StandardOutput.ReadToEnd());
+        Task.Run(() => { string read; while ((read = server.StandardOutput.ReadLine()) != null) m_serverLog.Enqueue(read); });
         ClientSocket.ServerAddress = line.Substring("listening on ".Length);
         Singleton<ClientSocket>.getInstance().TryStartGateServer();
         Wait(() => Singleton<ClientSocket>.getInstance().isConnect());
@@ -335,12 +518,10 @@ public class CareerActivityHelpTests : IDisposable
         Assert.DoesNotContain(m_log, line => line.StartsWith("Error") || line.StartsWith("Exception"));
     }
 
-    // waits for `count` replies of `protocol` and takes them
-    static int Replies(pb.PROTOCOL protocol, int count)
+    // the requests of `protocol` that the server got
+    int Requests(pb.PROTOCOL protocol)
     {
-        int taken = 0;
-        Wait(() => { while (Global.g_NetManager().receiveMessage(protocol) != null) taken++; return taken >= count; });
-        return taken;
+        return m_serverLog.Count(line => line == "<- " + protocol);
     }
 
     static int Gold() { return Global.g_PlayerManager().PlayerInfoList["gold"].AsInt(); }
@@ -351,7 +532,7 @@ public class CareerActivityHelpTests : IDisposable
     }
 
     // the prefab at `path` as Resources.Load gives it, holding what `build` puts in; built while inactive, so its
-    // scripts stay an asset's and wake in its clones. The reward dialog's prefab is built for every test.
+    // scripts stay an asset's and wake in its clones
     static GameObject Prefab(string path, Action<Transform> build)
     {
         var prefab = (GameObject)Resources.Load(path);
@@ -373,7 +554,6 @@ public class CareerActivityHelpTests : IDisposable
             control.AddComponent<Button>();
             if (field.Name.Contains("Grid")) control.AddComponent<GridLayoutGroup>();
             if (field.Name.Contains("ScrollBar")) control.AddComponent<Scrollbar>();
-            if (field.Name.Contains("anel")) control.AddComponent<Animator>();
             field.SetValue(script, control);
         }
     }
