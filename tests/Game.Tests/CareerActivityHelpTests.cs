@@ -182,6 +182,30 @@ public class CareerActivityHelpTests : IDisposable
         NoErrors();
     }
 
+    // Job 15: the activity layer opened for one activity (as a role's unlock button does) shows that one's tasks and
+    // text; another activity's button shows its tasks, the highlight following.
+    [Fact]
+    public void ActivityOpenedForOneShowsItsTasks()
+    {
+        Start("{}");
+        Global.g_PlayerManager().PlayerActivityList = new ValueVector();
+        ActivityManager.Instance.RefreshActivityState();
+        AddUIScene();
+        ActivityLayer layer = OpenActivityLayer(2);
+        ActivityItem[] activities = layer.GetComponentsInChildren<ActivityItem>();
+        Assert.Equal(new[] { 1, 2 }, activities.Select(a => a.ActivityID));
+        Assert.True(activities[1]._objHighLight.activeSelf && !activities[0]._objHighLight.activeSelf);
+        Assert.Equal(new[] { 201, 202 }, layer.GetComponentsInChildren<ActivityItemContent>().Select(t => t.TaskInfo["TaskId"].AsInt()));
+        Assert.Equal("活动期间完成比赛\n赢取冷笑话币", layer._objTextDesc.GetComponent<Text>().text);
+
+        activities[0].ActivityButtonPressed();
+        Scene.Frames(1);
+        Assert.True(activities[0]._objHighLight.activeSelf && !activities[1]._objHighLight.activeSelf);
+        Assert.Equal(new[] { 101, 102 }, layer.GetComponentsInChildren<ActivityItemContent>().Select(t => t.TaskInfo["TaskId"].AsInt()));
+        Assert.Equal("永久", layer._objTextCD.GetComponent<Text>().text);
+        NoErrors();
+    }
+
     // Job 15: the cash cow shaken (the device's acceleration), one of its men drops and the gold it brought is shown;
     // when the reward closes, the tree shows the server's new state.
     [Fact]
@@ -340,9 +364,9 @@ public class CareerActivityHelpTests : IDisposable
 
     #region scene
 
-    // the activity layer as the navigation bar's button opens it (from its prefab), with its lists once the server's
-    // time came
-    static ActivityLayer OpenActivityLayer()
+    // the activity layer as the navigation bar's button opens it (from its prefab), or for one activity; with its lists
+    // once the server's time came
+    static ActivityLayer OpenActivityLayer(int activityID = 0)
     {
         Prefab("Prefabs/UI/Activity/ActivityLayer", t =>
         {
@@ -352,7 +376,7 @@ public class CareerActivityHelpTests : IDisposable
             l._objPrefabActivityItemContent = Prefab("Prefabs/UI/Activity/ActivityItemContent", p => Controls(p.GetComponent<ActivityItemContent>()));
             Controls(l);
         });
-        Global.g_UIScene().ShowActivityLayer();
+        Global.g_UIScene().ShowActivityLayer(activityID);
         ActivityLayer layer = Global.g_UIScene().CurrentCurrentLayer.GetComponent<ActivityLayer>();
         Frames(() => layer.GetComponentsInChildren<ActivityItemContent>().Length > 0);
         Scene.Frames(1);
