@@ -21,6 +21,7 @@ public class CareerActivityHelpTests : IDisposable
     {
         Debug.LogWritten -= m_log.Add;
         Singleton<ClientSocket>.getInstance().CloseSocket();
+        ClientSocket.ServerAddress = null;
         if (m_server != null) { m_server.Kill(); m_server.Dispose(); }
         Resources.RootPath = Resources.RootPath;   // forgets the prefabs that a test built
     }
