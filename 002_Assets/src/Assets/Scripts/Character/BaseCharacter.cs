@@ -603,13 +603,21 @@ namespace ObviVia
 			_counterSpeed = 0;
 		}
 
-		// 踩到弹簧
+		// 踩到弹簧, 通过终点传送门, 到达终点线
 		public virtual void OnTriggerEnter2D(Collider2D collision)
 		{
 			if (collision.tag == "spring")
 			{
 				_detectSpringUpdate = true;
 				_detectedSpring = collision.gameObject;
+			}
+			else if (collision.tag == "FinishPortal")
+			{
+				PassPortal();
+			}
+			else if (collision.tag == "FinishLine")
+			{
+				ReachFinishLine();
 			}
 		}
 
@@ -1405,6 +1413,87 @@ namespace ObviVia
 		public virtual void PassPartalByNet()
 		{
 			ConditionMeet(SkillConditions.PASS_PORTAL);
+		}
+
+		// 本地玩家和AI通过终点传送门: 通知其他玩家, 进入下一圈, 回到这一圈的起点 (其他玩家由NOTIFY_PASS_PORTAL同步)
+		protected virtual void PassPortal()
+		{
+			if (_playerController == null || !(_playerController.LocalPlayer || _playerController.AIPlayer) || _runOver)
+			{
+				return;
+			}
+			GameLayer gameLayer = Global.g_GameLayer();
+			int circleNum = gameLayer.PlayerInfo[_playerController.UserID]["circleNum"].AsInt();
+			if (circleNum >= gameLayer.GetMaxLap())
+			{	// 最后一圈没有传送门, 跑到终点线结束
+				return;
+			}
+
+			if (Global.g_InteractiveManager().CanSendMessage())
+			{
+				ValueMap sendMsg = new ValueMap();
+				sendMsg["userid"] = new Value(_playerController.UserID);
+				sendMsg["x"] = new Value(gameObject.transform.position.x);
+				sendMsg["y"] = new Value(gameObject.transform.position.y);
+				sendMsg["circle"] = new Value(circleNum);
+				sendMsg["circle_num"] = new Value(circleNum + 1);
+				Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_PASS_PORTAL, sendMsg);
+			}
+			if (gameLayer.IsScoringMode())
+			{	// 积分模式: 按跑完的圈数和名次加分
+				_playerController.AddScoreGather(ScoringModeScoreRule.PASSPORTAL);
+			}
+
+			gameLayer.PlayerInfo[_playerController.UserID]["circleNum"] = new Value(circleNum + 1);
+			_playerController.AddLap();
+			PassPartalResetPos();
+			ConditionMeet(SkillConditions.PASS_PORTAL);
+
+			if (_playerController.LocalPlayer)
+			{
+				if (gameLayer.IsEnduranceMode())
+				{	// 耐力模式: 跑完一圈加时间, 下一圈加得少一些
+					_playerController.AddClockTime();
+					_playerController.ReduceClockTime();
+				}
+				gameLayer.OneCircleBegin(circleNum + 1);
+				Global.g_HUDLayer().ShowGameInformation(circleNum + 1);
+			}
+		}
+
+		// 本地玩家和AI在最后一圈到达终点线: 跑完全程 (其他玩家由NOTIFY_REACH_FINISH_LINE同步)
+		protected virtual void ReachFinishLine()
+		{
+			if (_playerController == null || !(_playerController.LocalPlayer || _playerController.AIPlayer) || _runOver)
+			{
+				return;
+			}
+			GameLayer gameLayer = Global.g_GameLayer();
+			if (gameLayer.PlayerInfo[_playerController.UserID]["circleNum"].AsInt() < gameLayer.GetMaxLap())
+			{	// 还没到最后一圈, 终点线不出现
+				return;
+			}
+
+			_playerController.getRealCharacter().RunOver = true;
+			_playerController.getCurrentCharacter().RunOver = true;
+
+			if (Singleton<PlayerManager>.getInstance().IsPveMode && !gameLayer.isTutorial())
+			{	// PVE关卡: 本地玩家跑完关卡结束, 结算界面在HUD的结算动画之后
+				if (_playerController.LocalPlayer)
+				{
+					(gameLayer as GameLayerPVE).PVEStageEnd();
+				}
+				return;
+			}
+
+			if (Global.g_InteractiveManager().CanSendMessage())
+			{	// 服务器结算后推送NOTIFY_SETTLE, 结算界面收到后显示名次
+				_playerController.SendMatchEnd();
+			}
+			if (_playerController.LocalPlayer)
+			{
+				gameLayer.ShowResultLayer();
+			}
 		}
 
 		// 切换成别的角色, 返回新角色要继续的状态
