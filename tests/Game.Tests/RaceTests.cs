@@ -281,6 +281,56 @@ public class RaceTests : IDisposable
         Assert.Equal("", _exceptions);
     }
 
+    // Issue 8, the race's end: the local racer who meets the finish portal sends its new lap and goes on to lap 2 from
+    // the start portal; at the last lap the finish line ends its race and, with the server's NOTIFY_SETTLE, the PVP
+    // result layer shows its rank
+    [Fact]
+    public void LocalRacerGoesThroughTheLapsAndItsFinishShowsThePvpResults()
+    {
+        using var server = new GameServerProcess("{}");
+        PvpResultLayerHolds();
+        HUDLayer hud = PvpRace();
+        hud.CountDownEnd();
+        Scene.Frames(1);
+        NetworkTests.Connect(server.Port);
+        GameLayer layer = Global.g_GameLayer();
+        PlayerController local = layer.GetLocalPlayer();
+        BaseCharacter racer = local.getCurrentCharacter();
+
+        local.transform.position = new Vector3(110, 0, 0);
+        racer.OnTriggerEnter2D(Collider("FinishPortal"));
+        Assert.Equal(2, layer.PlayerInfo[local.UserID]["circleNum"].AsInt());
+        Assert.Equal(-10f, local.transform.position.x);
+        Assert.Equal(2, hud.transform.Find("Circle").GetComponent<Animator>().GetInteger("circle"));
+        Assert.True(Shown("StartPortal") && Shown("FinishPortal") && !Shown("StartLine"));
+        NetworkTests.Until(() => server.Lines.Contains("<- CMD_PASS_PORTAL"));
+
+        racer.OnTriggerEnter2D(Collider("FinishPortal"));
+        Assert.True(Shown("FinishLine") && !Shown("FinishPortal"));
+        racer.OnTriggerEnter2D(Collider("FinishLine"));
+        Assert.True(local.getRealCharacter().RunOver);
+        PVPAccountsLayer result = Object.FindObjectOfType<PVPAccountsLayer>();
+        NetworkTests.Until(() => { Scene.Frames(1); return result._objItemSelfPlayer.activeSelf; });
+        Assert.Equal("第1名", result._objTextRank.GetComponent<Text>().text);
+        Assert.Equal("", _exceptions);
+    }
+
+    // the finish line is passed on the way to each lap's finish portal: before the last lap it ends nothing
+    [Fact]
+    public void FinishLineBeforeTheLastLapEndsNothing()
+    {
+        PvpRace().CountDownEnd();
+        Scene.Frames(1);
+        GameLayer layer = Global.g_GameLayer();
+        PlayerController local = layer.GetLocalPlayer();
+        local.getCurrentCharacter().OnTriggerEnter2D(Collider("FinishLine"));
+        Scene.Frames(1);
+        Assert.False(local.getCurrentCharacter().RunOver);
+        Assert.Equal(CharacterState.RUN, local.getCurrentCharacter().CharacterState);
+        Assert.Null(Object.FindObjectOfType<PVPAccountsLayer>());
+        Assert.Equal("", _exceptions);
+    }
+
     // ---- the race as the scene and prefabs would hold it ----
 
     // the single version's race: local racer WuWa against the AI's WuWa, up to the countdown
@@ -369,6 +419,48 @@ public class RaceTests : IDisposable
         layer._nextText = Part(prefab, "Buttons/NextText", typeof(Text));
         layer._nextLockText = Part(prefab, "Buttons/NextLockText", typeof(Text));
         layer._lastLockText = Part(prefab, "Buttons/LastLockText", typeof(Text));
+    }
+
+    // the PVP result layer's prefab: the texts, the rank icons, the player's item with its texts, the others' items
+    static void PvpResultLayerHolds()
+    {
+        Singleton<PlayerManager>.getInstance().PlayerInfoList = new ValueMap { ["score"] = new Value(0), ["exp"] = new Value(0) };
+        GameObject prefab = Prefab("Prefabs/UI/ResultLayer/PVP_AccountsLayer");
+        PVPAccountsLayer layer = prefab.AddComponent<PVPAccountsLayer>();
+        layer._objIdelAnimationPreview = Part(prefab, "IdleAnimationPreview");
+        layer._objIdelAnimation = Part(prefab, "IdleAnimation", typeof(UIIdleAnimation));
+        layer._objTextKnockedDown = Part(prefab, "KnockedDown", typeof(Text));
+        layer._objTextHitCount = Part(prefab, "HitCount", typeof(Text));
+        layer._objTextGoldGain = Part(prefab, "GoldGain", typeof(Text));
+        layer._objTextScoreTotal = Part(prefab, "ScoreTotal", typeof(Text));
+        layer._objTextRank = Part(prefab, "Rank", typeof(Text));
+        layer.m_icon1st = Part(prefab, "Icon1st", typeof(Image));
+        layer.m_icon2nd = Part(prefab, "Icon2nd", typeof(Image));
+        layer.m_icon3rd = Part(prefab, "Icon3rd", typeof(Image));
+        layer.m_icon4th = Part(prefab, "Icon4th", typeof(Image));
+        layer._objItem1st = Part(prefab, "Item1st", typeof(PVPAccountItem));
+        layer._objItem3rd = Part(prefab, "Item3rd", typeof(PVPAccountItem));
+        layer._objItem4th = Part(prefab, "Item4th", typeof(PVPAccountItem));
+        GameObject self = layer._objItemSelfPlayer = Part(prefab, "ItemSelf");
+        PVPAccountItem item = self.AddComponent<PVPAccountItem>();
+        foreach (string text in new[] { "Name", "RunTime", "ExpGain", "GoldGain", "ScoreGain" }) Part(self, text, typeof(Text));
+        item._objTextName = self.transform.Find("Name").gameObject;
+        item._objTextRunTime = self.transform.Find("RunTime").gameObject;
+        item._objTextExpGain = self.transform.Find("ExpGain").gameObject;
+        item._objTextGoldGain = self.transform.Find("GoldGain").gameObject;
+        item._objTextScoreGain = self.transform.Find("ScoreGain").gameObject;
+        item._objIconRank = Part(self, "IconRank", typeof(Image));
+        item._objHeadPos = Part(self, "HeadPos", typeof(Image));
+        Prefab("Prefabs/UI/CharacterHead/CharacterHead_WuWa").AddComponent<Image>();
+    }
+
+    // the trigger collider that a tagged mark of the track holds in the scene
+    static Collider2D Collider(string mark)
+    {
+        GameObject go = GameObject.FindGameObjectWithTag(mark);
+        BoxCollider2D box = go.GetComponent<BoxCollider2D>() ?? go.AddComponent<BoxCollider2D>();
+        box.isTrigger = true;
+        return box;
     }
 
     static TrapItem LayTrap(PlayerController user, PlayerController at)
