@@ -19,7 +19,7 @@ public class LoadingAndAdsTests
             label.text = "正在连接";
             Part<WaitConnectingDialog>(root, "Canvas").Label = label;
         });
-        using (var server = new Server("{}"))
+        using (var server = new GameServerProcess("{}"))
         {
             // in the main menu, connected to the game server: the prepare node waits for a match
             Global.g_ClientSocket().SetGameServer("127.0.0.1", server.Port);
@@ -50,7 +50,7 @@ public class LoadingAndAdsTests
         });
         string data = "{ \"NOTIFY_NEW_AD\": { \"ad\": [ { \"reward_type\": " + (int)pb.REWARD_TYPE.TOKEN + ", \"reward_num\": 20 } ] },"
             + " \"CMD_GET_AD_REWARD\": { \"gold\": 500, \"token\": 20 } }";
-        using (var server = new Server(data))
+        using (var server = new GameServerProcess(data))
         {
             // logged in (the server pushes its reward ad), with the ad manager that the login scene makes
             ClientSocket.ServerAddress = "127.0.0.1:" + server.Port;
@@ -104,52 +104,5 @@ public class LoadingAndAdsTests
         var go = Resources.Load<GameObject>("parts/" + parent.GetInstanceID() + "/" + name);
         go.transform.SetParent(parent.transform, false);
         return go.GetComponent<T>() ?? go.AddComponent<T>();
-    }
-
-    // The server stand-in (stubs/GameServer) as a process of its own, with the test's data file; Stop and Start
-    // again keep its port, as a server that goes down and comes back.
-    sealed class Server : IDisposable
-    {
-        static string s_program;
-        readonly string m_data = Path.GetTempFileName();
-        Process m_process;
-        public int Port { get; private set; }
-
-        public Server(string json)
-        {
-            File.WriteAllText(m_data, json);
-            Start();
-        }
-
-        public void Start()
-        {
-            if (s_program == null)
-            {
-                var dir = new DirectoryInfo(AppContext.BaseDirectory);
-                while (!Directory.Exists(Path.Combine(dir.FullName, "stubs", "GameServer"))) dir = dir.Parent;
-                string project = Path.Combine(dir.FullName, "stubs", "GameServer");
-                Process.Start("dotnet", "build -v q \"" + project + "\"").WaitForExit();
-                s_program = Path.Combine(project, "bin", "Debug", "net10.0", "GameServer.dll");
-            }
-            var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
-            foreach (string arg in new[] { s_program, Port.ToString(), m_data }) start.ArgumentList.Add(arg);
-            m_process = Process.Start(start);
-            string line = m_process.StandardOutput.ReadLine();
-            Port = int.Parse(line.Substring(line.LastIndexOf(':') + 1));
-            StreamReader output = m_process.StandardOutput;
-            Task.Run(() => output.ReadToEnd());
-        }
-
-        public void Stop()
-        {
-            m_process.Kill();
-            m_process.WaitForExit();
-        }
-
-        public void Dispose()
-        {
-            Stop();
-            File.Delete(m_data);
-        }
     }
 }

@@ -10,7 +10,7 @@ using Xunit;
 // The prefabs are not written: each test builds the child controls and fields that its layers' prefabs would hold.
 public class MenuTests : IClassFixture<MenuTests.Server>
 {
-    // The server stand-in on a free port, with the replies these tests read.
+    // The server stand-in, with the replies these tests read.
     public sealed class Server : IDisposable
     {
         const string Data = @"{
@@ -36,56 +36,19 @@ public class MenuTests : IClassFixture<MenuTests.Server>
   ""CMD_GET_SIGN_IN_REWARD"": { ""gold"": 700, ""token"": 30 },
   ""CMD_ROLE_UNLOCK"": { ""gold"": 200, ""token"": 30 }
 }";
-        readonly Process m_process;
-        readonly List<string> m_lines = new List<string>();
-        public readonly int Port;
-
-        public Server()
-        {
-            string root = AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "stubs", "GameServer"))) root = Path.GetDirectoryName(root);
-            string data = Path.Combine(Directory.CreateTempSubdirectory("obvivia-server").FullName, "data.json");
-            File.WriteAllText(data, Data);
-            var info = new ProcessStartInfo("dotnet", "run --project \"" + Path.Combine(root, "stubs", "GameServer") + "\" -- 0 \"" + data + "\"")
-            {
-                RedirectStandardOutput = true,
-                UseShellExecute = false,
-            };
-            info.Environment["MSBUILDDISABLENODEREUSE"] = "1";
-            info.Environment["DOTNET_CLI_USE_MSBUILD_SERVER"] = "0";
-            var listening = new TaskCompletionSource<int>();
-            m_process = new Process { StartInfo = info };
-            m_process.OutputDataReceived += (sender, e) =>
-            {
-                if (e.Data == null) return;
-                lock (m_lines) m_lines.Add(e.Data);
-                if (e.Data.StartsWith("listening on ")) listening.TrySetResult(int.Parse(e.Data.Substring(e.Data.LastIndexOf(':') + 1)));
-            };
-            m_process.Start();
-            m_process.BeginOutputReadLine();
-            Assert.True(listening.Task.Wait(TimeSpan.FromMinutes(2)), "the server stand-in did not start");
-            Port = listening.Task.Result;
-        }
-
-        // the requests the server has received
-        public int Received(PROTOCOL protocol)
-        {
-            lock (m_lines) return m_lines.Count(line => line == "<- " + protocol);
-        }
+        internal readonly GameServerProcess Process = new GameServerProcess(Data);
 
         public void Dispose()
         {
-            m_process.Kill(true);
-            m_process.WaitForExit();
-            m_process.Dispose();
+            Process.Dispose();
         }
     }
 
-    readonly Server m_server;
+    readonly GameServerProcess m_server;
 
     public MenuTests(Server server)
     {
-        m_server = server;
+        m_server = server.Process;
     }
 
     // Job 4: the navigation opens the option layer over the base layer, its button changes a setting, and closing it
@@ -158,7 +121,7 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         Scene.Frames(2);
         RoleItem pinocchio = RoleItems(ui).Single(role => role.RoleID == 3);
         Assert.True(pinocchio.IsLocked && pinocchio._objButtonUnlock.activeSelf);
-        int unlocks = m_server.Received(PROTOCOL.CMD_ROLE_UNLOCK);
+        int unlocks = Received(PROTOCOL.CMD_ROLE_UNLOCK);
 
         pinocchio.ChooseButtonPressed();
         Scene.Frames(1);
@@ -176,8 +139,8 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         Frames(() => !pinocchio.IsLocked);
         Scene.Frames(1);
         Assert.Null(UnityEngine.Object.FindObjectOfType<UnlockConfirmDialog>());
-        Until(() => m_server.Received(PROTOCOL.CMD_ROLE_UNLOCK) > unlocks);
-        Assert.Equal(unlocks + 1, m_server.Received(PROTOCOL.CMD_ROLE_UNLOCK));
+        Until(() => Received(PROTOCOL.CMD_ROLE_UNLOCK) > unlocks);
+        Assert.Equal(unlocks + 1, Received(PROTOCOL.CMD_ROLE_UNLOCK));
         Assert.True(pinocchio._objButtonUpgrade.activeSelf && !pinocchio._objButtonUnlock.activeSelf);
         Assert.Contains(Global.g_PlayerManager().PlayerRoleList["own_role"].AsValueVector(), role => role.AsValueMap()["roleid"].AsInt() == 3);
     }
@@ -300,6 +263,12 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         Assert.Equal(3, Global.g_PlayerManager().PlayerSignList["sign_in_days"].AsInt());
         Assert.True(Global.g_PlayerManager().PlayerSignList["is_sign_in_today"].AsBool());
         Assert.Equal(700, Global.g_PlayerManager().PlayerInfoList["gold"].AsInt());
+    }
+
+    // the requests the server has received
+    int Received(PROTOCOL protocol)
+    {
+        return m_server.Lines.Count(line => line == "<- " + protocol);
     }
 
     static RoleItem[] RoleItems(UIScene ui)

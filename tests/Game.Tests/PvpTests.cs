@@ -13,10 +13,10 @@ using Xunit;
 public class PvpTests : IDisposable
 {
     const int UserId = 10001;
-    Process m_server;
+    GameServerProcess m_server;
     TcpListener m_listener;
     TcpClient m_peer;
-    readonly List<string> m_sent = new List<string>();   // the requests the client sent, as the other end read them
+    readonly List<string> m_sent = new List<string>();   // the requests the client sent, as the peer read them
 
     [Fact]
     public void MatchingOnThePrepareLayerEntersTheRaceOnTheServersMatch()
@@ -357,41 +357,9 @@ public class PvpTests : IDisposable
 
     void StartServer(string serverData)
     {
-        string root = AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(root, "stubs", "GameServer"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
-        string project = Path.Combine(root, "stubs", "GameServer");
-        lock (s_lock)
-        {
-            if (!s_serverBuilt)
-            {
-                using (Process build = Process.Start(new ProcessStartInfo("dotnet", "build -nologo -v q " + project) { UseShellExecute = false }))
-                {
-                    build.WaitForExit();
-                    Assert.Equal(0, build.ExitCode);
-                }
-                s_serverBuilt = true;
-            }
-        }
-        string data = Path.Combine(Application.persistentDataPath, "server.json");
-        File.WriteAllText(data, serverData);
-        var info = new ProcessStartInfo("dotnet", Path.Combine(project, "bin", "Debug", "net10.0", "GameServer.dll") + " 0 " + data)
-        { RedirectStandardOutput = true, UseShellExecute = false };
-        var listening = new TaskCompletionSource<string>();
-        m_server = new Process { StartInfo = info };
-        m_server.OutputDataReceived += (s, e) =>
-        {
-            if (e.Data == null) return;
-            if (e.Data.StartsWith("listening on ")) listening.TrySetResult(e.Data.Substring("listening on ".Length));
-            if (e.Data.StartsWith("<- ")) lock (m_sent) m_sent.Add(e.Data.Substring(3));
-        };
-        m_server.Start();
-        m_server.BeginOutputReadLine();
-        Assert.True(listening.Task.Wait(20000), "the server stand-in did not start");
-        Connect(listening.Task.Result);
+        m_server = new GameServerProcess(serverData);
+        Connect("127.0.0.1:" + m_server.Port);
     }
-
-    static readonly object s_lock = new object();
-    static bool s_serverBuilt;
 
     // a peer on the client's socket: it sends what the test pushes and reads what the client sends
     void StartPeer()
@@ -435,6 +403,7 @@ public class PvpTests : IDisposable
 
     bool Sent(PROTOCOL protocol)
     {
+        if (m_server != null) return m_server.Lines.Contains("<- " + protocol);
         lock (m_sent) return m_sent.Contains(protocol.ToString());
     }
 
@@ -455,7 +424,6 @@ public class PvpTests : IDisposable
         Global.g_ClientSocket().CloseSocket();
         m_peer?.Close();
         m_listener?.Stop();
-        if (m_server != null && !m_server.HasExited) m_server.Kill();
         m_server?.Dispose();
         Resources.RootPath = Resources.RootPath; // the filled prefabs stay with this test
     }

@@ -10,7 +10,7 @@ public class SocialTests : IDisposable
     readonly List<string> m_exceptions = new List<string>();
     readonly Action<string> m_log;
     readonly GameObject m_prefabs;
-    System.Diagnostics.Process m_server;
+    GameServerProcess m_server;
     GameObject m_tipsDialog;
 
     public SocialTests()
@@ -461,31 +461,12 @@ public class SocialTests : IDisposable
 
     // ---- the network ----
 
-    static readonly Lazy<string> s_serverProgram = new Lazy<string>(() =>
-    {
-        string dir = AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "stubs", "GameServer"))) dir = Path.GetDirectoryName(dir);
-        string project = Path.Combine(dir, "stubs", "GameServer");
-        var build = new System.Diagnostics.ProcessStartInfo("dotnet", $"build \"{project}\" -nologo -v q") { RedirectStandardOutput = true };
-        using (var process = System.Diagnostics.Process.Start(build))
-        {
-            process.StandardOutput.ReadToEnd();
-            process.WaitForExit();
-        }
-        return Path.Combine(project, "bin", "Debug", "net10.0", "GameServer.dll");
-    });
-
     // the server stand-in on a free port, answering from json; the client connected to it
     void StartServer(string json)
     {
         StopServer();
-        string data = Path.Combine(Application.persistentDataPath, "server.json");
-        File.WriteAllText(data, json);
-        var start = new System.Diagnostics.ProcessStartInfo("dotnet", $"\"{s_serverProgram.Value}\" 0 \"{data}\"") { RedirectStandardOutput = true };
-        m_server = System.Diagnostics.Process.Start(start);
-        string listening = m_server.StandardOutput.ReadLine();
-        m_server.StandardOutput.ReadToEndAsync();
-        ClientSocket.ServerAddress = listening.Substring("listening on ".Length);
+        m_server = new GameServerProcess(json);
+        ClientSocket.ServerAddress = "127.0.0.1:" + m_server.Port;
         Global.g_ClientSocket().TryStartGateServer();
         Until(() => Global.g_ClientSocket().isConnect());
     }
@@ -493,9 +474,7 @@ public class SocialTests : IDisposable
     void StopServer()
     {
         Global.g_ClientSocket().CloseSocket();
-        if (m_server == null) return;
-        m_server.Kill();
-        m_server.Dispose();
+        m_server?.Dispose();
         m_server = null;
     }
 
