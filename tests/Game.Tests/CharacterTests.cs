@@ -21,7 +21,6 @@ public class CharacterTests : System.IDisposable
     public void Dispose()
     {
         Debug.LogWritten -= KeepRacerException;
-        Resources.RootPath = Resources.RootPath;    // the next test finds blank prefabs again
     }
 
     void KeepRacerException(string line)
@@ -36,7 +35,6 @@ public class CharacterTests : System.IDisposable
     static PlayerController Race(int roleID, System.Type[] controllers, System.Action<GameObject> setCharacter = null)
     {
         Scene.Start();
-        Resources.RootPath = Resources.RootPath;    // blank prefabs
         string role = Global.g_DataManager().GetPrefabByIndex("RolePrefab", roleID);
         FillRolePrefab(role);
         GameObject characterPrefab = FillCharacterPrefab(role + "Character", controllers);
@@ -67,36 +65,28 @@ public class CharacterTests : System.IDisposable
     // Prefabs/Character/<role>: the player with its body, collider, name plate and item bubble
     static void FillRolePrefab(string role)
     {
-        var prefab = (GameObject)Resources.Load("Prefabs/Character/" + role);
+        GameObject prefab = Scene.Prefab("Prefabs/Character/" + role);
         prefab.tag = "Player";
         prefab.AddComponent(typeof(BaseCharacter).Assembly.GetType("ObviVia." + role + "PlayerController") ?? typeof(PlayerController));
         prefab.AddComponent<Rigidbody2D>();
         prefab.AddComponent<BoxCollider2D>();
-        Part(Part(prefab, "UserName"), "Text").AddComponent<UnityEngine.UI.Text>();
-        Part(prefab, "Bubble").AddComponent<ItemBubbleController>();
+        Scene.Part(Scene.Part(prefab, "UserName"), "Text", typeof(UnityEngine.UI.Text));
+        Scene.Part(prefab, "Bubble", typeof(ItemBubbleController));
     }
 
     // Prefabs/Character/<name>: the character with its Spine skeleton, its controllers and its ground check at its feet
     static GameObject FillCharacterPrefab(string name, System.Type[] controllers)
     {
-        var prefab = (GameObject)Resources.Load("Prefabs/Character/" + name);
+        GameObject prefab = Scene.Prefab("Prefabs/Character/" + name);
         if (prefab.GetComponent<BaseCharacter>() == null) prefab.AddComponent<RiceCookerCharacter>();   // the gold rice cooker's
         prefab.AddComponent<SkeletonAnimation>();
         foreach (System.Type controller in controllers) prefab.AddComponent(controller);
-        GameObject groundCheck = Part(prefab, "GroundCheck");
+        GameObject groundCheck = Scene.Part(prefab, "GroundCheck");
         groundCheck.transform.localPosition = new Vector3(0, -0.5f, 0);
         BaseCharacter character = prefab.GetComponent<BaseCharacter>();
         character._groundCheckObject = groundCheck.transform;
         character._whatIsGround = 1 << GroundLayer;
         return prefab;
-    }
-
-    // a part of a prefab: a blank asset put under it
-    static GameObject Part(GameObject prefab, string name)
-    {
-        var part = (GameObject)Resources.Load("Prefabs/Parts/" + prefab.name + "/" + name);
-        part.transform.SetParent(prefab.transform, false);
-        return part;
     }
 
     static readonly System.Type[] WuWa = { typeof(WuWaAnimationController), typeof(WuWaEffect), typeof(WuWaSoundController),

@@ -32,11 +32,9 @@ public class EngineRulesTests
     public void ASingleLineTipShowsTheTextSetAfterItOpensAndClosesItsLayerAfterItsShowTime()
     {
         Scene.Start();
-        GameObject prefab = Prefab("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer", root =>
-        {
-            var dialog = Part<SingleLineTipsDialog>(root, "Canvas");
-            dialog._objTextTips = Part<Text>(dialog.gameObject, "Text").gameObject;
-        });
+        GameObject prefab = Scene.Prefab("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer");
+        var dialog = Scene.Part<SingleLineTipsDialog>(prefab, "Canvas");
+        dialog._objTextTips = Scene.Part<Text>(dialog.gameObject, "Text").gameObject;
         // as PVPAccountItem, FriendApplicationLayer and the invite layers open it
         GameObject layer = UnityEngine.Object.Instantiate(prefab) as GameObject;
         SingleLineTipsDialog tips = layer.GetComponentInChildren<SingleLineTipsDialog>();
@@ -48,22 +46,5 @@ public class EngineRulesTests
         Assert.True(layer != null);
         Scene.Frames(10);
         Assert.True(layer == null);
-    }
-
-    // A prefab as Resources.Load gives it (a blank asset carrying the script of its name), with what the prefab holds
-    // built by `build` the first time (the asset is kept).
-    static GameObject Prefab(string path, Action<GameObject> build)
-    {
-        var prefab = (GameObject)Resources.Load(path);
-        if (prefab.transform.childCount == 0) build(prefab);
-        return prefab;
-    }
-
-    // a part of a prefab: a blank asset object under `parent`, carrying T
-    static T Part<T>(GameObject parent, string name) where T : Component
-    {
-        var go = Resources.Load<GameObject>("parts/" + parent.GetInstanceID() + "/" + name);
-        go.transform.SetParent(parent.transform, false);
-        return go.GetComponent<T>() ?? go.AddComponent<T>();
     }
 }

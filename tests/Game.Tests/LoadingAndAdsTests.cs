@@ -13,12 +13,10 @@ public class LoadingAndAdsTests
         Scene.Start();
         LoginScene.Instance = null;
         WaitConnectingDialog.Instance = null;
-        Prefab("Prefabs/UI/AlertDialog/WaitConnectingLayer", root =>
-        {
-            var label = Part<Text>(root, "Label");
-            label.text = "正在连接";
-            Part<WaitConnectingDialog>(root, "Canvas").Label = label;
-        });
+        GameObject prefab = Scene.Prefab("Prefabs/UI/AlertDialog/WaitConnectingLayer");
+        var label = Scene.Part<Text>(prefab, "Label");
+        label.text = "正在连接";
+        Scene.Part<WaitConnectingDialog>(prefab, "Canvas").Label = label;
         using (var server = new GameServerProcess("{}"))
         {
             // in the main menu, connected to the game server: the prepare node waits for a match
@@ -44,10 +42,8 @@ public class LoadingAndAdsTests
     public void AVideoAdWatchedToItsEndOpensTheCompleteDialogWhoseOkClaimsTheReward()
     {
         Scene.Start();
-        Prefab("Prefabs/UI/AlertDialog/AdsCompleteDialogLayer", root =>
-        {
-            Part<AdsCompleteDialog>(root, "Canvas").Label = Part<Text>(root, "Label").gameObject;
-        });
+        GameObject prefab = Scene.Prefab("Prefabs/UI/AlertDialog/AdsCompleteDialogLayer");
+        Scene.Part<AdsCompleteDialog>(prefab, "Canvas").Label = Scene.Part<Text>(prefab, "Label").gameObject;
         string data = "{ \"NOTIFY_NEW_AD\": { \"ad\": [ { \"reward_type\": " + (int)pb.REWARD_TYPE.TOKEN + ", \"reward_num\": 20 } ] },"
             + " \"CMD_GET_AD_REWARD\": { \"gold\": 500, \"token\": 20 } }";
         using (var server = new GameServerProcess(data))
@@ -87,22 +83,5 @@ public class LoadingAndAdsTests
             Scene.Frames(1);
         }
         return done();
-    }
-
-    // A prefab as Resources.Load gives it (a blank asset carrying the script of its name), with what the prefab holds
-    // built by `build` the first time (the asset is kept).
-    static GameObject Prefab(string path, Action<GameObject> build)
-    {
-        var prefab = (GameObject)Resources.Load(path);
-        if (prefab.transform.childCount == 0) build(prefab);
-        return prefab;
-    }
-
-    // a part of a prefab: a blank asset object under `parent`, carrying T
-    static T Part<T>(GameObject parent, string name) where T : Component
-    {
-        var go = Resources.Load<GameObject>("parts/" + parent.GetInstanceID() + "/" + name);
-        go.transform.SetParent(parent.transform, false);
-        return go.GetComponent<T>() ?? go.AddComponent<T>();
     }
 }

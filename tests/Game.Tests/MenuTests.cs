@@ -57,7 +57,7 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void NavigationOpensTheOptionLayerAndItsCloseButtonGoesBack()
     {
         StartMenu();
-        OptionLayer optionPrefab = Prefab<OptionLayer>("Prefabs/UI/OptionLayer/OptionLayer");
+        OptionLayer optionPrefab = Scene.Prefab<OptionLayer>("Prefabs/UI/OptionLayer/OptionLayer");
         Fill(optionPrefab);
         Global.g_LocalDataManager().gameData.bgmPlay = true;
         UIScene ui = ShowMenu();
@@ -115,7 +115,7 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     {
         StartMenu();
         BuildRoleChooseLayer();
-        Fill(Part(Prefab<GameObject>("Prefabs/UI/AlertDialog/UnlockConfirmLayer"), "Canvas").AddComponent<UnlockConfirmDialog>());
+        Fill(Scene.Part<UnlockConfirmDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/UnlockConfirmLayer"), "Canvas"));
         UIScene ui = ShowMenu();
         ui.ShowRoleChooseLayer();
         Scene.Frames(2);
@@ -151,15 +151,15 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void MailListShowsTwoMailsAndOneDeletedLeavesOne()
     {
         StartMenu();
-        MailListLayer listPrefab = Prefab<MailListLayer>("Prefabs/UI/Mail/MailListLayer");
-        listPrefab._objPrefabMailItem = Prefab<GameObject>("Prefabs/UI/Mail/MailListItem");
+        MailListLayer listPrefab = Scene.Prefab<MailListLayer>("Prefabs/UI/Mail/MailListLayer");
+        listPrefab._objPrefabMailItem = Scene.Prefab("Prefabs/UI/Mail/MailListItem");
         Fill(listPrefab);
         listPrefab._objScrollMailGrid.AddComponent<GridLayoutGroup>();
         Fill(listPrefab._objPrefabMailItem.GetComponent<MailListItem>());
         foreach (string icon in new[] { "icon_system", "icon_reward_taken", "icon_reward_new", "icon_gift_taken", "icon_gift_new", "icon_friend" })
-            Part(listPrefab._objPrefabMailIcons, icon, typeof(Image));
-        Fill(Prefab<MailFriendLayer>("Prefabs/UI/Mail/MailFriendLayer"));
-        Fill(Part(Prefab<GameObject>("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer"), "CanvasAuto").AddComponent<SingleLineTipsDialog>());
+            Scene.Part(listPrefab._objPrefabMailIcons, icon, typeof(Image));
+        Fill(Scene.Prefab<MailFriendLayer>("Prefabs/UI/Mail/MailFriendLayer"));
+        Fill(Scene.Part<SingleLineTipsDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer"), "CanvasAuto"));
         UIScene ui = ShowMenu();
 
         ui.CurrentNaviLayer.GetComponentInChildren<NavigationLayer>().SocialButtonPressed();
@@ -191,8 +191,8 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void DailyRewardsTakenTurnTheirButtonsIntoDoneMarks()
     {
         StartMenu();
-        DailyLayer dailyPrefab = Prefab<DailyLayer>("Prefabs/UI/Career/DailyLayer");
-        dailyPrefab._objPrefabDailyItem = Prefab<GameObject>("Prefabs/UI/Career/DailyItem");
+        DailyLayer dailyPrefab = Scene.Prefab<DailyLayer>("Prefabs/UI/Career/DailyLayer");
+        dailyPrefab._objPrefabDailyItem = Scene.Prefab("Prefabs/UI/Career/DailyItem");
         Fill(dailyPrefab);
         dailyPrefab._objScrollRecordGrid.AddComponent<GridLayoutGroup>();
         dailyPrefab.getRewardButton.AddComponent<Button>();
@@ -233,11 +233,11 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void SignLayerSignsTodayAndShowsItsReward()
     {
         StartMenu();
-        SignLayer signPrefab = Prefab<SignLayer>("Prefabs/UI/Career/SignLayer");
-        signPrefab._objPrefabSignItem = Prefab<GameObject>("Prefabs/UI/Career/SignItem");
+        SignLayer signPrefab = Scene.Prefab<SignLayer>("Prefabs/UI/Career/SignLayer");
+        signPrefab._objPrefabSignItem = Scene.Prefab("Prefabs/UI/Career/SignItem");
         Fill(signPrefab);
-        foreach (string icon in new[] { "gold", "token", "barrage" }) Part(signPrefab._objIconTypePrefab, icon, typeof(Image));
-        Part(signPrefab._objIconCharacter, "default", typeof(Image));
+        foreach (string icon in new[] { "gold", "token", "barrage" }) Scene.Part(signPrefab._objIconTypePrefab, icon, typeof(Image));
+        Scene.Part(signPrefab._objIconCharacter, "default", typeof(Image));
         signPrefab._objPrefabSignItem.AddComponent<Button>();
         Fill(signPrefab._objPrefabSignItem.GetComponent<SignItem>());
         signPrefab._objPrefabSignItem.GetComponent<SignItem>()._objIconSigned.AddComponent<Animator>();
@@ -293,8 +293,7 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     void StartMenu()
     {
         Scene.Start();
-        // the prefab placeholders and the main menu of an earlier test are forgotten
-        Resources.RootPath = Resources.RootPath;
+        // the main menu of an earlier test is forgotten
         if (Global.g_UIScene() != null) UnityEngine.Object.DestroyImmediate(Global.g_UIScene().gameObject);
 
         ClientSocket.ServerAddress = "127.0.0.1:" + m_server.Port;
@@ -326,7 +325,7 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         player.SelectedTryRole = false;
         PrepareNode.Instance.IsMatching = false;
 
-        NavigationLayer navigation = Prefab<GameObject>("Prefabs/UI/Navigation/Navigation").AddComponent<NavigationLayer>();
+        NavigationLayer navigation = Scene.Prefab<NavigationLayer>("Prefabs/UI/Navigation/Navigation");
         Fill(navigation);
     }
 
@@ -342,8 +341,8 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     // the roles' layer and the role item it instantiates for each role, a locked role costing 600 gold
     static void BuildRoleChooseLayer()
     {
-        RoleChooseLayer layer = Prefab<RoleChooseLayer>("Prefabs/UI/RoleChooseLayer/RoleChooseLayer");
-        layer.idleAnimPrefab = Prefab<GameObject>("Prefabs/UI/RoleChooseLayer/RoleItem");
+        RoleChooseLayer layer = Scene.Prefab<RoleChooseLayer>("Prefabs/UI/RoleChooseLayer/RoleChooseLayer");
+        layer.idleAnimPrefab = Scene.Prefab("Prefabs/UI/RoleChooseLayer/RoleItem");
         Fill(layer);
         layer.m_objScrollRoleGrid.AddComponent<GridLayoutGroup>();
         layer.m_leftButton.AddComponent<Button>();
@@ -358,7 +357,7 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     // the reward dialog that daily tasks and sign-in pop up
     static void BuildRewardDialog()
     {
-        Fill(Part(Prefab<GameObject>("Prefabs/UI/AlertDialog/ShowRewardLayer"), "CanvasAuto").AddComponent<ShowRewardDialog>());
+        Fill(Scene.Part<ShowRewardDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/ShowRewardLayer"), "CanvasAuto"));
     }
 
     static ValueMap Reply(PROTOCOL protocol)
@@ -389,34 +388,11 @@ public class MenuTests : IClassFixture<MenuTests.Server>
 
     #region prefabs
 
-    // the prefab that Resources.Load gives the scripts (with its root script T), to fill in
-    static T Prefab<T>(string path) where T : class
-    {
-        GameObject prefab = (GameObject)Resources.Load(path);
-        return typeof(T) == typeof(GameObject) ? prefab as T : prefab.GetComponent<T>();
-    }
-
-    static int s_parts;
-
     // each GameObject field of the script: a child control (a text and an image on it) of the script's prefab
     static void Fill(Component script)
     {
         foreach (var field in script.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject) && f.GetValue(script) == null))
-            field.SetValue(script, Part(script, field.Name, typeof(Text), typeof(Image)));
-    }
-
-    // a child of a prefab, with its controls: an asset like the prefab (not in the scene until the prefab is instantiated)
-    static GameObject Part(Component parent, string name, params Type[] controls)
-    {
-        return Part(parent.gameObject, name, controls);
-    }
-
-    static GameObject Part(GameObject parent, string name, params Type[] controls)
-    {
-        var part = (GameObject)Resources.Load("MenuTests/" + ++s_parts + "/" + name);
-        part.transform.SetParent(parent.transform, false);
-        foreach (Type control in controls) part.AddComponent(control);
-        return part;
+            field.SetValue(script, Scene.Part(script.gameObject, field.Name, typeof(Text), typeof(Image)));
     }
 
     #endregion

@@ -262,7 +262,6 @@ public class PvpTests : IDisposable
         Scene.Start();
         for (NetManager net = Global.g_NetManager(); net.MessageSize() > 0;) net.receiveMessage(net.newMessage(0)); // left by an earlier test
         EngineLoop.LoadScene("UIScene");
-        Resources.RootPath = Resources.RootPath; // fresh prefab placeholders: the test fills them
         connect();
 
         PlayerManager player = Global.g_PlayerManager();
@@ -325,8 +324,7 @@ public class PvpTests : IDisposable
     // the prefab at `path` as the game's prefab holds it: its script T and a child control for each GameObject field
     static T Prefab<T>(string path) where T : Component
     {
-        GameObject prefab = (GameObject)Resources.Load(path);
-        T script = prefab.GetComponent<T>() ?? prefab.AddComponent<T>();
+        T script = Scene.Prefab<T>(path);
         Fill(script);
         return script;
     }
@@ -336,9 +334,7 @@ public class PvpTests : IDisposable
         foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
         {
             if (field.FieldType != typeof(GameObject) || field.GetValue(script) != null) continue;
-            GameObject child = new GameObject(field.Name);
-            child.SetActive(false);
-            child.transform.SetParent(script.transform, false);
+            GameObject child = Scene.Part(script.gameObject, field.Name);
             Type control = !field.Name.StartsWith("_objPVPItem") ? (s_controls.TryGetValue(field.Name, out Type t) ? t : null)
                 : script is PVPGroupInviterLayer ? typeof(PVPGroupMemberInviter) : typeof(PVPGroupMemberInvited);
             if (control != null)
@@ -347,7 +343,6 @@ public class PvpTests : IDisposable
                 if (c is PVPGroupMemberInviter || c is PVPGroupMemberInvited) Fill(c);
             }
             field.SetValue(script, child);
-            child.SetActive(true);
         }
     }
 
@@ -425,7 +420,6 @@ public class PvpTests : IDisposable
         m_peer?.Close();
         m_listener?.Stop();
         m_server?.Dispose();
-        Resources.RootPath = Resources.RootPath; // the filled prefabs stay with this test
     }
 
     #endregion

@@ -6,13 +6,14 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // What a test needs of the engine: a new start with the shipped configs and its own data folder, frames to run,
-// and the scene objects a scene file would hold, with their fields set before Awake.
+// the scene objects a scene file would hold, with their fields set before Awake, and the prefabs the test fills.
 static class Scene
 {
     public static void Start()
     {
         EngineLoop.Reset();
         EngineLoop.SceneLoader = null;
+        Resources.RootPath = Resources.RootPath;    // blank prefab placeholders: what a test puts in them stays in that test
         Application.persistentDataPath = Directory.CreateTempSubdirectory("obvivia").FullName;
         Global.g_DataManager().loadDefaultConfigFiles();
         Global.g_LocalDataManager().InitLocalDataManagerAndLoad();
@@ -41,5 +42,37 @@ static class Scene
         var go = new GameObject(name ?? typeof(T).Name);
         go.transform.SetParent(parent, false);
         return go.GetComponent<T>() ?? go.AddComponent<T>();
+    }
+
+    // the prefab at `path` as Resources.Load gives it to the scripts (a blank asset carrying the script of its name), for
+    // the test to fill with what the prefab holds
+    public static GameObject Prefab(string path)
+    {
+        return (GameObject)Resources.Load(path);
+    }
+
+    // the prefab's script T (added if the placeholder lacks it)
+    public static T Prefab<T>(string path) where T : Component
+    {
+        GameObject prefab = Prefab(path);
+        return prefab.GetComponent<T>() ?? prefab.AddComponent<T>();
+    }
+
+    static int s_parts;
+
+    // a child of a prefab (or of a part of one) with its components: a blank asset like the prefab, in the scene only in
+    // the prefab's clones
+    public static GameObject Part(GameObject prefab, string name, params Type[] components)
+    {
+        var part = (GameObject)Resources.Load("Scene.Part/" + ++s_parts + "/" + name);
+        part.transform.SetParent(prefab.transform, false);
+        foreach (Type component in components)
+            if (part.GetComponent(component) == null) part.AddComponent(component);
+        return part;
+    }
+
+    public static T Part<T>(GameObject prefab, string name) where T : Component
+    {
+        return Part(prefab, name, typeof(T)).GetComponent<T>();
     }
 }

@@ -11,7 +11,6 @@ public class SocialTests : IDisposable
     readonly Action<string> m_log;
     readonly GameObject m_prefabs;
     GameServerProcess m_server;
-    GameObject m_tipsDialog;
 
     public SocialTests()
     {
@@ -37,7 +36,6 @@ public class SocialTests : IDisposable
         StopServer();
         ClientSocket.ServerAddress = null;
         EmptyScene.NextGameSceneName = string.Empty;
-        m_tipsDialog?.transform.SetParent(null);
     }
 
     // ---- job 10: barrage ----
@@ -430,16 +428,12 @@ public class SocialTests : IDisposable
     }
 
     // The tips dialog prefab (AlertDialog/SingleLineTipsDialogLayer) holds its SingleLineTipsDialog on a child, with
-    // the tips text under it. The engine's placeholder of the prefab is given them (blank assets) for this test.
-    void DressTipsDialog()
+    // the tips text under it. The engine's placeholder of the prefab is given them for this test.
+    static void DressTipsDialog()
     {
-        GameObject prefab = (GameObject)Resources.Load("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer");
-        m_tipsDialog = (GameObject)Resources.Load("Prefabs/UI/AlertDialog/SingleLineTipsDialog");
-        GameObject text = (GameObject)Resources.Load("Prefabs/UI/AlertDialog/TextTips");
-        if (text.GetComponent<Text>() == null) text.AddComponent<Text>();
-        text.transform.SetParent(m_tipsDialog.transform, false);
-        m_tipsDialog.GetComponent<SingleLineTipsDialog>()._objTextTips = text;
-        m_tipsDialog.transform.SetParent(prefab.transform, false);
+        GameObject prefab = Scene.Prefab("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer");
+        SingleLineTipsDialog dialog = Scene.Part<SingleLineTipsDialog>(prefab, "SingleLineTipsDialog");
+        dialog._objTextTips = Scene.Part<Text>(dialog.gameObject, "TextTips").gameObject;
     }
 
     static void ShowsTips(string text)
