@@ -11,8 +11,6 @@ public class LoadingAndAdsTests
     public void ALostConnectionShowsTheWaitConnectingDialogWhichReconnectsLogsInAgainAndCloses()
     {
         Scene.Start();
-        LoginScene.Instance = null;
-        WaitConnectingDialog.Instance = null;
         GameObject prefab = Scene.Prefab("Prefabs/UI/AlertDialog/WaitConnectingLayer");
         var label = Scene.Part<Text>(prefab, "Label");
         label.text = "正在连接";

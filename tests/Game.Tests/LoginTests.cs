@@ -97,7 +97,6 @@ public class LoginTests
     {
         Singleton<ClientSocket>.getInstance().CloseSocket();
         if (IxleLiaSDK.Account != null) IxleLiaSDK.Logout();
-        NetworkTests.DestroyScene();
     }
 
     // the LogingLayer prefab's controls that its Awake, Update, RefreshWithPrepareState, server list, nickname page and
@@ -106,7 +105,6 @@ public class LoginTests
     {
         GameObject prefab = Resources.Load<GameObject>("Prefabs/UI/LoginLayer/LogingLayer");
         LogingLayer layer = prefab.GetComponent<LogingLayer>();
-        if (layer.InitText != null) return;
         Transform root = prefab.transform;
         layer.InitText = Scene.Child<Text>(root, "InitText");
         layer.VersionText = Scene.Child<Text>(root, "VersionText");

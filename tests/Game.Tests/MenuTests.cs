@@ -293,8 +293,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     void StartMenu()
     {
         Scene.Start();
-        // the main menu of an earlier test is forgotten
-        if (Global.g_UIScene() != null) UnityEngine.Object.DestroyImmediate(Global.g_UIScene().gameObject);
 
         ClientSocket.ServerAddress = "127.0.0.1:" + m_server.Port;
         Singleton<ClientSocket>.getInstance().TryStartGateServer();

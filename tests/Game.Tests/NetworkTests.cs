@@ -120,7 +120,6 @@ public class NetworkTests
         {
             Singleton<ClientSocket>.getInstance().CloseSocket();
             listener.Stop();
-            DestroyScene();
         }
     }
 
@@ -154,20 +153,12 @@ public class NetworkTests
         }
     }
 
-    // Scene.Start after destroying what an earlier test left in the scene, with new game singletons that the login and
-    // the heartbeat need running (one left by a test before a Scene.Start is forgotten by the frames, not destroyed)
+    // Scene.Start with new game singletons that the login and the heartbeat need running
     internal static void FreshStart()
     {
-        DestroyScene();
         Scene.Start();
         Scene.Add<PrepareNode>();
         Scene.Add<AssetBundleManager>();
         Scene.Add<IxleLiaManager>();
-    }
-
-    internal static void DestroyScene()
-    {
-        foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
-            if (go != null && go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
     }
 }

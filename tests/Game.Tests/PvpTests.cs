@@ -301,8 +301,6 @@ public class PvpTests : IDisposable
         Scene.Frames(1);
         node.IsMatching = false;
         node.State = PrepareLayerState.INTRO_LAYER_STATE_WAITING_LOADING_UI_SCENE;
-        UIScene old = Global.g_UIScene();
-        if (old != null) UnityEngine.Object.DestroyImmediate(old.gameObject); // a UIScene left by an earlier test
         Scene.Add<UIScene>();
         EmptyScene.NextGameSceneName = "UIScene";
         Scene.Frames(2);
