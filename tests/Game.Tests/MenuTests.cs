@@ -10,7 +10,7 @@ using Xunit;
 // The prefabs are not written: each test builds the child controls and fields that its layers' prefabs would hold.
 public class MenuTests : IClassFixture<MenuTests.Server>
 {
-    // The server stand-in on a free port, with the replies these tests read.
+    // The server stand-in, with the replies these tests read.
     public sealed class Server : IDisposable
     {
         const string Data = @"{
@@ -36,56 +36,19 @@ public class MenuTests : IClassFixture<MenuTests.Server>
   ""CMD_GET_SIGN_IN_REWARD"": { ""gold"": 700, ""token"": 30 },
   ""CMD_ROLE_UNLOCK"": { ""gold"": 200, ""token"": 30 }
 }";
-        readonly Process m_process;
-        readonly List<string> m_lines = new List<string>();
-        public readonly int Port;
-
-        public Server()
-        {
-            string root = AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "stubs", "GameServer"))) root = Path.GetDirectoryName(root);
-            string data = Path.Combine(Directory.CreateTempSubdirectory("obvivia-server").FullName, "data.json");
-            File.WriteAllText(data, Data);
-            var info = new ProcessStartInfo("dotnet", "run --project \"" + Path.Combine(root, "stubs", "GameServer") + "\" -- 0 \"" + data + "\"")
-            {
-                RedirectStandardOutput = true,
-                UseShellExecute = false,
-            };
-            info.Environment["MSBUILDDISABLENODEREUSE"] = "1";
-            info.Environment["DOTNET_CLI_USE_MSBUILD_SERVER"] = "0";
-            var listening = new TaskCompletionSource<int>();
-            m_process = new Process { StartInfo = info };
-            m_process.OutputDataReceived += (sender, e) =>
-            {
-                if (e.Data == null) return;
-                lock (m_lines) m_lines.Add(e.Data);
-                if (e.Data.StartsWith("listening on ")) listening.TrySetResult(int.Parse(e.Data.Substring(e.Data.LastIndexOf(':') + 1)));
-            };
-            m_process.Start();
-            m_process.BeginOutputReadLine();
-            Assert.True(listening.Task.Wait(TimeSpan.FromMinutes(2)), "the server stand-in did not start");
-            Port = listening.Task.Result;
-        }
-
-        // the requests the server has received
-        public int Received(PROTOCOL protocol)
-        {
-            lock (m_lines) return m_lines.Count(line => line == "<- " + protocol);
-        }
+        internal readonly GameServerProcess Process = new GameServerProcess(Data);
 
         public void Dispose()
         {
-            m_process.Kill(true);
-            m_process.WaitForExit();
-            m_process.Dispose();
+            Process.Dispose();
         }
     }
 
-    readonly Server m_server;
+    readonly GameServerProcess m_server;
 
     public MenuTests(Server server)
     {
-        m_server = server;
+        m_server = server.Process;
     }
 
     // Job 4: the navigation opens the option layer over the base layer, its button changes a setting, and closing it
@@ -94,7 +57,7 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void NavigationOpensTheOptionLayerAndItsCloseButtonGoesBack()
     {
         StartMenu();
-        OptionLayer optionPrefab = Prefab<OptionLayer>("Prefabs/UI/OptionLayer/OptionLayer");
+        OptionLayer optionPrefab = Scene.Prefab<OptionLayer>("Prefabs/UI/OptionLayer/OptionLayer");
         Fill(optionPrefab);
         Global.g_LocalDataManager().gameData.bgmPlay = true;
         UIScene ui = ShowMenu();
@@ -152,13 +115,13 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     {
         StartMenu();
         BuildRoleChooseLayer();
-        Fill(Part(Prefab<GameObject>("Prefabs/UI/AlertDialog/UnlockConfirmLayer"), "Canvas").AddComponent<UnlockConfirmDialog>());
+        Fill(Scene.Part<UnlockConfirmDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/UnlockConfirmLayer"), "Canvas"));
         UIScene ui = ShowMenu();
         ui.ShowRoleChooseLayer();
         Scene.Frames(2);
         RoleItem pinocchio = RoleItems(ui).Single(role => role.RoleID == 3);
         Assert.True(pinocchio.IsLocked && pinocchio._objButtonUnlock.activeSelf);
-        int unlocks = m_server.Received(PROTOCOL.CMD_ROLE_UNLOCK);
+        int unlocks = Received(PROTOCOL.CMD_ROLE_UNLOCK);
 
         pinocchio.ChooseButtonPressed();
         Scene.Frames(1);
@@ -176,8 +139,8 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         Frames(() => !pinocchio.IsLocked);
         Scene.Frames(1);
         Assert.Null(UnityEngine.Object.FindObjectOfType<UnlockConfirmDialog>());
-        Until(() => m_server.Received(PROTOCOL.CMD_ROLE_UNLOCK) > unlocks);
-        Assert.Equal(unlocks + 1, m_server.Received(PROTOCOL.CMD_ROLE_UNLOCK));
+        Until(() => Received(PROTOCOL.CMD_ROLE_UNLOCK) > unlocks);
+        Assert.Equal(unlocks + 1, Received(PROTOCOL.CMD_ROLE_UNLOCK));
         Assert.True(pinocchio._objButtonUpgrade.activeSelf && !pinocchio._objButtonUnlock.activeSelf);
         Assert.Contains(Global.g_PlayerManager().PlayerRoleList["own_role"].AsValueVector(), role => role.AsValueMap()["roleid"].AsInt() == 3);
     }
@@ -188,15 +151,15 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void MailListShowsTwoMailsAndOneDeletedLeavesOne()
     {
         StartMenu();
-        MailListLayer listPrefab = Prefab<MailListLayer>("Prefabs/UI/Mail/MailListLayer");
-        listPrefab._objPrefabMailItem = Prefab<GameObject>("Prefabs/UI/Mail/MailListItem");
+        MailListLayer listPrefab = Scene.Prefab<MailListLayer>("Prefabs/UI/Mail/MailListLayer");
+        listPrefab._objPrefabMailItem = Scene.Prefab("Prefabs/UI/Mail/MailListItem");
         Fill(listPrefab);
         listPrefab._objScrollMailGrid.AddComponent<GridLayoutGroup>();
         Fill(listPrefab._objPrefabMailItem.GetComponent<MailListItem>());
         foreach (string icon in new[] { "icon_system", "icon_reward_taken", "icon_reward_new", "icon_gift_taken", "icon_gift_new", "icon_friend" })
-            Part(listPrefab._objPrefabMailIcons, icon, typeof(Image));
-        Fill(Prefab<MailFriendLayer>("Prefabs/UI/Mail/MailFriendLayer"));
-        Fill(Part(Prefab<GameObject>("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer"), "CanvasAuto").AddComponent<SingleLineTipsDialog>());
+            Scene.Part(listPrefab._objPrefabMailIcons, icon, typeof(Image));
+        Fill(Scene.Prefab<MailFriendLayer>("Prefabs/UI/Mail/MailFriendLayer"));
+        Fill(Scene.Part<SingleLineTipsDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer"), "CanvasAuto"));
         UIScene ui = ShowMenu();
 
         ui.CurrentNaviLayer.GetComponentInChildren<NavigationLayer>().SocialButtonPressed();
@@ -228,8 +191,8 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void DailyRewardsTakenTurnTheirButtonsIntoDoneMarks()
     {
         StartMenu();
-        DailyLayer dailyPrefab = Prefab<DailyLayer>("Prefabs/UI/Career/DailyLayer");
-        dailyPrefab._objPrefabDailyItem = Prefab<GameObject>("Prefabs/UI/Career/DailyItem");
+        DailyLayer dailyPrefab = Scene.Prefab<DailyLayer>("Prefabs/UI/Career/DailyLayer");
+        dailyPrefab._objPrefabDailyItem = Scene.Prefab("Prefabs/UI/Career/DailyItem");
         Fill(dailyPrefab);
         dailyPrefab._objScrollRecordGrid.AddComponent<GridLayoutGroup>();
         dailyPrefab.getRewardButton.AddComponent<Button>();
@@ -270,11 +233,11 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void SignLayerSignsTodayAndShowsItsReward()
     {
         StartMenu();
-        SignLayer signPrefab = Prefab<SignLayer>("Prefabs/UI/Career/SignLayer");
-        signPrefab._objPrefabSignItem = Prefab<GameObject>("Prefabs/UI/Career/SignItem");
+        SignLayer signPrefab = Scene.Prefab<SignLayer>("Prefabs/UI/Career/SignLayer");
+        signPrefab._objPrefabSignItem = Scene.Prefab("Prefabs/UI/Career/SignItem");
         Fill(signPrefab);
-        foreach (string icon in new[] { "gold", "token", "barrage" }) Part(signPrefab._objIconTypePrefab, icon, typeof(Image));
-        Part(signPrefab._objIconCharacter, "default", typeof(Image));
+        foreach (string icon in new[] { "gold", "token", "barrage" }) Scene.Part(signPrefab._objIconTypePrefab, icon, typeof(Image));
+        Scene.Part(signPrefab._objIconCharacter, "default", typeof(Image));
         signPrefab._objPrefabSignItem.AddComponent<Button>();
         Fill(signPrefab._objPrefabSignItem.GetComponent<SignItem>());
         signPrefab._objPrefabSignItem.GetComponent<SignItem>()._objIconSigned.AddComponent<Animator>();
@@ -302,6 +265,12 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         Assert.Equal(700, Global.g_PlayerManager().PlayerInfoList["gold"].AsInt());
     }
 
+    // the requests the server has received
+    int Received(PROTOCOL protocol)
+    {
+        return m_server.Lines.Count(line => line == "<- " + protocol);
+    }
+
     static RoleItem[] RoleItems(UIScene ui)
     {
         return ui.CurrentBaseLayer.GetComponent<RoleChooseLayer>().ScrollRoleGrid.GetComponentsInChildren<RoleItem>();
@@ -324,9 +293,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     void StartMenu()
     {
         Scene.Start();
-        // the prefab placeholders and the main menu of an earlier test are forgotten
-        Resources.RootPath = Resources.RootPath;
-        if (Global.g_UIScene() != null) UnityEngine.Object.DestroyImmediate(Global.g_UIScene().gameObject);
 
         ClientSocket.ServerAddress = "127.0.0.1:" + m_server.Port;
         Singleton<ClientSocket>.getInstance().TryStartGateServer();
@@ -357,7 +323,7 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         player.SelectedTryRole = false;
         PrepareNode.Instance.IsMatching = false;
 
-        NavigationLayer navigation = Prefab<GameObject>("Prefabs/UI/Navigation/Navigation").AddComponent<NavigationLayer>();
+        NavigationLayer navigation = Scene.Prefab<NavigationLayer>("Prefabs/UI/Navigation/Navigation");
         Fill(navigation);
     }
 
@@ -373,8 +339,8 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     // the roles' layer and the role item it instantiates for each role, a locked role costing 600 gold
     static void BuildRoleChooseLayer()
     {
-        RoleChooseLayer layer = Prefab<RoleChooseLayer>("Prefabs/UI/RoleChooseLayer/RoleChooseLayer");
-        layer.idleAnimPrefab = Prefab<GameObject>("Prefabs/UI/RoleChooseLayer/RoleItem");
+        RoleChooseLayer layer = Scene.Prefab<RoleChooseLayer>("Prefabs/UI/RoleChooseLayer/RoleChooseLayer");
+        layer.idleAnimPrefab = Scene.Prefab("Prefabs/UI/RoleChooseLayer/RoleItem");
         Fill(layer);
         layer.m_objScrollRoleGrid.AddComponent<GridLayoutGroup>();
         layer.m_leftButton.AddComponent<Button>();
@@ -389,7 +355,7 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     // the reward dialog that daily tasks and sign-in pop up
     static void BuildRewardDialog()
     {
-        Fill(Part(Prefab<GameObject>("Prefabs/UI/AlertDialog/ShowRewardLayer"), "CanvasAuto").AddComponent<ShowRewardDialog>());
+        Fill(Scene.Part<ShowRewardDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/ShowRewardLayer"), "CanvasAuto"));
     }
 
     static ValueMap Reply(PROTOCOL protocol)
@@ -420,34 +386,11 @@ public class MenuTests : IClassFixture<MenuTests.Server>
 
     #region prefabs
 
-    // the prefab that Resources.Load gives the scripts (with its root script T), to fill in
-    static T Prefab<T>(string path) where T : class
-    {
-        GameObject prefab = (GameObject)Resources.Load(path);
-        return typeof(T) == typeof(GameObject) ? prefab as T : prefab.GetComponent<T>();
-    }
-
-    static int s_parts;
-
     // each GameObject field of the script: a child control (a text and an image on it) of the script's prefab
     static void Fill(Component script)
     {
         foreach (var field in script.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject) && f.GetValue(script) == null))
-            field.SetValue(script, Part(script, field.Name, typeof(Text), typeof(Image)));
-    }
-
-    // a child of a prefab, with its controls: an asset like the prefab (not in the scene until the prefab is instantiated)
-    static GameObject Part(Component parent, string name, params Type[] controls)
-    {
-        return Part(parent.gameObject, name, controls);
-    }
-
-    static GameObject Part(GameObject parent, string name, params Type[] controls)
-    {
-        var part = (GameObject)Resources.Load("MenuTests/" + ++s_parts + "/" + name);
-        part.transform.SetParent(parent.transform, false);
-        foreach (Type control in controls) part.AddComponent(control);
-        return part;
+            field.SetValue(script, Scene.Part(script.gameObject, field.Name, typeof(Text), typeof(Image)));
     }
 
     #endregion

@@ -120,7 +120,6 @@ public class NetworkTests
         {
             Singleton<ClientSocket>.getInstance().CloseSocket();
             listener.Stop();
-            DestroyScene();
         }
     }
 
@@ -154,75 +153,12 @@ public class NetworkTests
         }
     }
 
-    // Scene.Start after destroying what an earlier test left in the scene, with new game singletons that the login and
-    // the heartbeat need running (one left by a test before a Scene.Start is forgotten by the frames, not destroyed)
+    // Scene.Start with new game singletons that the login and the heartbeat need running
     internal static void FreshStart()
     {
-        DestroyScene();
         Scene.Start();
         Scene.Add<PrepareNode>();
         Scene.Add<AssetBundleManager>();
         Scene.Add<IxleLiaManager>();
-    }
-
-    internal static void DestroyScene()
-    {
-        foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
-            if (go != null && go.transform.parent == null) UnityEngine.Object.DestroyImmediate(go);
-    }
-}
-
-// The server stand-in (stubs/GameServer, built with the tests) run as its own program on a free port, with the test's
-// data file; killed when disposed. Lines holds what it printed ("<- CMD_X" for each request it read).
-sealed class GameServerProcess : IDisposable
-{
-    readonly Process m_process;
-    readonly List<string> m_lines = new List<string>();
-    public readonly int Port;
-
-    public GameServerProcess(string json)
-    {
-        string data = Path.Combine(Directory.CreateTempSubdirectory("obvivia_server").FullName, "data.json");
-        File.WriteAllText(data, json);
-        var info = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
-        info.ArgumentList.Add(ServerPath());
-        info.ArgumentList.Add("0");
-        info.ArgumentList.Add(data);
-        m_process = Process.Start(info);
-        var reader = new Thread(() =>
-        {
-            string line;
-            while ((line = m_process.StandardOutput.ReadLine()) != null) lock (m_lines) m_lines.Add(line);
-        });
-        reader.IsBackground = true;
-        reader.Start();
-        string first = null;
-        NetworkTests.Until(() => (first = Lines.FirstOrDefault()) != null || m_process.HasExited);
-        Assert.StartsWith("listening on 127.0.0.1:", first);
-        Port = int.Parse(first.Substring(first.LastIndexOf(':') + 1));
-    }
-
-    public List<string> Lines
-    {
-        get { lock (m_lines) return m_lines.ToList(); }
-    }
-
-    // stubs/GameServer/bin/<configuration>/<framework>/GameServer.dll, beside the tests' own bin/<configuration>/<framework>/
-    static string ServerPath()
-    {
-        var bin = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-        for (var dir = bin; dir != null; dir = dir.Parent)
-        {
-            string path = Path.Combine(dir.FullName, "stubs", "GameServer", "bin", bin.Parent.Name, bin.Name, "GameServer.dll");
-            if (File.Exists(path)) return path;
-        }
-        throw new FileNotFoundException("GameServer.dll is not built");
-    }
-
-    public void Dispose()
-    {
-        if (!m_process.HasExited) m_process.Kill(true);
-        m_process.WaitForExit();
-        m_process.Dispose();
     }
 }

@@ -10,8 +10,7 @@ public class SocialTests : IDisposable
     readonly List<string> m_exceptions = new List<string>();
     readonly Action<string> m_log;
     readonly GameObject m_prefabs;
-    System.Diagnostics.Process m_server;
-    GameObject m_tipsDialog;
+    GameServerProcess m_server;
 
     public SocialTests()
     {
@@ -37,7 +36,6 @@ public class SocialTests : IDisposable
         StopServer();
         ClientSocket.ServerAddress = null;
         EmptyScene.NextGameSceneName = string.Empty;
-        m_tipsDialog?.transform.SetParent(null);
     }
 
     // ---- job 10: barrage ----
@@ -430,16 +428,12 @@ public class SocialTests : IDisposable
     }
 
     // The tips dialog prefab (AlertDialog/SingleLineTipsDialogLayer) holds its SingleLineTipsDialog on a child, with
-    // the tips text under it. The engine's placeholder of the prefab is given them (blank assets) for this test.
-    void DressTipsDialog()
+    // the tips text under it. The engine's placeholder of the prefab is given them for this test.
+    static void DressTipsDialog()
     {
-        GameObject prefab = (GameObject)Resources.Load("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer");
-        m_tipsDialog = (GameObject)Resources.Load("Prefabs/UI/AlertDialog/SingleLineTipsDialog");
-        GameObject text = (GameObject)Resources.Load("Prefabs/UI/AlertDialog/TextTips");
-        if (text.GetComponent<Text>() == null) text.AddComponent<Text>();
-        text.transform.SetParent(m_tipsDialog.transform, false);
-        m_tipsDialog.GetComponent<SingleLineTipsDialog>()._objTextTips = text;
-        m_tipsDialog.transform.SetParent(prefab.transform, false);
+        GameObject prefab = Scene.Prefab("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer");
+        SingleLineTipsDialog dialog = Scene.Part<SingleLineTipsDialog>(prefab, "SingleLineTipsDialog");
+        dialog._objTextTips = Scene.Part<Text>(dialog.gameObject, "TextTips").gameObject;
     }
 
     static void ShowsTips(string text)
@@ -461,31 +455,12 @@ public class SocialTests : IDisposable
 
     // ---- the network ----
 
-    static readonly Lazy<string> s_serverProgram = new Lazy<string>(() =>
-    {
-        string dir = AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "stubs", "GameServer"))) dir = Path.GetDirectoryName(dir);
-        string project = Path.Combine(dir, "stubs", "GameServer");
-        var build = new System.Diagnostics.ProcessStartInfo("dotnet", $"build \"{project}\" -nologo -v q") { RedirectStandardOutput = true };
-        using (var process = System.Diagnostics.Process.Start(build))
-        {
-            process.StandardOutput.ReadToEnd();
-            process.WaitForExit();
-        }
-        return Path.Combine(project, "bin", "Debug", "net10.0", "GameServer.dll");
-    });
-
     // the server stand-in on a free port, answering from json; the client connected to it
     void StartServer(string json)
     {
         StopServer();
-        string data = Path.Combine(Application.persistentDataPath, "server.json");
-        File.WriteAllText(data, json);
-        var start = new System.Diagnostics.ProcessStartInfo("dotnet", $"\"{s_serverProgram.Value}\" 0 \"{data}\"") { RedirectStandardOutput = true };
-        m_server = System.Diagnostics.Process.Start(start);
-        string listening = m_server.StandardOutput.ReadLine();
-        m_server.StandardOutput.ReadToEndAsync();
-        ClientSocket.ServerAddress = listening.Substring("listening on ".Length);
+        m_server = new GameServerProcess(json);
+        ClientSocket.ServerAddress = "127.0.0.1:" + m_server.Port;
         Global.g_ClientSocket().TryStartGateServer();
         Until(() => Global.g_ClientSocket().isConnect());
     }
@@ -493,9 +468,7 @@ public class SocialTests : IDisposable
     void StopServer()
     {
         Global.g_ClientSocket().CloseSocket();
-        if (m_server == null) return;
-        m_server.Kill();
-        m_server.Dispose();
+        m_server?.Dispose();
         m_server = null;
     }
 
