@@ -14,7 +14,6 @@ public class RaceTests : IDisposable
     public RaceTests()
     {
         Scene.Start();
-        Resources.RootPath = Resources.RootPath;    // blank placeholders: what a test puts in them stays in that test
         Debug.LogWritten += Logged;
         Singleton<PlayerManager>.getInstance().singleVersion = true;
         Singleton<PlayerManager>.getInstance().IsPveMode = false;
@@ -24,7 +23,6 @@ public class RaceTests : IDisposable
     public void Dispose()
     {
         Debug.LogWritten -= Logged;
-        Resources.RootPath = Resources.RootPath;
     }
 
     void Logged(string line)
@@ -93,7 +91,7 @@ public class RaceTests : IDisposable
         Scene.Frames(1);
         GameLayer layer = Global.g_GameLayer();
         PlayerController local = layer.GetLocalPlayer(), ai = layer.GetAIPlayerList()[0];
-        Part(Prefab("Prefabs/GameObject/GameItem/TrapItem"), "", typeof(BoxCollider2D));
+        Scene.Prefab("Prefabs/GameObject/GameItem/TrapItem").AddComponent<BoxCollider2D>();
 
         TrapItem trap = LayTrap(local, local);      // both racers are on it
         Scene.Frames(1);
@@ -115,7 +113,7 @@ public class RaceTests : IDisposable
     [Fact]
     public void AiThrowsItsDartAndItKnocksDownTheRacerAhead()
     {
-        Part(Prefab("Prefabs/GameObject/GameItem/DartItem"), "", typeof(BoxCollider2D));
+        Scene.Prefab("Prefabs/GameObject/GameItem/DartItem").AddComponent<BoxCollider2D>();
         PvpRace().CountDownEnd();
         Scene.Frames(1);
         GameLayer layer = Global.g_GameLayer();
@@ -254,8 +252,8 @@ public class RaceTests : IDisposable
         Racer("NaTa", typeof(PlayerController), typeof(BaseCharacter), typeof(AnimationController), typeof(CharacterEffect), typeof(JumpController));
         Racer("KingNewBlash", typeof(PlayerController), typeof(KingNewBlashCharacter), typeof(AnimationController), typeof(CharacterEffect), typeof(JumpController));
         Hud(2, "NaTa");
-        Part(Prefab("Prefabs/UI/AlertDialog/TutorialStartLayer"), "Dialog", typeof(TutorialStartDialog));
-        Part(Prefab("Prefabs/UI/AlertDialog/TutorialEndLayer"), "Dialog", typeof(TutorialEndDialog));
+        Scene.Part<TutorialStartDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/TutorialStartLayer"), "Dialog");
+        Scene.Part<TutorialEndDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/TutorialEndLayer"), "Dialog");
         Object.Instantiate(Track("Tutorial", null));
         GameLayerTutorial layer = Scene.Add<GameLayerTutorial>();
         HUDLayer hud = Global.g_HUDLayer();
@@ -350,26 +348,26 @@ public class RaceTests : IDisposable
         WuWa();
         HUDLayer hud = Hud(2, "WuWa");
         holds?.Invoke(hud);
-        hud._progressBarPos = Part(hud.gameObject, "ProgressBarPos");
-        hud._pveStageTargetPos = Part(hud.gameObject, "StageTargetPos");
-        hud._clockPos = Part(hud.gameObject, "ClockPos");
-        hud._distancePosForEndurance = Part(hud.gameObject, "DistancePos");
-        hud._pveTutorialPos = Part(hud.gameObject, "PVETutorialPos");
-        Prefab("Prefabs/UI/PVEHUD/ProgressBar").AddComponent<Slider>();
-        GameObject target = Prefab("Prefabs/UI/PVEHUD/PVEStageTarget");
-        StageTarget stageTarget = target.AddComponent<StageTarget>();
-        stageTarget._racingTarget = Part(target, "Racing", typeof(Image)).GetComponent<Image>();
-        stageTarget._bossTarget = Part(target, "Boss", typeof(Image)).GetComponent<Image>();
-        stageTarget._treasureTarget = Part(target, "Treasure", typeof(Image)).GetComponent<Image>();
-        stageTarget._scoringTarget = Part(target, "Scoring", typeof(Image)).GetComponent<Image>();
-        stageTarget._enduracingTarget = Part(target, "Endurance", typeof(Image)).GetComponent<Image>();
-        stageTarget._targetText = Part(target, "TargetText", typeof(tk2dTextMesh)).GetComponent<tk2dTextMesh>();
-        stageTarget._target1 = Part(target, "Target1", typeof(Animator)).GetComponent<Animator>();
-        stageTarget._target2 = Part(target, "Target2", typeof(Animator)).GetComponent<Animator>();
-        stageTarget._target3 = Part(target, "Target3", typeof(Animator)).GetComponent<Animator>();
-        Part(Prefab("Prefabs/UI/PVEHUD/Clock"), "ClockText", typeof(tk2dTextMesh), typeof(Animator));
-        Part(Prefab("Prefabs/UI/PVEHUD/EnduranceDistance"), "DistanceText", typeof(tk2dTextMesh));
-        foreach (string result in new[] { "HUD_Win", "HUD_Lose", "HUD_Timeout" }) Prefab("Prefabs/UI/PVEHUD/" + result).AddComponent<Animator>();
+        hud._progressBarPos = Scene.Part(hud.gameObject, "ProgressBarPos");
+        hud._pveStageTargetPos = Scene.Part(hud.gameObject, "StageTargetPos");
+        hud._clockPos = Scene.Part(hud.gameObject, "ClockPos");
+        hud._distancePosForEndurance = Scene.Part(hud.gameObject, "DistancePos");
+        hud._pveTutorialPos = Scene.Part(hud.gameObject, "PVETutorialPos");
+        Scene.Prefab<Slider>("Prefabs/UI/PVEHUD/ProgressBar");
+        StageTarget stageTarget = Scene.Prefab<StageTarget>("Prefabs/UI/PVEHUD/PVEStageTarget");
+        GameObject target = stageTarget.gameObject;
+        stageTarget._racingTarget = Scene.Part<Image>(target, "Racing");
+        stageTarget._bossTarget = Scene.Part<Image>(target, "Boss");
+        stageTarget._treasureTarget = Scene.Part<Image>(target, "Treasure");
+        stageTarget._scoringTarget = Scene.Part<Image>(target, "Scoring");
+        stageTarget._enduracingTarget = Scene.Part<Image>(target, "Endurance");
+        stageTarget._targetText = Scene.Part<tk2dTextMesh>(target, "TargetText");
+        stageTarget._target1 = Scene.Part<Animator>(target, "Target1");
+        stageTarget._target2 = Scene.Part<Animator>(target, "Target2");
+        stageTarget._target3 = Scene.Part<Animator>(target, "Target3");
+        Scene.Part(Scene.Prefab("Prefabs/UI/PVEHUD/Clock"), "ClockText", typeof(tk2dTextMesh), typeof(Animator));
+        Scene.Part(Scene.Prefab("Prefabs/UI/PVEHUD/EnduranceDistance"), "DistanceText", typeof(tk2dTextMesh));
+        foreach (string result in new[] { "HUD_Win", "HUD_Lose", "HUD_Timeout" }) Scene.Prefab<Animator>("Prefabs/UI/PVEHUD/" + result);
 
         PlayerManager players = Singleton<PlayerManager>.getInstance();
         players.singleVersion = false;
@@ -393,65 +391,65 @@ public class RaceTests : IDisposable
     {
         Racer("BossKingNewBlash", typeof(BossKingNewBlashPlayerController), typeof(BossKingNewBlashCharacter), typeof(AnimationController),
             typeof(CharacterEffect), typeof(JumpController), typeof(BossSkillController));
-        hud._changeBossPos = Part(hud.gameObject, "ChangeBossPos");
-        Part(hud.gameObject, "BossModeHero/RoastBar", typeof(Image));
-        Part(hud.gameObject, "BossModeBoss/HpBar", typeof(Image));
-        Part(hud.gameObject, "BossTitle");
-        Part(Prefab("Prefabs/UI/PVEHUD/ChallengeBossHUD"), "", typeof(ChallengeBoss));
+        hud._changeBossPos = Scene.Part(hud.gameObject, "ChangeBossPos");
+        PartAt(hud.gameObject, "BossModeHero/RoastBar", typeof(Image));
+        PartAt(hud.gameObject, "BossModeBoss/HpBar", typeof(Image));
+        Scene.Part(hud.gameObject, "BossTitle");
+        Scene.Prefab<ChallengeBoss>("Prefabs/UI/PVEHUD/ChallengeBossHUD");
         foreach (string anim in new[] { "BossIn", "TapNormal", "TapHurt1", "TapHurt2" })
-            Part(Prefab("Prefabs/UI/PVEHUD/Anim_BossKingNewBlash_" + anim), "", typeof(Animator));
-        Part(Prefab("Prefabs/UI/PVEHUD/PVETutorial"), "", typeof(Animator));
-        Part(Prefab("Prefabs/GameObject/GameItem/TrapItem"), "", typeof(BoxCollider2D)).tag = "trap";
+            Scene.Prefab<Animator>("Prefabs/UI/PVEHUD/Anim_BossKingNewBlash_" + anim);
+        Scene.Prefab<Animator>("Prefabs/UI/PVEHUD/PVETutorial");
+        Scene.Prefab<BoxCollider2D>("Prefabs/GameObject/GameItem/TrapItem").tag = "trap";
     }
 
     // the result layer's prefab: the stars, their texts, the score, the ranks and rewards, the buttons
     static void ResultLayerHolds()
     {
-        GameObject prefab = Prefab("Prefabs/UI/ResultLayer/PVE_AccountsLayer");
-        foreach (string star in new[] { "Star1", "Star2", "Star3" }) Part(prefab, "Result/" + star, typeof(Animator));
+        GameObject prefab = Scene.Prefab("Prefabs/UI/ResultLayer/PVE_AccountsLayer");
+        foreach (string star in new[] { "Star1", "Star2", "Star3" }) PartAt(prefab, "Result/" + star, typeof(Animator));
         foreach (string text in new[] { "StarText", "StarTextInfor", "ScoreInfor/ScoreText", "Rank/AreaRankInfo", "Rank/AreaOldRank", "Rank/AreaNewRank",
             "Rank/FriendRankInfo", "Rank/FriendOldRank", "Rank/FriendNewRank", "Reward/ExpText", "Reward/GoldText", "Reward/ExtraGoldText", "Reward/ExtraGoldInfo" })
-            Part(prefab, "Result/" + text, typeof(Text));
+            PartAt(prefab, "Result/" + text, typeof(Text));
         PVEResultLayer layer = prefab.AddComponent<PVEResultLayer>();
-        layer._nextStageButton = Part(prefab, "Buttons/Next", typeof(Button));
-        layer._retryText = Part(prefab, "Buttons/RetryText", typeof(Text));
-        layer._menuText = Part(prefab, "Buttons/MenuText", typeof(Text));
-        layer._nextText = Part(prefab, "Buttons/NextText", typeof(Text));
-        layer._nextLockText = Part(prefab, "Buttons/NextLockText", typeof(Text));
-        layer._lastLockText = Part(prefab, "Buttons/LastLockText", typeof(Text));
+        layer._nextStageButton = PartAt(prefab, "Buttons/Next", typeof(Button));
+        layer._retryText = PartAt(prefab, "Buttons/RetryText", typeof(Text));
+        layer._menuText = PartAt(prefab, "Buttons/MenuText", typeof(Text));
+        layer._nextText = PartAt(prefab, "Buttons/NextText", typeof(Text));
+        layer._nextLockText = PartAt(prefab, "Buttons/NextLockText", typeof(Text));
+        layer._lastLockText = PartAt(prefab, "Buttons/LastLockText", typeof(Text));
     }
 
     // the PVP result layer's prefab: the texts, the rank icons, the player's item with its texts, the others' items
     static void PvpResultLayerHolds()
     {
         Singleton<PlayerManager>.getInstance().PlayerInfoList = new ValueMap { ["score"] = new Value(0), ["exp"] = new Value(0) };
-        GameObject prefab = Prefab("Prefabs/UI/ResultLayer/PVP_AccountsLayer");
+        GameObject prefab = Scene.Prefab("Prefabs/UI/ResultLayer/PVP_AccountsLayer");
         PVPAccountsLayer layer = prefab.AddComponent<PVPAccountsLayer>();
-        layer._objIdelAnimationPreview = Part(prefab, "IdleAnimationPreview");
-        layer._objIdelAnimation = Part(prefab, "IdleAnimation", typeof(UIIdleAnimation));
-        layer._objTextKnockedDown = Part(prefab, "KnockedDown", typeof(Text));
-        layer._objTextHitCount = Part(prefab, "HitCount", typeof(Text));
-        layer._objTextGoldGain = Part(prefab, "GoldGain", typeof(Text));
-        layer._objTextScoreTotal = Part(prefab, "ScoreTotal", typeof(Text));
-        layer._objTextRank = Part(prefab, "Rank", typeof(Text));
-        layer.m_icon1st = Part(prefab, "Icon1st", typeof(Image));
-        layer.m_icon2nd = Part(prefab, "Icon2nd", typeof(Image));
-        layer.m_icon3rd = Part(prefab, "Icon3rd", typeof(Image));
-        layer.m_icon4th = Part(prefab, "Icon4th", typeof(Image));
-        layer._objItem1st = Part(prefab, "Item1st", typeof(PVPAccountItem));
-        layer._objItem3rd = Part(prefab, "Item3rd", typeof(PVPAccountItem));
-        layer._objItem4th = Part(prefab, "Item4th", typeof(PVPAccountItem));
-        GameObject self = layer._objItemSelfPlayer = Part(prefab, "ItemSelf");
+        layer._objIdelAnimationPreview = Scene.Part(prefab, "IdleAnimationPreview");
+        layer._objIdelAnimation = Scene.Part(prefab, "IdleAnimation", typeof(UIIdleAnimation));
+        layer._objTextKnockedDown = Scene.Part(prefab, "KnockedDown", typeof(Text));
+        layer._objTextHitCount = Scene.Part(prefab, "HitCount", typeof(Text));
+        layer._objTextGoldGain = Scene.Part(prefab, "GoldGain", typeof(Text));
+        layer._objTextScoreTotal = Scene.Part(prefab, "ScoreTotal", typeof(Text));
+        layer._objTextRank = Scene.Part(prefab, "Rank", typeof(Text));
+        layer.m_icon1st = Scene.Part(prefab, "Icon1st", typeof(Image));
+        layer.m_icon2nd = Scene.Part(prefab, "Icon2nd", typeof(Image));
+        layer.m_icon3rd = Scene.Part(prefab, "Icon3rd", typeof(Image));
+        layer.m_icon4th = Scene.Part(prefab, "Icon4th", typeof(Image));
+        layer._objItem1st = Scene.Part(prefab, "Item1st", typeof(PVPAccountItem));
+        layer._objItem3rd = Scene.Part(prefab, "Item3rd", typeof(PVPAccountItem));
+        layer._objItem4th = Scene.Part(prefab, "Item4th", typeof(PVPAccountItem));
+        GameObject self = layer._objItemSelfPlayer = Scene.Part(prefab, "ItemSelf");
         PVPAccountItem item = self.AddComponent<PVPAccountItem>();
-        foreach (string text in new[] { "Name", "RunTime", "ExpGain", "GoldGain", "ScoreGain" }) Part(self, text, typeof(Text));
+        foreach (string text in new[] { "Name", "RunTime", "ExpGain", "GoldGain", "ScoreGain" }) Scene.Part(self, text, typeof(Text));
         item._objTextName = self.transform.Find("Name").gameObject;
         item._objTextRunTime = self.transform.Find("RunTime").gameObject;
         item._objTextExpGain = self.transform.Find("ExpGain").gameObject;
         item._objTextGoldGain = self.transform.Find("GoldGain").gameObject;
         item._objTextScoreGain = self.transform.Find("ScoreGain").gameObject;
-        item._objIconRank = Part(self, "IconRank", typeof(Image));
-        item._objHeadPos = Part(self, "HeadPos", typeof(Image));
-        Prefab("Prefabs/UI/CharacterHead/CharacterHead_WuWa").AddComponent<Image>();
+        item._objIconRank = Scene.Part(self, "IconRank", typeof(Image));
+        item._objHeadPos = Scene.Part(self, "HeadPos", typeof(Image));
+        Scene.Prefab<Image>("Prefabs/UI/CharacterHead/CharacterHead_WuWa");
     }
 
     // the trigger collider that a tagged mark of the track holds in the scene
@@ -465,7 +463,7 @@ public class RaceTests : IDisposable
 
     static TrapItem LayTrap(PlayerController user, PlayerController at)
     {
-        TrapItem trap = ((GameObject)Object.Instantiate(Prefab("Prefabs/GameObject/GameItem/TrapItem"))).GetComponent<TrapItem>();
+        TrapItem trap = ((GameObject)Object.Instantiate(Scene.Prefab("Prefabs/GameObject/GameItem/TrapItem"))).GetComponent<TrapItem>();
         trap.ItemUID = "2_" + user.UserID;
         trap.LifeCircle = 5;
         trap.transform.position = at.transform.position;
@@ -481,40 +479,24 @@ public class RaceTests : IDisposable
     // ---- what the prefabs would hold ----
 
     const int GroundLayer = 8;
-    static int s_parts;
 
-    static GameObject Prefab(string path) { return Resources.Load(path) as GameObject; }
-
-    // a child at `path` under a prefab (made along the way, outside the scene like the prefab), with the components it holds
-    static GameObject Part(GameObject prefab, string path, params Type[] components)
+    // a part at `path` under a prefab, the parts on its way made once
+    static GameObject PartAt(GameObject prefab, string path, params Type[] components)
     {
-        Transform t = prefab.transform;
-        foreach (string name in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
-        {
-            Transform child = t.Find(name);
-            if (child == null)
-            {
-                child = ((GameObject)Resources.Load("RaceTests/" + ++s_parts + "/part", typeof(GameObject))).transform;
-                child.gameObject.name = name;
-                child.SetParent(t, false);
-            }
-            t = child;
-        }
-        foreach (Type type in components)
-        {
-            if (t.gameObject.GetComponent(type) == null) t.gameObject.AddComponent(type);
-        }
-        return t.gameObject;
+        int slash = path.LastIndexOf('/');
+        if (slash < 0) return Scene.Part(prefab, path, components);
+        GameObject way = prefab.transform.Find(path.Substring(0, slash))?.gameObject ?? PartAt(prefab, path.Substring(0, slash));
+        return Scene.Part(way, path.Substring(slash + 1), components);
     }
 
     // the game scene's prefab: its layer, the racers' start places, the portals and lines of a lap, the ground
     static GameObject Track(string scene, Type layer)
     {
-        GameObject prefab = Prefab("Prefabs/GameScene/" + scene);
-        if (layer != null) Part(prefab, "GameLayer", layer);
+        GameObject prefab = Scene.Prefab("Prefabs/GameScene/" + scene);
+        if (layer != null) Scene.Part(prefab, layer.Name, layer);     // named after its script, the placeholder holds no other layer
         for (int i = 1; i <= 4; i++)
         {
-            GameObject start = Part(prefab, "TrackPlayer" + i);
+            GameObject start = Scene.Part(prefab, "TrackPlayer" + i);
             start.tag = "trackplayer" + i;
             start.transform.position = new Vector3(0, 0, i);
         }
@@ -522,11 +504,11 @@ public class RaceTests : IDisposable
         float[] at = { -10, 0, 100, 110 };
         for (int i = 0; i < marks.Length; i++)
         {
-            GameObject mark = Part(prefab, marks[i], typeof(SpriteRenderer));
+            GameObject mark = Scene.Part(prefab, marks[i], typeof(SpriteRenderer));
             mark.tag = marks[i];
             mark.transform.position = new Vector3(at[i], 0, 0);
         }
-        GameObject ground = Part(prefab, "Ground", typeof(BoxCollider2D));
+        GameObject ground = Scene.Part(prefab, "Ground", typeof(BoxCollider2D));
         ground.layer = GroundLayer;
         ground.GetComponent<BoxCollider2D>().size = new Vector2(10000, 1);
         ground.transform.position = new Vector3(0, -0.5f, 0);
@@ -543,11 +525,11 @@ public class RaceTests : IDisposable
     // parts, on the ground, tagged Player), the rice cookers it may turn into, and their HUD avatars
     static void Racer(string name, Type controller, Type character, params Type[] parts)
     {
-        GameObject player = Prefab("Prefabs/Character/" + name);
+        GameObject player = Scene.Prefab("Prefabs/Character/" + name);
         player.AddComponent(controller);
         player.AddComponent<Rigidbody2D>();
-        Part(player, "UserName/Text", typeof(Text));
-        Part(player, "Bubble", typeof(ItemBubbleController));
+        PartAt(player, "UserName/Text", typeof(Text));
+        Scene.Part(player, "Bubble", typeof(ItemBubbleController));
         Role(name + "Character", character, parts);
         Role("RiceCookerCharacter", typeof(RiceCookerCharacter), typeof(AnimationController), typeof(CharacterEffect), typeof(JumpController));
         Role("GoldRiceCookerCharacter", typeof(RiceCookerCharacter), typeof(AnimationController), typeof(CharacterEffect), typeof(JumpController));
@@ -555,7 +537,7 @@ public class RaceTests : IDisposable
 
     static void Role(string name, Type character, params Type[] parts)
     {
-        GameObject role = Prefab("Prefabs/Character/" + name);
+        GameObject role = Scene.Prefab("Prefabs/Character/" + name);
         if (role.GetComponent<PositionController>() != null) return;
         if (role.GetComponent(character) == null) role.AddComponent(character);
         foreach (Type part in parts) role.AddComponent(part);
@@ -564,56 +546,56 @@ public class RaceTests : IDisposable
         role.AddComponent<BoxCollider2D>();
         role.tag = "Player";
         BaseCharacter c = role.GetComponent<BaseCharacter>();
-        c._groundCheckObject = Part(role, "GroundCheck").transform;
+        c._groundCheckObject = Scene.Part(role, "GroundCheck").transform;
         c._whatIsGround = 1 << GroundLayer;
-        Part(Prefab("Prefabs/UI/CharacterHUD/" + name + "Avatar"), "", typeof(AvatarAnimationEvent), typeof(Animator));
+        Scene.Prefab<AvatarAnimationEvent>("Prefabs/UI/CharacterHUD/" + name + "Avatar").gameObject.AddComponent<Animator>();
     }
 
     // the HUD: the controls HUDLayer finds by name, a CharacterHUD slot per racer, the skill and item buttons
     static HUDLayer Hud(int racers, string skillOf)
     {
-        GameObject hud = Prefab("Prefabs/UI/HUDLayer/HUDLayer");
+        GameObject hud = Scene.Prefab("Prefabs/UI/HUDLayer/HUDLayer");
         hud.tag = "hudlayer";
         HUDLayer layer = hud.GetComponent<HUDLayer>();
-        layer._skillPos = Part(hud, "SkillPos");
-        layer._itemVfxPos = Part(hud, "ItemVfxPos");
-        layer._gameStartCountDown = Part(hud, "GameStartCountDown");
+        layer._skillPos = Scene.Part(hud, "SkillPos");
+        layer._itemVfxPos = Scene.Part(hud, "ItemVfxPos");
+        layer._gameStartCountDown = Scene.Part(hud, "GameStartCountDown");
         layer._gameStartCountDown.SetActive(false);
-        layer.ExitButton = Part(hud, "ExitButton");
-        layer._tutorialmask = Part(hud, "TutorialMask");
+        layer.ExitButton = Scene.Part(hud, "ExitButton");
+        layer._tutorialmask = Scene.Part(hud, "TutorialMask");
         layer._tutorialmask.SetActive(false);
-        Part(hud, "JumpButton", typeof(Button));
-        Part(hud, "CrushButton", typeof(Image), typeof(Animator));
-        Part(hud, "FastPlayButton", typeof(Image), typeof(Animator));
-        Part(hud, "Circle", typeof(Animator));
-        Part(hud, "DragonCutscenes");
-        Part(hud, "UICamera", typeof(Camera));
-        Part(hud, "BarrageWarningTip");
-        Part(hud, "Hourglass/Slider", typeof(Slider));
-        Part(hud, "Hourglass/SliderLight", typeof(Slider));
-        Part(hud, "Exit");
-        Part(hud, "Pause", typeof(Button));
+        Scene.Part(hud, "JumpButton", typeof(Button));
+        Scene.Part(hud, "CrushButton", typeof(Image), typeof(Animator));
+        Scene.Part(hud, "FastPlayButton", typeof(Image), typeof(Animator));
+        Scene.Part(hud, "Circle", typeof(Animator));
+        Scene.Part(hud, "DragonCutscenes");
+        Scene.Part(hud, "UICamera", typeof(Camera));
+        Scene.Part(hud, "BarrageWarningTip");
+        PartAt(hud, "Hourglass/Slider", typeof(Slider));
+        PartAt(hud, "Hourglass/SliderLight", typeof(Slider));
+        Scene.Part(hud, "Exit");
+        Scene.Part(hud, "Pause", typeof(Button));
         for (int i = 1; i <= racers; i++)
         {
-            GameObject info = Part(hud, "CharacterHUD/Character" + i, typeof(CharacterInfo), typeof(Animator));
+            GameObject info = PartAt(hud, "CharacterHUD/Character" + i, typeof(CharacterInfo), typeof(Animator));
             info.SetActive(false);
-            foreach (string image in new[] { "Background", "Background/BackgroundSelf", "HitEffect", "Rank/1st", "Rank/2nd", "Rank/3rd", "Rank/4th" }) Part(info, image, typeof(Image));
-            foreach (string child in new[] { "Avatar", "BuffSign/Shield01", "BuffSign/Shield02", "WarningLayer", "BarrageLayer", "BonusLayer", "Offline" }) Part(info, child);
-            Part(info, "Sign", typeof(Image), typeof(Animator));
-            Part(info, "NickName", typeof(Text));
-            Part(info, "Coin/CoinNum", typeof(Text));
+            foreach (string image in new[] { "Background", "Background/BackgroundSelf", "HitEffect", "Rank/1st", "Rank/2nd", "Rank/3rd", "Rank/4th" }) PartAt(info, image, typeof(Image));
+            foreach (string child in new[] { "Avatar", "BuffSign/Shield01", "BuffSign/Shield02", "WarningLayer", "BarrageLayer", "BonusLayer", "Offline" }) PartAt(info, child);
+            Scene.Part(info, "Sign", typeof(Image), typeof(Animator));
+            Scene.Part(info, "NickName", typeof(Text));
+            PartAt(info, "Coin/CoinNum", typeof(Text));
             CharacterInfo ci = info.GetComponent<CharacterInfo>();
-            ci._finishBack = Part(info, "FinishBack");
-            ci._finishFront = Part(info, "FinishFront");
+            ci._finishBack = Scene.Part(info, "FinishBack");
+            ci._finishFront = Scene.Part(info, "FinishFront");
         }
-        GameObject skillUI = Prefab("Prefabs/UI/SkillUI/BaseCharacterSkillUI");
-        GameObject skill = Part(skillUI, "Skill", typeof(BaseCharacterSkillButton));
-        Part(skill, "cd_1", typeof(Image));
-        Part(skill, "cd_light", typeof(Image), typeof(Animator));
-        Part(skill, skillOf + "Skill", typeof(Animator), typeof(Button));
-        Part(skill, "SkillbuttonEffectStar", typeof(ParticleSystem));
-        Part(skill, "SkillbuttonEffectShine", typeof(Animator), typeof(Image));
-        Part(skillUI, "Item", typeof(BaseCharacterItemButton));
+        GameObject skillUI = Scene.Prefab("Prefabs/UI/SkillUI/BaseCharacterSkillUI");
+        GameObject skill = Scene.Part(skillUI, "Skill", typeof(BaseCharacterSkillButton));
+        Scene.Part(skill, "cd_1", typeof(Image));
+        Scene.Part(skill, "cd_light", typeof(Image), typeof(Animator));
+        Scene.Part(skill, skillOf + "Skill", typeof(Animator), typeof(Button));
+        Scene.Part(skill, "SkillbuttonEffectStar", typeof(ParticleSystem));
+        Scene.Part(skill, "SkillbuttonEffectShine", typeof(Animator), typeof(Image));
+        Scene.Part(skillUI, "Item", typeof(BaseCharacterItemButton));
         return layer;
     }
 }
