@@ -1,4 +1,3 @@
-using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Reflection;
 using ObviVia;
@@ -11,8 +10,7 @@ using Xunit;
 // Jobs 14 (career and achievements), 15 (activities), 16 (help demos), against the server stand-in.
 public class CareerActivityHelpTests : IDisposable
 {
-    Process m_server;
-    readonly ConcurrentQueue<string> m_serverLog = new ConcurrentQueue<string>();
+    GameServerProcess m_server;
     readonly List<string> m_log = new List<string>();
 
     public CareerActivityHelpTests() { Debug.LogWritten += m_log.Add; }
@@ -22,8 +20,7 @@ public class CareerActivityHelpTests : IDisposable
         Debug.LogWritten -= m_log.Add;
         Singleton<ClientSocket>.getInstance().CloseSocket();
         ClientSocket.ServerAddress = null;
-        if (m_server != null) { m_server.Kill(); m_server.Dispose(); }
-        Resources.RootPath = Resources.RootPath;   // forgets the prefabs that a test built
+        m_server?.Dispose();
     }
 
     // Job 14: a career step's reward taken on its item, the item shows the next step and the reward is shown.
@@ -314,13 +311,10 @@ public class CareerActivityHelpTests : IDisposable
     {
         Start("{}");
         AddUIScene();
-        Prefab("Prefabs/UI/RewardLayer/RewardLayer", t =>
-        {
-            RewardLayer l = t.GetComponent<RewardLayer>();
-            Controls(l);
-            foreach (FieldInfo bar in typeof(RewardLayer).GetFields().Where(f => f.Name.StartsWith("_objReward")))
-                Controls(((GameObject)bar.GetValue(l)).AddComponent<RewardItem>());
-        });
+        RewardLayer rewards = Scene.Prefab<RewardLayer>("Prefabs/UI/RewardLayer/RewardLayer");
+        Controls(rewards);
+        foreach (FieldInfo bar in typeof(RewardLayer).GetFields().Where(f => f.Name.StartsWith("_objReward")))
+            Controls(((GameObject)bar.GetValue(rewards)).AddComponent<RewardItem>());
         Global.g_UIScene().ShowRewardLayer();
         Scene.Frames(2);
         RewardItem[] items = Global.g_UIScene().CurrentCurrentLayer.GetComponentsInChildren<RewardItem>();
@@ -369,14 +363,13 @@ public class CareerActivityHelpTests : IDisposable
     // once the server's time came
     static ActivityLayer OpenActivityLayer(int activityID = 0)
     {
-        Prefab("Prefabs/UI/Activity/ActivityLayer", t =>
+        ActivityLayer prefab = Scene.Prefab<ActivityLayer>("Prefabs/UI/Activity/ActivityLayer");
+        if (prefab._objPrefabActivityItem == null)
         {
-            ActivityLayer l = t.GetComponent<ActivityLayer>();
-            if (l._objPrefabActivityItem != null) return;
-            l._objPrefabActivityItem = Prefab("Prefabs/UI/Activity/ActivityItem", p => Controls(p.GetComponent<ActivityItem>()));
-            l._objPrefabActivityItemContent = Prefab("Prefabs/UI/Activity/ActivityItemContent", p => Controls(p.GetComponent<ActivityItemContent>()));
-            Controls(l);
-        });
+            prefab._objPrefabActivityItem = Controls(Scene.Prefab<ActivityItem>("Prefabs/UI/Activity/ActivityItem"));
+            prefab._objPrefabActivityItemContent = Controls(Scene.Prefab<ActivityItemContent>("Prefabs/UI/Activity/ActivityItemContent"));
+            Controls(prefab);
+        }
         Global.g_UIScene().ShowActivityLayer(activityID);
         ActivityLayer layer = Global.g_UIScene().CurrentCurrentLayer.GetComponent<ActivityLayer>();
         Frames(() => layer.GetComponentsInChildren<ActivityItemContent>().Length > 0);
@@ -388,8 +381,6 @@ public class CareerActivityHelpTests : IDisposable
     // red point and god of wealth button here (the bar's own script waits, the rest of it is the main menu's job)
     static NavigationLayer AddUIScene()
     {
-        UIScene earlier = Global.g_UIScene();
-        if (earlier != null) Object.DestroyImmediate(earlier.gameObject);
         UIScene scene = Scene.Add<UIScene>();
         NavigationLayer navigation = Scene.Add<NavigationLayer>(n =>
         {
@@ -406,12 +397,10 @@ public class CareerActivityHelpTests : IDisposable
     // opens the layer (the prefab's script sits below its root, which the layer closes)
     static GodOfWealthLayer OpenGodOfWealthLayer()
     {
-        Prefab("Prefabs/UI/Activity/GodOfWealthLayer", t =>
-        {
-            Object.DestroyImmediate(t.GetComponent<GodOfWealthLayer>());
-            Controls(Scene.Child<GodOfWealthLayer>(t, "Canvas"));
-        });
-        Prefab("Prefabs/UI/AlertDialog/GodOfWealthConfirmLayer", t => Controls(Scene.Child<GodOfWealthConfirmDialog>(t, "Canvas")));
+        GameObject prefab = Scene.Prefab("Prefabs/UI/Activity/GodOfWealthLayer");
+        Object.DestroyImmediate(prefab.GetComponent<GodOfWealthLayer>());
+        Controls(Scene.Part<GodOfWealthLayer>(prefab, "Canvas"));
+        Controls(Scene.Part<GodOfWealthConfirmDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/GodOfWealthConfirmLayer"), "Canvas"));
         Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD, null);
         Wait(() => Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD));
         Global.g_PlayerManager().PlayerGodOfWealthInfo = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD);
@@ -423,60 +412,50 @@ public class CareerActivityHelpTests : IDisposable
     // the one-line tip that the layers show
     static void TipsPrefab()
     {
-        Prefab("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer", t => Controls(Scene.Child<SingleLineTipsDialog>(t, "CanvasAuto")));
+        Controls(Scene.Part<SingleLineTipsDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer"), "CanvasAuto"));
     }
 
     // the help layers and the icons they load, one for each item and skill of the help config
     static void HelpPrefabs()
     {
-        Prefab("Prefabs/UI/Help/GameItemDemonstrateLayer", t => Controls(t.GetComponent<GameItemDemonstrateLayer>()));
-        Prefab("Prefabs/UI/Help/GameSkillDemonstrateLayer", t => Controls(t.GetComponent<GameSkillDemonstrateLayer>()));
+        Controls(Scene.Prefab<GameItemDemonstrateLayer>("Prefabs/UI/Help/GameItemDemonstrateLayer"));
+        Controls(Scene.Prefab<GameSkillDemonstrateLayer>("Prefabs/UI/Help/GameSkillDemonstrateLayer"));
         foreach (Value item in Global.g_DataManager().GetGameItemListFromHelpConfig())
-            Prefab("Prefabs/UI/Help/icon_item/Str_Help_Item_" + item.AsValueMap()["Name"].AsString() + "_Desc",
-                t => Controls(t.gameObject.AddComponent<ItemGameItemDemo>()));
+            Controls(Scene.Prefab<ItemGameItemDemo>("Prefabs/UI/Help/icon_item/Str_Help_Item_" + item.AsValueMap()["Name"].AsString() + "_Desc"));
         foreach (Value skill in Global.g_DataManager().GetSkillListFromHelpConfig())
-            Prefab("Prefabs/UI/RoleChooseLayer/icon_skill/icon_skill_" + skill.AsValueMap()["Name"].AsString(),
-                t => Controls(t.gameObject.AddComponent<ItemSkillDemo>()));
+            Controls(Scene.Prefab<ItemSkillDemo>("Prefabs/UI/RoleChooseLayer/icon_skill/icon_skill_" + skill.AsValueMap()["Name"].AsString()));
     }
 
     // the cash cow's layer as the menu opens it, from its prefab: its three men in their places, the prefab of a man
     // (his animator and his image), its texts and buttons
     static CashCowLayer OpenCashCowLayer()
     {
-        GameObject man = Prefab("Prefabs/UI/Activity/CashCowItem", t => CashCowMan(t));
-        Prefab("Prefabs/UI/Activity/CashCowLayer", t =>
-        {
-            CashCowLayer l = t.GetComponent<CashCowLayer>();
-            l._prefabItemOne = l._prefabItemTwo = l._prefabItemThree = man;
-            Controls(l);
-            foreach (GameObject pos in new[] { l._itemOnePos, l._itemTwoPos, l._itemThreePos })
-                CashCowMan(Scene.Child<CashCowItem>(pos.transform).transform);
-        });
+        CashCowLayer prefab = Scene.Prefab<CashCowLayer>("Prefabs/UI/Activity/CashCowLayer");
+        prefab._prefabItemOne = prefab._prefabItemTwo = prefab._prefabItemThree = CashCowMan(Scene.Prefab("Prefabs/UI/Activity/CashCowItem"));
+        Controls(prefab);
+        foreach (GameObject pos in new[] { prefab._itemOnePos, prefab._itemTwoPos, prefab._itemThreePos })
+            CashCowMan(Scene.Part<CashCowItem>(pos, "CashCowItem").gameObject);
         Global.g_UIScene().ShowCashCowLayer();
         return Global.g_UIScene().CurrentCurrentLayer.GetComponent<CashCowLayer>();
     }
 
-    static void CashCowMan(Transform man)
+    static GameObject CashCowMan(GameObject man)
     {
-        man.gameObject.AddComponent<Animator>();
-        Scene.Child<RectTransform>(man, "Image");
+        man.AddComponent<Animator>();
+        Scene.Part(man, "Image", typeof(RectTransform));
+        return man;
     }
 
     // the career layer as the menu opens it, from its prefab: its item prefab, its scroll view and buttons
     static CareerLayer OpenCareerLayer()
     {
-        GameObject careerItem = Prefab("Prefabs/UI/Career/CareerItem", t =>
-        {
-            CareerItem item = t.GetComponent<CareerItem>();
-            Controls(item);
-            foreach (GameObject star in new[] { item._objStar_01, item._objStar_02, item._objStar_03, item._objStar_04, item._objStar_05 })
-                star.SetActive(false);
-        });
-        Prefab("Prefabs/UI/Career/CareerLayer", t =>
-        {
-            t.GetComponent<CareerLayer>().careerItem = careerItem;
-            Controls(t.GetComponent<CareerLayer>());
-        });
+        CareerItem item = Scene.Prefab<CareerItem>("Prefabs/UI/Career/CareerItem");
+        Controls(item);
+        foreach (GameObject star in new[] { item._objStar_01, item._objStar_02, item._objStar_03, item._objStar_04, item._objStar_05 })
+            star.SetActive(false);
+        CareerLayer prefab = Scene.Prefab<CareerLayer>("Prefabs/UI/Career/CareerLayer");
+        prefab.careerItem = item.gameObject;
+        Controls(prefab);
         Global.g_UIScene().ShowCareerLayer();
         return Global.g_UIScene().CurrentCurrentLayer.GetComponent<CareerLayer>();
     }
@@ -495,35 +474,15 @@ public class CareerActivityHelpTests : IDisposable
         player.PlayerCareerState = new ValueVector();
         player.PlayerCareerNotify = new ValueVector();
         player.PlayerDailyNotify = new ValueVector();
-        Prefab("Prefabs/UI/AlertDialog/ShowRewardLayer", t => Controls(Scene.Child<ShowRewardDialog>(t, "CanvasAuto")));   // every layer here shows it
+        Controls(Scene.Part<ShowRewardDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/ShowRewardLayer"), "CanvasAuto"));   // every layer here shows it
 
-        string file = Path.Combine(Application.persistentDataPath, "server.json");
-        File.WriteAllText(file, data);
-        m_server = Process.Start(new ProcessStartInfo("dotnet", $"\"{ServerDll.Value}\" 0 \"{file}\"") { RedirectStandardOutput = true });
-        string line = m_server.StandardOutput.ReadLine();
-        Assert.StartsWith("listening on ", line);
-        Process server = m_server;
-        Task.Run(() => { string read; while ((read = server.StandardOutput.ReadLine()) != null) m_serverLog.Enqueue(read); });
-        ClientSocket.ServerAddress = line.Substring("listening on ".Length);
+        m_server = new GameServerProcess(data);
+        ClientSocket.ServerAddress = "127.0.0.1:" + m_server.Port;
         Singleton<ClientSocket>.getInstance().TryStartGateServer();
         Wait(() => Singleton<ClientSocket>.getInstance().isConnect());
         NetManager net = Global.g_NetManager();
         while (net.MessageSize() > 0) net.receiveMessage(net.newMessage(0));   // what an earlier test left
     }
-
-    static readonly Lazy<string> ServerDll = new Lazy<string>(() =>
-    {
-        string dir = AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "stubs", "GameServer"))) dir = Path.GetDirectoryName(dir);
-        string project = Path.Combine(dir, "stubs", "GameServer");
-        using (Process build = Process.Start(new ProcessStartInfo("dotnet", $"build \"{project}\" -nologo -v q") { RedirectStandardOutput = true }))
-        {
-            build.StandardOutput.ReadToEnd();
-            build.WaitForExit();
-            Assert.Equal(0, build.ExitCode);
-        }
-        return Path.Combine(project, "bin", "Debug", "net10.0", "GameServer.dll");
-    });
 
     static void Wait(Func<bool> done)
     {
@@ -546,7 +505,7 @@ public class CareerActivityHelpTests : IDisposable
     // the requests of `protocol` that the server got
     int Requests(pb.PROTOCOL protocol)
     {
-        return m_serverLog.Count(line => line == "<- " + protocol);
+        return m_server.Lines.Count(line => line == "<- " + protocol);
     }
 
     static int Gold() { return Global.g_PlayerManager().PlayerInfoList["gold"].AsInt(); }
@@ -556,31 +515,19 @@ public class CareerActivityHelpTests : IDisposable
         return GameObject.Find("ShowRewardLayer(Clone)").GetComponentInChildren<ShowRewardDialog>(true);
     }
 
-    // the prefab at `path` as Resources.Load gives it, holding what `build` puts in; built while inactive, so its
-    // scripts stay an asset's and wake in its clones
-    static GameObject Prefab(string path, Action<Transform> build)
-    {
-        var prefab = (GameObject)Resources.Load(path);
-        prefab.SetActive(false);
-        build(prefab.transform);
-        prefab.SetActive(true);
-        return prefab;
-    }
-
     // the child controls a prefab holds: each unset public GameObject field of `script` gets a child named after it,
-    // with the UI parts the scripts read from it
-    static void Controls(Component script)
+    // with the UI parts the scripts read from it; the script's object back
+    static GameObject Controls(Component script)
     {
         foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
         {
             if (field.FieldType != typeof(GameObject) || field.GetValue(script) != null) continue;
-            GameObject control = Scene.Child<Text>(script.transform, field.Name).gameObject;
-            control.AddComponent<Image>();
-            control.AddComponent<Button>();
+            GameObject control = Scene.Part(script.gameObject, field.Name, typeof(Text), typeof(Image), typeof(Button));
             if (field.Name.Contains("Grid")) control.AddComponent<GridLayoutGroup>();
             if (field.Name.Contains("ScrollBar")) control.AddComponent<Scrollbar>();
             field.SetValue(script, control);
         }
+        return script.gameObject;
     }
 
     static ValueMap Map(params object[] pairs)
