@@ -32,6 +32,7 @@ public class LoadingAndAdsTests
             Assert.Equal("正在连接", WaitConnectingDialog.Instance.Label.text);
             Assert.True(Until(() => WaitConnectingDialog.Instance == null));
             Assert.True(Global.g_ClientSocket().isConnect());
+            Assert.True(Until(() => server.Lines.Contains("<- CMD_LOGIN")));     // the restarted server got the login again
             Assert.Equal(1f, Time.timeScale);
         }
     }
