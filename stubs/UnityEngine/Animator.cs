@@ -21,10 +21,7 @@ namespace UnityEngine
         public void SetBool(string name, bool value) { Set(name, value); }
         public bool GetBool(string name) { return Get<bool>(name); }
         public void SetTrigger(string name) { Set(name, true); }
-        public void ResetTrigger(string name) { Set(name, false); }
         public void SetInteger(string name, int value) { Set(name, value); }
         public int GetInteger(string name) { return Get<int>(name); }
-        public void SetFloat(string name, float value) { Set(name, value); }
-        public float GetFloat(string name) { return Get<float>(name); }
     }
 }

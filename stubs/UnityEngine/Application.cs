@@ -10,8 +10,6 @@ namespace UnityEngine
     public class AsyncOperation
     {
         public bool isDone { get; internal set; }
-        public float progress { get { return isDone ? 1f : 0f; } }
-        public bool allowSceneActivation = true;
     }
 
     public static class Application
@@ -20,7 +18,6 @@ namespace UnityEngine
         public static string loadedLevelName { get; internal set; } = "";
         public static int targetFrameRate = -1;
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-        public static bool isPlaying { get { return true; } }
 
         // Where the game's files stay between runs; OBVIVIA_DATA or this setter points it elsewhere.
         public static string persistentDataPath

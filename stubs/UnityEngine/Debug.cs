@@ -13,10 +13,8 @@ namespace UnityEngine
             LogWritten?.Invoke(line);
         }
         public static void Log(object message) { Write("", message); }
-        public static void Log(object message, Object context) { Write("", message); }
         public static void LogWarning(object message) { Write("Warning: ", message); }
         public static void LogError(object message) { Write("Error: ", message); }
-        public static void LogError(object message, Object context) { Write("Error: ", message); }
         public static void LogException(Exception e) { Write("Exception: ", e); }
         public static void Break() { }
     }

@@ -150,7 +150,6 @@ namespace UnityEngine
             if (!additive)
                 foreach (GameObject go in SceneObjects().Where(g => g.transform.parent == null && !g.m_dontDestroyOnLoad).ToList()) DestroyNow(go);
             Application.loadedLevelName = scene;
-            Time.OnLevelLoaded();
             Debug.Log("[Engine] scene " + scene);
             SceneLoader?.Invoke(scene);
         }

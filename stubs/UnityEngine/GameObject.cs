@@ -34,7 +34,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return m_activeSelf; } }
         public bool activeInHierarchy { get { return m_activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-        public bool CompareTag(string t) { return tag == t; }
 
         public void SetActive(bool value)
         {
@@ -57,19 +56,11 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
         public Component GetComponent(Type type) { return m_components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.m_destroyed); }
-        public Component GetComponent(string type) { return m_components.FirstOrDefault(c => c.GetType().Name == type && !c.m_destroyed); }
         public T[] GetComponents<T>() { return m_components.Where(c => c is T && !c.m_destroyed).Cast<T>().ToArray(); }
         public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>(false).FirstOrDefault(); }
         public T GetComponentInChildren<T>(bool includeInactive) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
-        public Component GetComponentInChildren(Type type) { return Descendants(false).SelectMany(g => g.m_components).FirstOrDefault(type.IsInstanceOfType); }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return Descendants(includeInactive).SelectMany(g => g.GetComponents<T>()).ToArray(); }
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = transform; t != null; t = t.parent)
-                if (t.gameObject.GetComponent<T>() is T found && found != null) return found;
-            return default(T);
-        }
 
         internal IEnumerable<GameObject> Descendants(bool includeInactive)
         {
@@ -98,7 +89,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
         public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
         public static GameObject[] FindGameObjectsWithTag(string tag) { return EngineLoop.SceneObjects().Where(g => g.activeInHierarchy && g.tag == tag).ToArray(); }
 

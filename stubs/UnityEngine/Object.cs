@@ -33,16 +33,7 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) { return !(a == b); }
 
         public static Object Instantiate(Object original) { return Clone(original, null); }
-        public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object copy = Clone(original, null);
-            Transform t = (copy as GameObject)?.transform ?? (copy as Component)?.transform;
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return copy;
-        }
         public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent); }
 
         static Object Clone(Object original, Transform parent)
         {
@@ -115,7 +106,6 @@ namespace UnityEngine
             else EngineLoop.Schedule(t, () => EngineLoop.DestroyAtEndOfFrame(obj));
         }
         public static void DestroyImmediate(Object obj) { if (!ReferenceEquals(obj, null)) EngineLoop.DestroyNow(obj); }
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { DestroyImmediate(obj); }
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;

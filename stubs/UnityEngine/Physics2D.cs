@@ -1,25 +1,16 @@
 // Stand-in for Unity's 2D physics: Rigidbody2D, Collider2D, BoxCollider2D, LayerMask and the Physics2D queries.
-// There is no physics engine: a body keeps its values (a force changes its velocity, nothing moves it), and a query
+// There is no physics engine: a body keeps its values (nothing moves it), and a query
 // answers from the colliders of the scene whose box (its size scaled by the object's scale, rotation left aside) meets the point or circle.
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode2D { Force, Impulse }
-
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float gravityScale = 1f, mass = 1f;
-        public bool isKinematic, fixedAngle;
-
-        public void AddForce(Vector2 force) { AddForce(force, ForceMode2D.Force); }
-        public void AddForce(Vector2 force, ForceMode2D mode)
-        {
-            if (isKinematic || mass <= 0f) return;
-            velocity += force / mass * (mode == ForceMode2D.Impulse ? 1f : Time.fixedDeltaTime);
-        }
+        public float gravityScale = 1f;
+        public bool fixedAngle;
     }
 
     public class Collider2D : Behaviour
@@ -53,7 +44,7 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        public const int AllLayers = -1, IgnoreRaycastLayer = 1 << 2, DefaultRaycastLayers = ~IgnoreRaycastLayer;
+        public const int IgnoreRaycastLayer = 1 << 2, DefaultRaycastLayers = ~IgnoreRaycastLayer;
 
         static IEnumerable<Collider2D> Found(Vector2 center, float radius, int layerMask)
         {
@@ -61,7 +52,6 @@ namespace UnityEngine
                 .SelectMany(g => g.GetComponents<Collider2D>()).Where(c => c.enabled && c.Overlaps(center, radius));
         }
 
-        public static Collider2D OverlapCircle(Vector2 point, float radius) { return OverlapCircle(point, radius, DefaultRaycastLayers); }
         public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask) { return Found(point, radius, layerMask).FirstOrDefault(); }
         public static Collider2D[] OverlapPointAll(Vector2 point) { return OverlapPointAll(point, DefaultRaycastLayers); }
         public static Collider2D[] OverlapPointAll(Vector2 point, int layerMask) { return Found(point, 0f, layerMask).ToArray(); }

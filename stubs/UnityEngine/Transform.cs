@@ -46,19 +46,10 @@ namespace UnityEngine
             get { return m_parent == null ? localPosition : m_parent.TransformPoint(localPosition); }
             set { localPosition = m_parent == null ? value : m_parent.InverseTransformPoint(value); }
         }
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
 
         public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
         public Vector3 InverseTransformPoint(Vector3 p) { return Vector3.Scale(Inverse(lossyScale), Quaternion.Inverse(rotation) * (p - position)); }
         public void Translate(Vector3 translation) { localPosition += localRotation * translation; }
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-        public void Translate(Vector3 translation, Space relativeTo) { if (relativeTo == Space.World) position += translation; else Translate(translation); }
-        public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 
         public Transform Find(string path)
         {
@@ -71,7 +62,6 @@ namespace UnityEngine
             return t;
         }
         public Transform FindChild(string path) { return Find(path); }
-        public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.m_parent) if (t == p) return true; return false; }
         public int GetSiblingIndex() { return m_parent == null ? 0 : m_parent.m_children.IndexOf(this); }
         public void SetSiblingIndex(int index)
         {
@@ -79,9 +69,7 @@ namespace UnityEngine
             m_parent.m_children.Remove(this);
             m_parent.m_children.Insert(Mathf.Clamp(index, 0, m_parent.m_children.Count), this);
         }
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-        public void DetachChildren() { foreach (Transform c in m_children.ToList()) c.SetParent(null); }
 
         internal virtual void CopyFrom(Transform other)
         {
@@ -89,20 +77,11 @@ namespace UnityEngine
         }
     }
 
-    public enum Space { World, Self }
-
     public class RectTransform : Transform
     {
         public Vector2 anchorMin = new Vector2(0.5f, 0.5f), anchorMax = new Vector2(0.5f, 0.5f), pivot = new Vector2(0.5f, 0.5f);
         public Vector2 sizeDelta = new Vector2(100f, 100f);
-        public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
-        public Vector3 anchoredPosition3D { get { return localPosition; } set { localPosition = value; } }
         public Rect rect { get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); } }
-        public Vector2 offsetMin { get { return anchoredPosition - Vector2.Scale(sizeDelta, pivot); } }
-        public Vector2 offsetMax { get { return anchoredPosition + Vector2.Scale(sizeDelta, Vector2.one - pivot); } }
-
-        public enum Axis { Horizontal, Vertical }
-        public void SetSizeWithCurrentAnchors(Axis axis, float size) { if (axis == Axis.Horizontal) sizeDelta.x = size; else sizeDelta.y = size; }
 
         internal override void CopyFrom(Transform other)
         {

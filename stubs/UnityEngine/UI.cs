@@ -1,6 +1,6 @@
 // Stand-in for Unity's UI (UnityEngine.UI: Graphic, Text, Image, Button, Toggle, InputField, Slider, Scrollbar,
 // GridLayoutGroup, Outline, CanvasScaler) and the UnityEngine types beside it (Canvas, RectOffset, FontStyle).
-// Nothing is drawn: each keeps its values and calls its listeners.
+// Nothing is drawn: each keeps its values (a button, its click listeners).
 using UnityEngine.Events;
 
 namespace UnityEngine
@@ -11,7 +11,7 @@ namespace UnityEngine
 
     public class RectOffset
     {
-        public int left, right, top, bottom;
+        public int left;
     }
 }
 
@@ -68,21 +68,12 @@ namespace UnityEngine.UI
 
     public class Toggle : Selectable
     {
-        public class ToggleEvent : UnityEvent<bool> { }
-        bool m_isOn = true;
-        public ToggleEvent onValueChanged = new ToggleEvent();
-        public bool isOn
-        {
-            get { return m_isOn; }
-            set { if (m_isOn == value) return; m_isOn = value; onValueChanged.Invoke(value); }
-        }
+        public bool isOn = true;
     }
 
     public class InputField : Selectable
     {
-        public class SubmitEvent : UnityEvent<string> { }
         string m_text = "";
-        public SubmitEvent onEndEdit = new SubmitEvent();
         public int characterLimit;
         public TouchScreenKeyboardType keyboardType = TouchScreenKeyboardType.Default;
         public bool isFocused { get; private set; }
@@ -97,27 +88,15 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable
     {
-        public class SliderEvent : UnityEvent<float> { }
         float m_value;
         public float minValue = 0f, maxValue = 1f;
-        public SliderEvent onValueChanged = new SliderEvent();
-        public float value
-        {
-            get { return m_value; }
-            set { float v = Mathf.Clamp(value, minValue, maxValue); if (v == m_value) return; m_value = v; onValueChanged.Invoke(v); }
-        }
+        public float value { get { return m_value; } set { m_value = Mathf.Clamp(value, minValue, maxValue); } }
     }
 
     public class Scrollbar : Selectable
     {
-        public class ScrollEvent : UnityEvent<float> { }
         float m_value;
-        public ScrollEvent onValueChanged = new ScrollEvent();
-        public float value
-        {
-            get { return m_value; }
-            set { float v = Mathf.Clamp01(value); if (v == m_value) return; m_value = v; onValueChanged.Invoke(v); }
-        }
+        public float value { get { return m_value; } set { m_value = Mathf.Clamp01(value); } }
     }
 
     public class LayoutGroup : Behaviour
