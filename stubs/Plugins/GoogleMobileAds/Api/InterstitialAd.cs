@@ -10,14 +10,12 @@ namespace GoogleMobileAds.Api
 		readonly DummyClient client;
 
 		public event EventHandler<EventArgs> AdLoaded;
-		public event EventHandler<AdFailedToLoadEventArgs> AdFailedToLoad;
 		public event EventHandler<EventArgs> AdOpened;
 		public event EventHandler<EventArgs> AdClosed;
 
 		public InterstitialAd(string adUnitId)
 		{
 			client = new DummyClient(this);
-			client.CreateAd(adUnitId);
 		}
 
 		public void LoadAd(AdRequest request) { client.LoadAd(request); }

@@ -13,7 +13,6 @@ namespace GoogleMobileAds.Api
 		readonly DummyClient client;
 
 		public event EventHandler<EventArgs> OnAdLoaded;
-		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 		public event EventHandler<EventArgs> OnAdOpening;
 		public event EventHandler<Reward> OnAdRewarded;
 		public event EventHandler<EventArgs> OnAdClosed;
@@ -30,7 +29,6 @@ namespace GoogleMobileAds.Api
 
 		public void LoadAd(AdRequest request, string adUnitId)
 		{
-			client.CreateAd(adUnitId);
 			client.LoadAd(request);
 		}
 

@@ -5,7 +5,7 @@ using GoogleMobileAds.Api;
 
 namespace GoogleMobileAds.Common
 {
-	internal class DummyClient : IGoogleMobileAdsBannerClient
+	internal class DummyClient
 	{
 		// how long a blank full-screen ad plays, in frames
 		public const int ShowFrames = 3;
@@ -13,22 +13,9 @@ namespace GoogleMobileAds.Common
 		readonly IAdListener m_listener;
 		bool m_loaded;
 
-		public string AdUnitId { get; private set; }
-		public bool Shown { get; private set; }
-
 		public DummyClient(IAdListener listener)
 		{
 			m_listener = listener;
-		}
-
-		public void CreateBannerView(string adUnitId, AdSize adSize, AdPosition position)
-		{
-			AdUnitId = adUnitId;
-		}
-
-		public void CreateAd(string adUnitId)
-		{
-			AdUnitId = adUnitId;
 		}
 
 		public void LoadAd(AdRequest request)
@@ -42,24 +29,8 @@ namespace GoogleMobileAds.Common
 			return m_loaded;
 		}
 
-		public void ShowBannerView()
-		{
-			Shown = true;
-		}
-
-		public void HideBannerView()
-		{
-			Shown = false;
-		}
-
-		public void DestroyBannerView()
-		{
-			DestroyAd();
-		}
-
 		public void DestroyAd()
 		{
-			Shown = false;
 			m_loaded = false;
 		}
 
@@ -68,10 +39,8 @@ namespace GoogleMobileAds.Common
 		{
 			if (!m_loaded) return;
 			m_loaded = false;
-			Shown = true;
 			AdFrameClock.After(1, m_listener.FireAdOpened);
 			AdFrameClock.After(1 + ShowFrames, () => {
-				Shown = false;
 				if (reward != null) m_listener.FireAdRewarded(reward);
 				m_listener.FireAdClosed();
 			});
