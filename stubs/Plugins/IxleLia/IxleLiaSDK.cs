@@ -14,10 +14,8 @@ namespace IxleLia
 		static bool s_loginDialogOpen;
 		static string s_typedAccount;       // typed into the sign-in dialog, not yet submitted
 		static string s_account;            // the signed-in account, null when signed out
-		static bool s_userCenterOpen;
 
 		public static bool IsLoginDialogOpen { get { return s_loginDialogOpen; } }
-		public static bool IsUserCenterOpen { get { return s_userCenterOpen; } }
 		public static string Account { get { return s_account; } }
 
 		public static void Init(string listenerName)
@@ -45,15 +43,12 @@ namespace IxleLia
 			if (s_account == null)
 			{
 				Login();
-				return;
 			}
-			s_userCenterOpen = true;
 		}
 
 		// the player signs out (or switches account) in the user centre
 		public static void Logout()
 		{
-			s_userCenterOpen = false;
 			if (s_account == null) return;
 			s_account = null;
 			SendToGame("OnLogout", string.Empty);

@@ -1,7 +1,7 @@
 // Stand-in for the Spine runtime's AnimationState and TrackEntry (namespace Spine): the animations playing on each
 // track, advanced by Update. An entry's Complete fires each time its time passes the animation's duration (every loop
-// for a looping one, once for the others, which then hold their last pose until replaced); a queued entry
-// (AddAnimation) takes over when the current one reaches its delay. End fires when an entry is replaced or cleared.
+// for a looping one, once for the others, which then hold their last pose until replaced). End fires when an entry
+// is replaced or cleared.
 using System.Collections.Generic;
 
 namespace Spine
@@ -12,18 +12,13 @@ namespace Spine
 
 	public class TrackEntry
 	{
-		internal TrackEntry next;
 		internal float lastTime;
 
 		public Animation Animation { get; internal set; }
 		public bool Loop { get; set; }
-		// seconds into the current entry's time at which a queued entry starts
-		public float Delay { get; set; }
 		public float Time { get; set; }
-		public float LastTime { get { return lastTime; } }
 		public float EndTime { get; set; }
 		public float TimeScale { get; set; }
-		public TrackEntry Next { get { return next; } }
 
 		public event StartEndDelegate Start;
 		public event StartEndDelegate End;
@@ -48,7 +43,6 @@ namespace Spine
 		readonly List<Event> events = new List<Event>();
 
 		public float TimeScale { get; set; }
-		public SkeletonData Data { get { return data; } }
 
 		public event StartEndDelegate Start;
 		public event StartEndDelegate End;
@@ -84,16 +78,7 @@ namespace Spine
 					if (loopCount > 0) {
 						current.OnComplete(this, i, loopCount);
 						if (Complete != null) Complete(this, i, loopCount);
-						if (i >= tracks.Count || tracks[i] != current) continue; // a handler set or cleared the track
 					}
-				}
-
-				TrackEntry next = current.next;
-				if (next != null && time >= next.Delay) {
-					float nextTime = time - next.Delay;
-					SetCurrent(i, next);
-					next.Time = nextTime;
-					next.lastTime = 0;
 				}
 			}
 		}
@@ -113,13 +98,6 @@ namespace Spine
 					if (Event != null) Event(this, i, e);
 				}
 			}
-		}
-
-		public void ClearTracks ()
-		{
-			for (int i = 0; i < tracks.Count; i++)
-				ClearTrack(i);
-			tracks.Clear();
 		}
 
 		public void ClearTrack (int trackIndex)
@@ -161,27 +139,6 @@ namespace Spine
 		{
 			TrackEntry entry = NewEntry(animation, loop);
 			SetCurrent(trackIndex, entry);
-			return entry;
-		}
-
-		public TrackEntry AddAnimation (int trackIndex, string animationName, bool loop, float delay)
-		{
-			return AddAnimation(trackIndex, data.FindAnimation(animationName), loop, delay);
-		}
-
-		// Queues the animation after the track's last one; delay <= 0 counts from that one's end.
-		public TrackEntry AddAnimation (int trackIndex, Animation animation, bool loop, float delay)
-		{
-			TrackEntry entry = NewEntry(animation, loop);
-			TrackEntry last = ExpandToIndex(trackIndex);
-			if (last != null) {
-				while (last.next != null) last = last.next;
-				last.next = entry;
-			} else {
-				SetCurrent(trackIndex, entry);
-			}
-			if (delay <= 0) delay = last != null ? delay + last.EndTime : 0;
-			entry.Delay = delay;
 			return entry;
 		}
 

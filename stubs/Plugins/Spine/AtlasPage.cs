@@ -3,9 +3,5 @@ namespace Spine
 {
 	public class AtlasPage
 	{
-		public string name;
-		public TextureWrap uWrap, vWrap;
-		public object rendererObject;
-		public int width, height;
 	}
 }

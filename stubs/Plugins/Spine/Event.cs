@@ -14,9 +14,6 @@ namespace Spine
 	public class Event
 	{
 		public EventData Data { get; private set; }
-		public int Int { get; set; }
-		public float Float { get; set; }
-		public string String { get; set; }
 
 		public Event (EventData data)
 		{

@@ -17,7 +17,6 @@ public class SkeletonAnimation : MonoBehaviour, Spine.Unity.ISkeletonAnimation
 	string _animationName;
 
 	public Skeleton Skeleton { get { return skeleton; } }
-	public Spine.AnimationState AnimationState { get { return state; } }
 
 	public string AnimationName
 	{
