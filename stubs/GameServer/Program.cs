@@ -173,7 +173,6 @@ namespace GameServer
         int m_userid = 0;
         string m_nickname = string.Empty;
         int m_roleid = 0;
-        int m_roleLevel = 1;
         DateTime m_raceStart = DateTime.Now;
         readonly ValueVector m_finished = new ValueVector();
 
@@ -301,7 +300,7 @@ namespace GameServer
                         self["userid"] = new Value(m_userid);
                         self["nickname"] = new Value(m_nickname);
                         self["role"] = new Value(m_roleid);
-                        self["role_level"] = new Value(m_roleLevel);
+                        self["role_level"] = new Value(1);
                         self["host_userid"] = new Value(m_userid);
                         self["matching_num"] = new Value(Int(request, "matching_num"));
                         ValueMap notify = Program.DataFor(PROTOCOL.NOTIFY_MATCHING_OK);
@@ -322,9 +321,12 @@ namespace GameServer
                     }
                     break;
                 case PROTOCOL.CMD_LOGIN:
-                    if (Program.DataFor(PROTOCOL.NOTIFY_NEW_AD).Count > 0)
                     {
-                        Send(PROTOCOL.NOTIFY_NEW_AD, false, Program.DataFor(PROTOCOL.NOTIFY_NEW_AD));
+                        ValueMap ads = Program.DataFor(PROTOCOL.NOTIFY_NEW_AD);
+                        if (ads.Count > 0)
+                        {
+                            Send(PROTOCOL.NOTIFY_NEW_AD, false, ads);
+                        }
                     }
                     break;
                 case PROTOCOL.CMD_LOADING_OK:
