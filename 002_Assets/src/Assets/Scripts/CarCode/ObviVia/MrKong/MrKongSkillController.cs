@@ -30,27 +30,5 @@ namespace ObviVia
                 _joyStick.SetActive(flying);
             }
         }
-
-        // 摇杆往上
-        public void JoyStickUp()
-        {
-            _role.jumpController.PressBegin();
-        }
-
-        // 摇杆松开
-        public void JoyStickDown()
-        {
-            _role.jumpController.PressEnd();
-        }
-
-        // 滚动按钮
-        public void RollPress()
-        {
-            MrKongJumpController jumpController = _role.jumpController as MrKongJumpController;
-            if (jumpController != null)
-            {
-                jumpController.RollButtonPress();
-            }
-        }
     }
 }
