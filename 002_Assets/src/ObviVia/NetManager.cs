@@ -27,7 +27,6 @@ namespace ObviVia
         Dictionary<string, GameZoneInfo> m_zoneInfos = new Dictionary<string, GameZoneInfo>();
 
         float m_lastHeartSendTime = -HEART_INTERVAL;
-        float m_lastHeartResponseTime = 0;
         // 有没有回复的心跳, 和其中最早一个的发送时间
         bool m_heartWaiting = false;
         float m_heartWaitingTime = 0;
@@ -177,20 +176,18 @@ namespace ObviVia
         }
 
         /// <summary>
-        /// 收到心跳回复时更新时间
+        /// 收到心跳回复: 不再等待
         /// </summary>
         public void UpdateHeartResponse()
         {
             while (receiveMessage(PROTOCOL.CMD_HEART) != null)
             {
-                m_lastHeartResponseTime = Time.realtimeSinceStartup;
                 m_heartWaiting = false;
             }
         }
 
         public void ResetLastHeartResponseTime()
         {
-            m_lastHeartResponseTime = Time.realtimeSinceStartup;
             m_heartWaiting = false;
         }
 
