@@ -21,8 +21,6 @@ namespace ObviVia
 
         TcpClient m_client = null;
         NetworkStream m_stream = null;
-        Thread m_connectThread = null;
-        Thread m_receiveThread = null;
 
         // 每次 CloseSocket 加一, 旧线程的结果作废
         volatile int m_generation = 0;
@@ -129,9 +127,9 @@ namespace ObviVia
                 generation = m_generation;
             }
             Debug.Log("ClientSocket: connect to " + host + ":" + port);
-            m_connectThread = new Thread(() => ConnectThread(host, port, generation));
-            m_connectThread.IsBackground = true;
-            m_connectThread.Start();
+            Thread connectThread = new Thread(() => ConnectThread(host, port, generation));
+            connectThread.IsBackground = true;
+            connectThread.Start();
             return true;
         }
 
@@ -167,9 +165,9 @@ namespace ObviVia
                     m_stream = client.GetStream();
                     m_isBroken = false;
                     m_isConnect = true;
-                    m_receiveThread = new Thread(() => ReceiveThread(client, generation));
-                    m_receiveThread.IsBackground = true;
-                    m_receiveThread.Start();
+                    Thread receiveThread = new Thread(() => ReceiveThread(client, generation));
+                    receiveThread.IsBackground = true;
+                    receiveThread.Start();
                     m_isSocketStart = true;
                 }
                 return;
