@@ -113,10 +113,5 @@ namespace ObviVia
             }
             return base.CanCounterSkillItem(type);
         }
-
-        public override bool CanCounterPickUp()
-        {
-            return false;
-        }
     }
 }
