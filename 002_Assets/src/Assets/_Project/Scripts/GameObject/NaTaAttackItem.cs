@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace ObviVia
 {
-	// 哪吒的龙腾: 出现在哪吒身上一帧, 范围内的其他玩家被击飞, 落地后倒地一段时间
+	// 纳塔的龙腾: 出现在纳塔身上一帧, 范围内的其他玩家被击飞, 落地后倒地一段时间
 	public class NaTaAttackItem : AttackItem
 	{
 		protected float				_layDownTime;						// 倒地时间

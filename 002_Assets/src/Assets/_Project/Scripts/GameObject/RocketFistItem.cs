@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace ObviVia
 {
-	// 新哪吒的火箭拳: 往前飞, 击中的第一个玩家被打倒一段时间, 飞一段时间没有击中就回收
+	// 新纳塔的火箭拳: 往前飞, 击中的第一个玩家被打倒一段时间, 飞一段时间没有击中就回收
 	public class RocketFistItem : AttackItem
 	{
 		protected float				_rocketFistSpeed;					// 飞行速度
