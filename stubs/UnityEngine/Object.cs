@@ -61,7 +61,7 @@ namespace UnityEngine
                 {
                     if (script && !(f.IsPublic && !f.IsInitOnly && !f.IsNotSerialized && Serialized(f.FieldType))) continue;
                     object v = f.GetValue(from);
-                    f.SetValue(to, script ? CopyValue(v, map) : v != null && map.TryGetValue(v, out object mapped) ? mapped : v);
+                    f.SetValue(to, script ? CopyValue(v, map) : v is Events.UnityEvent e ? e.CopyFor(to) : v != null && map.TryGetValue(v, out object mapped) ? mapped : v);
                 }
         }
 

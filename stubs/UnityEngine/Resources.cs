@@ -1,6 +1,7 @@
 // Stand-in for Unity's Resources and TextAsset: Resources.Load reads a text file under the game's Resources/ folder as a
-// TextAsset; any other asset (prefab, sprite, clip) is a blank placeholder named after the path's last part. A prefab's
-// placeholder carries the game's MonoBehaviour of that name where one exists, and nothing else. Engine scenes and prefabs are not written.
+// TextAsset, and a prefab from its .prefab file there (PrefabFile); any other asset (sprite, clip) is a blank placeholder
+// named after the path's last part. A prefab with no file is a placeholder carrying the game's MonoBehaviour of that name
+// where one exists, and nothing else. Engine scenes are not written.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -47,6 +48,11 @@ namespace UnityEngine
             string name = path.Substring(path.LastIndexOf('/') + 1);
             string dir = Path.Combine(RootPath, Path.GetDirectoryName(path) ?? "");
             string file = Directory.Exists(dir) ? Directory.GetFiles(dir, name + ".*").FirstOrDefault(f => !f.EndsWith(".meta")) : null;
+            if (file != null && file.EndsWith(".prefab") && type != typeof(TextAsset))
+            {
+                GameObject prefab = PrefabFile.Build(name, File.ReadAllText(file));
+                return type == null || type == typeof(GameObject) ? prefab : (Object)prefab.GetComponent(type);
+            }
             if (file != null && (type == null || type == typeof(TextAsset)))
                 return new TextAsset { name = name, text = File.ReadAllText(file), bytes = File.ReadAllBytes(file) };
             if (type == typeof(TextAsset)) return null;

@@ -69,6 +69,8 @@ namespace UnityEngine.UI
     public class Toggle : Selectable
     {
         public bool isOn = true;
+        // called with the new state when the player switches it
+        public UnityEvent onValueChanged = new UnityEvent();
     }
 
     public class InputField : Selectable
@@ -77,6 +79,8 @@ namespace UnityEngine.UI
         public int characterLimit;
         public TouchScreenKeyboardType keyboardType = TouchScreenKeyboardType.Default;
         public bool isFocused { get; private set; }
+        // called with the text when the player ends editing
+        public UnityEvent onEndEdit = new UnityEvent();
 
         public string text
         {
