@@ -1,30 +1,123 @@
-// The start: plays Unity's part and nothing more. It builds the first scene's objects with the components the scene
-// would hold, hands Application.LoadLevel* the root scripts of the scenes the scripts ask for, and runs frames until
-// the scripts quit or the frame count is reached. A field that a scene sets to a prefab gets the engine stand-in's
-// placeholder for that prefab.
-//   dotnet run --project host -- init N [frames]   single version: role N chosen, then the game scene
-//   dotnet run --project host -- login [frames]    login start, against the server named by OBVIVIA_SERVER
+// The start: plays Unity's part and the player's, and nothing more. It builds each scene's root object when the scripts
+// ask for the scene (the first one at the start), runs frames until the scripts quit or the frame count is reached,
+// and passes on the player's input, read one command a line between frames:
+//   click PATH        the active button at PATH (its name, or the path of names down to it): its onClick, or its pointer
+//                     down and up; a toggle switches
+//   type PATH TEXT    the input field's text, then its end of editing
+//   tap [X Y]         the screen pressed for one frame (at the screen point X Y, else its middle)
+//   frames N          N frames
+//   screen            each active object that shows a text (its path and text) and each active button ([path])
+// At the end of its input it runs the remaining frames. It calls no game method itself.
+//   dotnet run --project host -- init [frames]    single version: InitScene, where the player chooses a role and starts
+//   dotnet run --project host -- login [frames]   login start, against the server named by OBVIVIA_SERVER
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using ObviVia;
 
 public static class Host
 {
-    public static void Run(string[] args)
+    static int s_framesLeft;
+
+    public static void Run(string[] args, TextReader input)
     {
-        string start = args.Length > 0 ? args[0] : "init";
-        int frames = start == "init" ? (args.Length > 2 ? int.Parse(args[2]) : 300) : (args.Length > 1 ? int.Parse(args[1]) : 300);
-        EngineLoop.SceneLoader = LoadScene;
-        if (start == "init")
+        s_framesLeft = args.Length > 1 ? int.Parse(args[1]) : 300;
+        Start(args.Length > 0 ? args[0] : "init");
+        for (string line; !EngineLoop.QuitRequested && (line = input.ReadLine()) != null;)
         {
-            EngineLoop.LoadScene("InitScene");
-            EngineLoop.RunFrame();
-            // the scene's role buttons, then its start button
-            InitUIManager.Instance.RoleSelected(args.Length > 1 ? int.Parse(args[1]) : 1);
-            InitUIManager.Instance.BeginGame();
+            string said = Command(line);
+            if (said.Length > 0) Console.WriteLine(said);
         }
-        else EngineLoop.LoadScene("LoginScene");
-        for (int i = 0; i < frames && !EngineLoop.QuitRequested; i++) EngineLoop.RunFrame();
+        Frames(s_framesLeft);
+    }
+
+    // the first scene: InitScene for the single version, LoginScene for the login start
+    public static void Start(string start)
+    {
+        EngineLoop.SceneLoader = LoadScene;
+        EngineLoop.LoadScene(start == "init" ? "InitScene" : "LoginScene");
+    }
+
+    // one command of the player's; what the host says back
+    public static string Command(string line)
+    {
+        string[] parts = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+        if (parts.Length == 0) return "";
+        switch (parts[0])
+        {
+            case "frames": Frames(int.Parse(parts[1])); return "";
+            case "tap":
+                Input.Press(parts.Length > 2 ? new Vector2(float.Parse(parts[1]), float.Parse(parts[2])) : new Vector2(Screen.width / 2f, Screen.height / 2f));
+                Frames(1);
+                return "";
+            case "screen": return Screenful();
+            case "click": return parts.Length > 1 ? Click(line.Trim().Substring(6).Trim()) : "click what?";
+            case "type":
+                if (parts.Length < 2) return "type where?";
+                InputField field = Shown<InputField>(parts[1]).FirstOrDefault(f => f.IsInteractable());
+                if (field == null) return "no input field at " + parts[1];
+                field.text = parts.Length > 2 ? parts[2] : "";
+                field.onEndEdit.Invoke(field, field.text);
+                return "";
+            default: return "unknown command: " + line;
+        }
+    }
+
+    static void Frames(int count)
+    {
+        for (int i = 0; i < count && !EngineLoop.QuitRequested; i++, s_framesLeft--) EngineLoop.RunFrame();
+    }
+
+    static string Click(string path)
+    {
+        // the topmost: the last opened of the objects at that path
+        GameObject target = Shown<Component>(path).Where(c => c is Button || c is Toggle || c is EventTrigger).Select(c => c.gameObject).LastOrDefault();
+        if (target == null) return "no active button at " + path;
+        Selectable selectable = target.GetComponent<Selectable>();
+        if (selectable != null && !selectable.IsInteractable()) return path + " can't be clicked";
+        if (target.GetComponent<EventTrigger>() is EventTrigger held)
+        {
+            held.PointerDown.Invoke();
+            Frames(1);
+            held.PointerUp.Invoke();
+        }
+        if (target.GetComponent<Toggle>() is Toggle toggle)
+        {
+            toggle.isOn = !toggle.isOn;
+            toggle.onValueChanged.Invoke(toggle, toggle.isOn);
+        }
+        target.GetComponent<Button>()?.onClick.Invoke();
+        return "";
+    }
+
+    // the components T of the active objects whose path ends with `path`, in the scene's order
+    static IEnumerable<T> Shown<T>(string path) where T : Component
+    {
+        return UnityEngine.Object.FindObjectsOfType<T>().Where(c => c is not Behaviour b || b.enabled).Where(c => ("/" + PathOf(c.gameObject)).EndsWith("/" + path.Trim('/')));
+    }
+
+    static string PathOf(GameObject go)
+    {
+        string name = go.name.Replace("(Clone)", "");
+        return go.transform.parent == null ? name : PathOf(go.transform.parent.gameObject) + "/" + name;
+    }
+
+    static string Screenful()
+    {
+        var said = new StringBuilder();
+        foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<GameObject>())
+        {
+            string text = go.GetComponent<Text>() is Text t && t.enabled ? t.text : go.GetComponent<tk2dTextMesh>()?.text;
+            if (!string.IsNullOrEmpty(text)) said.AppendLine(PathOf(go) + ": " + text.Replace("\n", " / "));
+            if (go.GetComponent<Button>() is Button b && b.enabled || go.GetComponent<Toggle>() != null || go.GetComponent<EventTrigger>() != null)
+                said.AppendLine("[" + PathOf(go) + "]");
+        }
+        return said.ToString().TrimEnd();
     }
 
     // each scene's root object, with its fields set before Awake as the scene file would
@@ -51,5 +144,5 @@ public static class Host
 
 static class Program
 {
-    static void Main(string[] args) { Host.Run(args); }
+    static void Main(string[] args) { Host.Run(args, Console.In); }
 }

@@ -50,6 +50,7 @@ namespace UnityEngine
             foreach (GameObject g in go.Descendants(true).ToList())
             {
                 if (g != go && !g.m_activeSelf) continue;
+                if (active) foreach (Animator a in g.m_components.OfType<Animator>()) a.Enter();
                 foreach (MonoBehaviour mb in g.m_components.OfType<MonoBehaviour>().ToList())
                 {
                     if (active) Wake(mb);
@@ -68,6 +69,8 @@ namespace UnityEngine
             foreach (MonoBehaviour b in Behaviours()) if (b.m_started && !b.m_destroyed) b.Call("FixedUpdate");
             foreach (MonoBehaviour b in Behaviours()) if (b.m_started && !b.m_destroyed) b.Call("Update");
             RunInvokes();
+            foreach (Animator a in SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.m_components.OfType<Animator>()).ToList())
+                if (a.enabled && !a.m_destroyed) a.Tick();
             foreach (MonoBehaviour b in Behaviours()) if (b.m_started && !b.m_destroyed) b.Call("LateUpdate");
             EndOfFrame();
         }
@@ -159,6 +162,7 @@ namespace UnityEngine
         {
             foreach (GameObject go in SceneObjects().Where(g => g.transform.parent == null).ToList()) DestroyNow(go);
             s_objects.Clear(); s_invokes.Clear(); s_toDestroy.Clear(); s_pendingScenes.Clear(); FrameCount = 0; QuitRequested = false;
+            Input.Press(Vector2.zero, -1);
             Time.Reset();
         }
     }

@@ -87,7 +87,7 @@ public class LoginTests
         NetworkTests.FreshStart();
         ClientSocket.ServerAddress = "127.0.0.1:" + port;
         HoldLoginLayerControls();
-        Host.Run(new[] { "login", "0" });
+        Host.Start("login");
         LogingLayer layer = LogingLayer.Instance;
         FramesUntil(() => MonoSingleton<PrepareNode>.Instance.State == PrepareLayerState.INTRO_LAYER_STATE_WAIT_GAME_START);
         return layer;

@@ -337,7 +337,11 @@ public class RaceTests : IDisposable
         Track("GameScene", typeof(GameLayer));
         WuWa();
         Hud(2, "WuWa");
-        Host.Run(new[] { "init", "11", "3" });
+        Host.Start("init");
+        Scene.Frames(1);
+        InitUIManager.Instance.RoleSelected(11);
+        InitUIManager.Instance.BeginGame();
+        Scene.Frames(3);
         return Global.g_HUDLayer();
     }
 

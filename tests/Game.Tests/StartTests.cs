@@ -9,7 +9,11 @@ public class StartTests
     public void SingleVersionStartReachesTheGameSceneWithTheChosenRole()
     {
         Scene.Start();
-        Host.Run(new[] { "init", "3", "5" });
+        Host.Start("init");
+        Scene.Frames(1);
+        InitUIManager.Instance.RoleSelected(3);
+        InitUIManager.Instance.BeginGame();
+        Scene.Frames(5);
         Assert.Equal("playground", Application.loadedLevelName);
         Assert.Equal(3, Singleton<PlayerManager>.getInstance().PlayerList[0].AsValueMap()["role"].AsInt());
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<GameSceneLoad>());
