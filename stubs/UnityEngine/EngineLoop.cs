@@ -1,6 +1,6 @@
 // Stand-in for the engine's player loop (not a Unity API): the frame clock that the host program runs. Each frame it
-// calls Start before a script's first Update, then FixedUpdate, Update, the due invokes, LateUpdate, and at the end of
-// the frame the destroys and the scene load that Application.LoadLevel asked for. Scripts' exceptions are logged.
+// calls Start before a script's first Update, then FixedUpdate, the physics step, Update, the due invokes, the animators,
+// LateUpdate, and at the end of the frame the destroys and the scene load that Application.LoadLevel asked for. Scripts' exceptions are logged.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -67,6 +67,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in Behaviours())
                 if (!b.m_started && !b.m_destroyed) { b.m_started = true; b.Call("Start"); }
             foreach (MonoBehaviour b in Behaviours()) if (b.m_started && !b.m_destroyed) b.Call("FixedUpdate");
+            Physics2D.Step(Time.fixedDeltaTime);
             foreach (MonoBehaviour b in Behaviours()) if (b.m_started && !b.m_destroyed) b.Call("Update");
             RunInvokes();
             foreach (Animator a in SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.m_components.OfType<Animator>()).ToList())
@@ -163,6 +164,7 @@ namespace UnityEngine
             foreach (GameObject go in SceneObjects().Where(g => g.transform.parent == null).ToList()) DestroyNow(go);
             s_objects.Clear(); s_invokes.Clear(); s_toDestroy.Clear(); s_pendingScenes.Clear(); FrameCount = 0; QuitRequested = false;
             Input.Press(Vector2.zero, -1);
+            Physics2D.Reset();
             Time.Reset();
         }
     }
