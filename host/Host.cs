@@ -135,10 +135,41 @@ public static class Host
                 break;
             case "UIScene": root.AddComponent<UIScene>(); break;
             case "empty_loading": root.AddComponent<EmptyScene>(); break;
-            case "tutorial": root.AddComponent<GameLayerTutorial>(); break;
+            case "tutorial":
+                TutorialTrack(root.transform);
+                root.AddComponent<GameLayerTutorial>();
+                break;
             default: root.AddComponent<GameSceneLoad>(); break;
         }
         root.SetActive(true);
+    }
+
+    // the tutorial scene's own objects, which GameLayerTutorial finds by tag: the start places, the portals and lines, the
+    // ground (layer 8, the characters' ground) and the camera
+    static void TutorialTrack(Transform scene)
+    {
+        for (int i = 1; i <= 4; i++) Part(scene, "TrackPlayer" + i, "trackplayer" + i, new Vector3(0f, 1f, 0f));
+        foreach (var (name, x) in new[] { ("StartPortal", -10f), ("StartLine", 0f), ("FinishLine", 100f), ("FinishPortal", 110f) })
+        {
+            BoxCollider2D line = Part(scene, name, name, new Vector3(x, 5f, 0f)).AddComponent<BoxCollider2D>();
+            line.isTrigger = true;
+            line.size = new Vector2(1f, 10f);
+        }
+        GameObject ground = Part(scene, "Ground", "Untagged", new Vector3(50f, -0.5f, 0f));
+        ground.layer = 8;
+        ground.AddComponent<BoxCollider2D>().size = new Vector2(200f, 1f);
+        GameObject camera = Part(scene, "Main Camera", "MainCamera", new Vector3(0f, 0f, -10f));
+        camera.AddComponent<Camera>();
+        Part(camera.transform, "AudioListener", "Untagged", Vector3.zero);
+        camera.AddComponent<CameraFollow>().offset = new Vector2(4f, 2f);
+    }
+
+    static GameObject Part(Transform parent, string name, string tag, Vector3 position)
+    {
+        var part = new GameObject(name) { tag = tag };
+        part.transform.SetParent(parent, false);
+        part.transform.localPosition = position;
+        return part;
     }
 }
 
