@@ -6,7 +6,8 @@
 //   type PATH TEXT    the input field's text, then its end of editing
 //   tap [X Y]         the screen pressed for one frame (at the screen point X Y, else its middle)
 //   frames N          N frames
-//   screen            each active object that shows a text (its path and text) and each active button ([path])
+//   screen            each active object that shows a text (its path and text), each active button ([path]) and
+//                     input field ([path] (input): its text)
 // At the end of its input it runs the remaining frames. It calls no game method itself.
 //   dotnet run --project host -- init [frames]    single version: InitScene, where the player chooses a role and starts
 //   dotnet run --project host -- login [frames]   login start, against the server named by OBVIVIA_SERVER
@@ -23,10 +24,14 @@ using ObviVia;
 public static class Host
 {
     static int s_framesLeft;
+    // the program's frames run at the frame clock's pace, as the player sees them, so that the server's replies come
+    // between them as they would
+    static System.Diagnostics.Stopwatch s_clock;
 
     public static void Run(string[] args, TextReader input)
     {
         s_framesLeft = args.Length > 1 ? int.Parse(args[1]) : 300;
+        s_clock = System.Diagnostics.Stopwatch.StartNew();
         Start(args.Length > 0 ? args[0] : "init");
         for (string line; !EngineLoop.QuitRequested && (line = input.ReadLine()) != null;)
         {
@@ -70,7 +75,11 @@ public static class Host
 
     static void Frames(int count)
     {
-        for (int i = 0; i < count && !EngineLoop.QuitRequested; i++, s_framesLeft--) EngineLoop.RunFrame();
+        for (int i = 0; i < count && !EngineLoop.QuitRequested; i++, s_framesLeft--)
+        {
+            EngineLoop.RunFrame();
+            if (s_clock != null) System.Threading.Thread.Sleep(Math.Max(0, (int)(Time.unscaledTime * 1000f - s_clock.ElapsedMilliseconds)));
+        }
     }
 
     static string Click(string path)
@@ -116,6 +125,7 @@ public static class Host
             if (!string.IsNullOrEmpty(text)) said.AppendLine(PathOf(go) + ": " + text.Replace("\n", " / "));
             if (go.GetComponent<Button>() is Button b && b.enabled || go.GetComponent<Toggle>() != null || go.GetComponent<EventTrigger>() != null)
                 said.AppendLine("[" + PathOf(go) + "]");
+            if (go.GetComponent<InputField>() is InputField field && field.enabled) said.AppendLine("[" + PathOf(go) + "] (input): " + field.text);
         }
         return said.ToString().TrimEnd();
     }

@@ -18,8 +18,13 @@ namespace UnityEngine.Events
 
         internal void Invoke(Component context, object dynamicArg)
         {
-            foreach (string call in m_persistent.ToArray()) PrefabFile.Call(call, context, dynamicArg);
-            foreach (UnityAction call in m_listeners.ToArray()) call();
+            // a call's exception is logged, as Unity does, and the others are called
+            foreach (string call in m_persistent.ToArray())
+                try { PrefabFile.Call(call, context, dynamicArg); }
+                catch (System.Exception e) { Debug.LogException(e); }
+            foreach (UnityAction call in m_listeners.ToArray())
+                try { call(); }
+                catch (System.Exception e) { Debug.LogException(e); }
         }
 
         // the event as a clone of its owner gets it: the persistent calls, not the listeners added at run time

@@ -169,7 +169,7 @@ namespace UnityEngine
                 ParameterInfo[] ps = m.GetParameters();
                 object value = ps.Length == 0 ? null : arg != null ? Parse(ps[0].ParameterType, arg) : dynamicArg;
                 try { m.Invoke(target, ps.Length == 0 ? null : new[] { value }); }
-                catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+                catch (TargetInvocationException e) { throw e.InnerException; }
                 return;
             }
             throw new MissingMemberException("no " + script + " above " + context.name + " for " + call);
