@@ -2,9 +2,11 @@
 // plug-in): the sign-in dialog, the user centre and the game-entry report. Like the native SDK it answers through
 // UnitySendMessage to the game object named at Init. The sign-in answers with the account the player typed into the
 // dialog and a fresh session id, nothing more: it grants no privilege and checks no licence; the account is only
-// checked by the game server (e-rating).
+// checked by the game server (e-rating). While open, the sign-in dialog shows on the screen as the object
+// IxleLiaLoginDialog with its input field Account, where the player types the account.
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace IxleLia
 {
@@ -14,6 +16,7 @@ namespace IxleLia
 		static bool s_loginDialogOpen;
 		static string s_typedAccount;       // typed into the sign-in dialog, not yet submitted
 		static string s_account;            // the signed-in account, null when signed out
+		static GameObject s_dialog;         // the sign-in dialog on the screen
 
 		public static bool IsLoginDialogOpen { get { return s_loginDialogOpen; } }
 		public static string Account { get { return s_account; } }
@@ -27,7 +30,14 @@ namespace IxleLia
 		public static void Login()
 		{
 			s_loginDialogOpen = true;
-			if (s_typedAccount != null) Submit();
+			if (s_typedAccount != null) { Submit(); return; }
+			if (s_dialog == null)
+			{
+				s_dialog = new GameObject("IxleLiaLoginDialog");
+				InputField field = new GameObject("Account").AddComponent<InputField>();
+				field.transform.SetParent(s_dialog.transform, false);
+				field.onEndEdit.AddListener(() => TypeAccount(field.text));
+			}
 		}
 
 		// the player types an account into the sign-in dialog and confirms it
@@ -65,6 +75,8 @@ namespace IxleLia
 			string account = s_typedAccount;
 			s_typedAccount = null;
 			s_loginDialogOpen = false;
+			if (s_dialog != null) UnityEngine.Object.Destroy(s_dialog);
+			s_dialog = null;
 			if (account.Trim().Length == 0)
 			{
 				SendToGame("OnLoginFailed", "empty account");
