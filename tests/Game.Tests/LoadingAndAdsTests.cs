@@ -11,10 +11,6 @@ public class LoadingAndAdsTests
     public void ALostConnectionShowsTheWaitConnectingDialogWhichReconnectsLogsInAgainAndCloses()
     {
         Scene.Start();
-        GameObject prefab = Scene.Prefab("Prefabs/UI/AlertDialog/WaitConnectingLayer");
-        var label = Scene.Part<Text>(prefab, "Label");
-        label.text = "正在连接";
-        Scene.Part<WaitConnectingDialog>(prefab, "Canvas").Label = label;
         using (var server = new GameServerProcess("{}"))
         {
             // in the main menu, connected to the game server: the prepare node waits for a match
@@ -41,8 +37,6 @@ public class LoadingAndAdsTests
     public void AVideoAdWatchedToItsEndOpensTheCompleteDialogWhoseOkClaimsTheReward()
     {
         Scene.Start();
-        GameObject prefab = Scene.Prefab("Prefabs/UI/AlertDialog/AdsCompleteDialogLayer");
-        Scene.Part<AdsCompleteDialog>(prefab, "Canvas").Label = Scene.Part<Text>(prefab, "Label").gameObject;
         string data = "{ \"NOTIFY_NEW_AD\": { \"ad\": [ { \"reward_type\": " + (int)pb.REWARD_TYPE.TOKEN + ", \"reward_num\": 20 } ] },"
             + " \"CMD_GET_AD_REWARD\": { \"gold\": 500, \"token\": 20 } }";
         using (var server = new GameServerProcess(data))
@@ -65,7 +59,7 @@ public class LoadingAndAdsTests
             Scene.Frames(1);
             Assert.Equal("谢谢你的观看，\n20个冷笑话请您收好～", dialog.Label.GetComponent<Text>().text);
 
-            dialog.okButtonPressed();
+            Assert.Equal("", Host.Command("click AdsCompleteDialogLayer/Canvas/Ok"));
             Assert.True(Until(() => Global.g_PlayerManager().PlayerInfoList.ContainsKey("token")));
             Assert.Equal(20, Global.g_PlayerManager().PlayerInfoList["token"].AsInt());
             Assert.True(dialog == null);

@@ -1,7 +1,6 @@
 using IxleLia;
 using ObviVia;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 // Job 3: the login start, as the host runs it: LoginScene -> PrepareNode/LogingLayer (zone list, platform sign-in,
@@ -26,11 +25,11 @@ public class LoginTests
                 Assert.True(layer.StartGamePage.activeSelf);
 
                 // start needs the platform's sign-in: before an account is typed it opens the sign-in again
-                layer.StartGameButtonClick();
+                Assert.Equal("", Host.Command("click StartGameButton"));
                 Assert.False(node.GameStartClicked);
                 Assert.True(IxleLiaSDK.IsLoginDialogOpen);
-                IxleLiaSDK.TypeAccount("racer");
-                layer.StartGameButtonClick();
+                Assert.Equal("", Host.Command("type IxleLiaLoginDialog/Account racer"));
+                Assert.Equal("", Host.Command("click StartGameButton"));
 
                 FramesUntil(() => Application.loadedLevelName == "UIScene");
                 Assert.NotNull(UnityEngine.Object.FindObjectOfType<UIScene>());
@@ -56,12 +55,12 @@ public class LoginTests
             try
             {
                 LogingLayer layer = StartLogin(server.Port);
-                IxleLiaSDK.TypeAccount("newcomer");
-                layer.StartGameButtonClick();
+                Assert.Equal("", Host.Command("type IxleLiaLoginDialog/Account newcomer"));
+                Assert.Equal("", Host.Command("click StartGameButton"));
                 FramesUntil(() => layer.NickNamePage.activeSelf);
 
-                layer.NickNameInput.text = "Racer";
-                layer.ConfirmNickNameClick();
+                Assert.Equal("", Host.Command("type NickNameInput Racer"));
+                Assert.Equal("", Host.Command("click NickNameConfirmButton"));
                 // a new account sees the comic after login, and plays the tutorial once it is skipped
                 FramesUntil(() => layer.ComicMask.activeSelf && MonoSingleton<PrepareNode>.Instance.State == PrepareLayerState.INTRO_LAYER_STATE_READY_LEAVE_LOGIN_SCENE);
                 GameData data = Global.g_LocalDataManager().gameData;
@@ -71,7 +70,7 @@ public class LoginTests
                 string[] flow = { "CMD_REGISTER", "CMD_LOGIN" };
                 Assert.Equal(flow, Requests(server).Where(flow.Contains));
 
-                layer.ComicMaskClick();
+                Assert.Equal("", Host.Command("click ComicMask"));
                 FramesUntil(() => Application.loadedLevelName == "tutorial");
             }
             finally
@@ -86,7 +85,6 @@ public class LoginTests
     {
         NetworkTests.FreshStart();
         ClientSocket.ServerAddress = "127.0.0.1:" + port;
-        HoldLoginLayerControls();
         Host.Start("login");
         LogingLayer layer = LogingLayer.Instance;
         FramesUntil(() => MonoSingleton<PrepareNode>.Instance.State == PrepareLayerState.INTRO_LAYER_STATE_WAIT_GAME_START);
@@ -97,44 +95,6 @@ public class LoginTests
     {
         Singleton<ClientSocket>.getInstance().CloseSocket();
         if (IxleLiaSDK.Account != null) IxleLiaSDK.Logout();
-    }
-
-    // the LogingLayer prefab's controls that its Awake, Update, RefreshWithPrepareState, server list, nickname page and
-    // comic use, as the prefab holds them (the engine's placeholder carries only the script)
-    static void HoldLoginLayerControls()
-    {
-        GameObject prefab = Resources.Load<GameObject>("Prefabs/UI/LoginLayer/LogingLayer");
-        LogingLayer layer = prefab.GetComponent<LogingLayer>();
-        Transform root = prefab.transform;
-        layer.InitText = Scene.Child<Text>(root, "InitText");
-        layer.VersionText = Scene.Child<Text>(root, "VersionText");
-        layer.ConnectingText = Scene.Child<Text>(root, "ConnectingText");
-        layer.StartGamePage = Scene.Child<Transform>(root, "StartGamePage").gameObject;
-        layer.UpdatingProgress = Scene.Child<Transform>(root, "UpdatingProgress").gameObject;
-        layer.UpdatingState = Scene.Child<Text>(layer.UpdatingProgress.transform, "UpdatingState");
-        layer.UpdatingBar = Scene.Child<Image>(layer.UpdatingProgress.transform, "UpdatingBar");
-        layer.RunningMan = Scene.Child<Image>(layer.UpdatingProgress.transform, "RunningMan");
-        layer.ServerSelectPanel = Scene.Child<Animator>(root, "ServerSelectPanel").gameObject;
-        layer.ServerList = Scene.Child<GridLayoutGroup>(layer.ServerSelectPanel.transform, "ServerList");
-        layer.ServerItem = ServerItem(layer.StartGamePage.transform, "ServerItem");
-        layer.ServerItemTemplate = ServerItem(root, "ServerItemTemplate").gameObject;
-        layer.NickNamePage = Scene.Child<Transform>(root, "NickNamePage").gameObject;
-        layer.NickNameInput = Scene.Child<InputField>(layer.NickNamePage.transform, "NickNameInput");
-        layer.NickNameError = Scene.Child<Text>(layer.NickNamePage.transform, "NickNameError");
-        layer.NickNameConfirmButton = Scene.Child<Button>(layer.NickNamePage.transform, "NickNameConfirmButton").gameObject;
-        layer.NickNameRandomButton = Scene.Child<Button>(layer.NickNamePage.transform, "NickNameRandomButton").gameObject;
-        layer.ComicMask = Scene.Child<Button>(root, "ComicMask").gameObject;
-        layer.ComicSkipButton = Scene.Child<Button>(root, "ComicSkipButton").gameObject;
-        layer.ComicMask.SetActive(false);
-        layer.ComicSkipButton.SetActive(false);
-    }
-
-    static LoginServerItem ServerItem(Transform parent, string name)
-    {
-        LoginServerItem item = Scene.Child<LoginServerItem>(parent, name);
-        item.NameText = Scene.Child<Text>(item.transform, "NameText");
-        item.StatusText = Scene.Child<Text>(item.transform, "StatusText");
-        return item;
     }
 
     // frames, the network given real time between them, until `done`

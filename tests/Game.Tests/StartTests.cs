@@ -11,8 +11,8 @@ public class StartTests
         Scene.Start();
         Host.Start("init");
         Scene.Frames(1);
-        InitUIManager.Instance.RoleSelected(3);
-        InitUIManager.Instance.BeginGame();
+        Assert.Equal("", Host.Command("click Role3"));
+        Assert.Equal("", Host.Command("click Start"));
         Scene.Frames(5);
         Assert.Equal("playground", Application.loadedLevelName);
         Assert.Equal(3, Singleton<PlayerManager>.getInstance().PlayerList[0].AsValueMap()["role"].AsInt());
