@@ -7,7 +7,7 @@ using Xunit;
 
 // Issue 9 (screens): the main menu (job 4), roles (job 5), mail (job 11), daily tasks and sign-in (job 13), opened by
 // UIScene as the program opens them, with the player's data and the replies from the server stand-in.
-// The prefabs are not written: each test builds the child controls and fields that its layers' prefabs would hold.
+// The layers are the shipped prefabs; a test presses their buttons as the player does.
 public class MenuTests : IClassFixture<MenuTests.Server>
 {
     // The server stand-in, with the replies these tests read.
@@ -57,22 +57,20 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void NavigationOpensTheOptionLayerAndItsCloseButtonGoesBack()
     {
         StartMenu();
-        OptionLayer optionPrefab = Scene.Prefab<OptionLayer>("Prefabs/UI/OptionLayer/OptionLayer");
-        Fill(optionPrefab);
         Global.g_LocalDataManager().gameData.bgmPlay = true;
         UIScene ui = ShowMenu();
 
         NavigationLayer navigation = ui.CurrentNaviLayer.GetComponentInChildren<NavigationLayer>();
         Assert.Equal("500", navigation._gold.GetComponent<Text>().text);
-        navigation.OptionButtonPressed();
+        Press(ui.CurrentNaviLayer, "Option");
         Scene.Frames(1);
         OptionLayer option = ui.CurrentCurrentLayer.GetComponentInChildren<OptionLayer>();
         Assert.True(option._BGMOnIcon.activeSelf);
-        option.BGMButtonPressed();
+        Press(ui.CurrentCurrentLayer, "BGM");
         Assert.False(Global.g_LocalDataManager().gameData.bgmPlay);
         Assert.True(option._BGMOffIcon.activeSelf);
 
-        option.CloseButtonPressed();
+        Press(ui.CurrentCurrentLayer, "Close");
         Scene.Frames(1);
         Assert.True(ui.CurrentCurrentLayer == null);
         Assert.True(ui.CurrentBaseLayer.activeSelf);
@@ -83,7 +81,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void ChosenTryRoleStaysChosenWhenTheRoleLayerOpensAgain()
     {
         StartMenu();
-        BuildRoleChooseLayer();
         UIScene ui = ShowMenu();
         ui.ShowRoleChooseLayer();
         Scene.Frames(2);
@@ -93,13 +90,13 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         Assert.True(roles[0].RoleID == 1 && roles[0].m_choose.activeSelf);
         RoleItem tryRole = roles.Single(role => role.IsTryRole);
         Assert.Equal(2, tryRole.RoleID);
-        tryRole.ChooseButtonPressed();
+        Press(tryRole.gameObject, "Choose");
         Assert.True(tryRole.m_choose.activeSelf);
         Assert.False(roles[0].m_choose.activeSelf);
         Assert.True(Global.g_PlayerManager().SelectedTryRole);
         Assert.Equal(2, Global.g_PlayerManager().TryRoleIndex);
 
-        ui.CurrentBaseLayer.GetComponent<RoleChooseLayer>().BackButtonPress();
+        Press(ui.CurrentBaseLayer, "Back");
         Scene.Frames(1);
         ui.ShowRoleChooseLayer();
         Scene.Frames(2);
@@ -114,7 +111,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void RoleUnlockIsRefusedWhileTheGoldIsShortAndConfirmedWhenEnough()
     {
         StartMenu();
-        BuildRoleChooseLayer();
         Fill(Scene.Part<UnlockConfirmDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/UnlockConfirmLayer"), "Canvas"));
         UIScene ui = ShowMenu();
         ui.ShowRoleChooseLayer();
@@ -123,13 +119,13 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         Assert.True(pinocchio.IsLocked && pinocchio._objButtonUnlock.activeSelf);
         int unlocks = Received(PROTOCOL.CMD_ROLE_UNLOCK);
 
-        pinocchio.ChooseButtonPressed();
+        Press(pinocchio.gameObject, "Choose");
         Scene.Frames(1);
         Assert.NotNull(GameObject.Find("NotEnoughGoldLayer(Clone)"));
         Assert.Null(UnityEngine.Object.FindObjectOfType<UnlockConfirmDialog>());
 
         Global.g_PlayerManager().PlayerInfoList["gold"] = new Value(800);
-        pinocchio.UnlockButtonPressed();
+        Press(pinocchio.gameObject, "Unlock");
         Scene.Frames(1);
         Assert.Null(GameObject.Find("NotEnoughGoldLayer(Clone)"));
         UnlockConfirmDialog dialog = UnityEngine.Object.FindObjectOfType<UnlockConfirmDialog>();
@@ -151,18 +147,10 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void MailListShowsTwoMailsAndOneDeletedLeavesOne()
     {
         StartMenu();
-        MailListLayer listPrefab = Scene.Prefab<MailListLayer>("Prefabs/UI/Mail/MailListLayer");
-        listPrefab._objPrefabMailItem = Scene.Prefab("Prefabs/UI/Mail/MailListItem");
-        Fill(listPrefab);
-        listPrefab._objScrollMailGrid.AddComponent<GridLayoutGroup>();
-        Fill(listPrefab._objPrefabMailItem.GetComponent<MailListItem>());
-        foreach (string icon in new[] { "icon_system", "icon_reward_taken", "icon_reward_new", "icon_gift_taken", "icon_gift_new", "icon_friend" })
-            Scene.Part(listPrefab._objPrefabMailIcons, icon, typeof(Image));
-        Fill(Scene.Prefab<MailFriendLayer>("Prefabs/UI/Mail/MailFriendLayer"));
         Fill(Scene.Part<SingleLineTipsDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer"), "CanvasAuto"));
         UIScene ui = ShowMenu();
 
-        ui.CurrentNaviLayer.GetComponentInChildren<NavigationLayer>().SocialButtonPressed();
+        Press(ui.CurrentNaviLayer, "Social");
         MailListLayer list = null;
         Frames(() => (list = ui.CurrentCurrentLayer.GetComponent<MailListLayer>())._objScrollMailGrid.transform.childCount == 2);
         Scene.Frames(1);
@@ -172,11 +160,11 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         Assert.True(mails[1]._objBgNew.activeSelf);
         Assert.Equal("2", list._objMailRedpointNum.GetComponent<Text>().text);
 
-        mails[1].OpenButtonPressed();
+        Press(mails[1].gameObject, "Open");
         MailFriendLayer friendMail = UnityEngine.Object.FindObjectOfType<MailFriendLayer>();
         Frames(() => friendMail._objMailContent.GetComponent<Text>().text == "Race me");
         Assert.Equal(1, MailManager.Instance.MailNotDealNum);
-        friendMail.DeleteButtonPressed();
+        Press(friendMail.gameObject, "Delete");
         Frames(() => MailManager.Instance.MailList.Count == 1);
         Scene.Frames(1);
         Assert.Null(UnityEngine.Object.FindObjectOfType<MailFriendLayer>());
@@ -191,16 +179,10 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void DailyRewardsTakenTurnTheirButtonsIntoDoneMarks()
     {
         StartMenu();
-        DailyLayer dailyPrefab = Scene.Prefab<DailyLayer>("Prefabs/UI/Career/DailyLayer");
-        dailyPrefab._objPrefabDailyItem = Scene.Prefab("Prefabs/UI/Career/DailyItem");
-        Fill(dailyPrefab);
-        dailyPrefab._objScrollRecordGrid.AddComponent<GridLayoutGroup>();
-        dailyPrefab.getRewardButton.AddComponent<Button>();
-        Fill(dailyPrefab._objPrefabDailyItem.GetComponent<DailyItem>());
         BuildRewardDialog();
         UIScene ui = ShowMenu();
 
-        ui.CurrentNaviLayer.GetComponentInChildren<NavigationLayer>().CareerPressed();
+        Press(ui.CurrentNaviLayer, "Career");
         DailyLayer daily = null;
         Frames(() => DailyItems(daily = ui.CurrentCurrentLayer.GetComponent<DailyLayer>()).Length == 3);
         Scene.Frames(1);
@@ -208,7 +190,7 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         Assert.True(match._objButtonFinish.activeSelf && !match._objIconOver.activeSelf);
         Assert.False(DailyItems(daily).Single(item => item.EventType == 101)._objButtonFinish.activeSelf);
 
-        match.GetButtonPress();
+        Press(match.gameObject, "Get");
         Frames(() => UnityEngine.Object.FindObjectOfType<ShowRewardDialog>() != null);
         Scene.Frames(1);
         match = DailyItems(daily).Single(item => item.EventType == 100);
@@ -217,7 +199,7 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         Assert.Equal("100", UnityEngine.Object.FindObjectOfType<ShowRewardDialog>()._objTextRewardNum.GetComponent<Text>().text);
         Assert.True(daily.getRewardButton.GetComponent<Button>().interactable);
 
-        daily.GetRewardButton();
+        Press(daily.gameObject, "GetReward");
         Frames(() => UnityEngine.Object.FindObjectsOfType<ShowRewardDialog>().Length == 2);
         Scene.Frames(1);
         DailyItem barrage = DailyItems(daily).Single(item => item.EventType == 102);
@@ -233,14 +215,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void SignLayerSignsTodayAndShowsItsReward()
     {
         StartMenu();
-        SignLayer signPrefab = Scene.Prefab<SignLayer>("Prefabs/UI/Career/SignLayer");
-        signPrefab._objPrefabSignItem = Scene.Prefab("Prefabs/UI/Career/SignItem");
-        Fill(signPrefab);
-        foreach (string icon in new[] { "gold", "token", "barrage" }) Scene.Part(signPrefab._objIconTypePrefab, icon, typeof(Image));
-        Scene.Part(signPrefab._objIconCharacter, "default", typeof(Image));
-        signPrefab._objPrefabSignItem.AddComponent<Button>();
-        Fill(signPrefab._objPrefabSignItem.GetComponent<SignItem>());
-        signPrefab._objPrefabSignItem.GetComponent<SignItem>()._objIconSigned.AddComponent<Animator>();
         BuildRewardDialog();
         Global.g_PlayerManager().NeedShowSingLayer = !Global.g_PlayerManager().PlayerSignList["is_sign_in_today"].AsBool();
         UIScene ui = ShowMenu();
@@ -254,7 +228,7 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         Assert.True(days[2].GetComponent<Button>().interactable);
         Assert.False(days[3].GetComponent<Button>().interactable);
 
-        days[2].SingleSignButtonPressed();
+        days[2].GetComponent<Button>().onClick.Invoke();
         Frames(() => UnityEngine.Object.FindObjectOfType<ShowRewardDialog>() != null);
         Scene.Frames(1);
         Assert.Equal("200", UnityEngine.Object.FindObjectOfType<ShowRewardDialog>()._objTextRewardNum.GetComponent<Text>().text);
@@ -322,9 +296,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         player.SelectedOwnRole = true;
         player.SelectedTryRole = false;
         PrepareNode.Instance.IsMatching = false;
-
-        NavigationLayer navigation = Scene.Prefab<NavigationLayer>("Prefabs/UI/Navigation/Navigation");
-        Fill(navigation);
     }
 
     // UIScene as the host builds it, showing the prepare layer and the navigation as PrepareNode asks it to
@@ -334,22 +305,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         ui.ShowPrepareLayer();
         Scene.Frames(1);
         return ui;
-    }
-
-    // the roles' layer and the role item it instantiates for each role, a locked role costing 600 gold
-    static void BuildRoleChooseLayer()
-    {
-        RoleChooseLayer layer = Scene.Prefab<RoleChooseLayer>("Prefabs/UI/RoleChooseLayer/RoleChooseLayer");
-        layer.idleAnimPrefab = Scene.Prefab("Prefabs/UI/RoleChooseLayer/RoleItem");
-        Fill(layer);
-        layer.m_objScrollRoleGrid.AddComponent<GridLayoutGroup>();
-        layer.m_leftButton.AddComponent<Button>();
-        layer.m_rightButton.AddComponent<Button>();
-        RoleItem item = layer.idleAnimPrefab.GetComponent<RoleItem>();
-        Fill(item);
-        item._objIdleAnimation.AddComponent<UIIdleAnimation>();
-        item._unlockCostNum = 600;
-        item._unlockCostType = CostType.CT_GOLD;
     }
 
     // the reward dialog that daily tasks and sign-in pop up
@@ -385,6 +340,12 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     #endregion
 
     #region prefabs
+
+    // the player presses the button at `path` in `layer`
+    static void Press(GameObject layer, string path)
+    {
+        layer.transform.Find(path).GetComponent<Button>().onClick.Invoke();
+    }
 
     // each GameObject field of the script: a child control (a text and an image on it) of the script's prefab
     static void Fill(Component script)
