@@ -111,7 +111,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void RoleUnlockIsRefusedWhileTheGoldIsShortAndConfirmedWhenEnough()
     {
         StartMenu();
-        Fill(Scene.Part<UnlockConfirmDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/UnlockConfirmLayer"), "Canvas"));
         UIScene ui = ShowMenu();
         ui.ShowRoleChooseLayer();
         Scene.Frames(2);
@@ -131,7 +130,7 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         UnlockConfirmDialog dialog = UnityEngine.Object.FindObjectOfType<UnlockConfirmDialog>();
         Assert.Equal("600", dialog.costNum.GetComponent<Text>().text);
         Assert.True(dialog.goldIcon.activeSelf && !dialog.jokeIcon.activeSelf);
-        dialog.okButtonPressed();
+        Press(dialog.gameObject, "Ok");
         Frames(() => !pinocchio.IsLocked);
         Scene.Frames(1);
         Assert.Null(UnityEngine.Object.FindObjectOfType<UnlockConfirmDialog>());
@@ -147,7 +146,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void MailListShowsTwoMailsAndOneDeletedLeavesOne()
     {
         StartMenu();
-        Fill(Scene.Part<SingleLineTipsDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer"), "CanvasAuto"));
         UIScene ui = ShowMenu();
 
         Press(ui.CurrentNaviLayer, "Social");
@@ -179,7 +177,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void DailyRewardsTakenTurnTheirButtonsIntoDoneMarks()
     {
         StartMenu();
-        BuildRewardDialog();
         UIScene ui = ShowMenu();
 
         Press(ui.CurrentNaviLayer, "Career");
@@ -215,7 +212,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void SignLayerSignsTodayAndShowsItsReward()
     {
         StartMenu();
-        BuildRewardDialog();
         Global.g_PlayerManager().NeedShowSingLayer = !Global.g_PlayerManager().PlayerSignList["is_sign_in_today"].AsBool();
         UIScene ui = ShowMenu();
 
@@ -307,12 +303,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         return ui;
     }
 
-    // the reward dialog that daily tasks and sign-in pop up
-    static void BuildRewardDialog()
-    {
-        Fill(Scene.Part<ShowRewardDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/ShowRewardLayer"), "CanvasAuto"));
-    }
-
     static ValueMap Reply(PROTOCOL protocol)
     {
         Global.g_NetManager().sendMessage(protocol, null);
@@ -345,13 +335,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     static void Press(GameObject layer, string path)
     {
         layer.transform.Find(path).GetComponent<Button>().onClick.Invoke();
-    }
-
-    // each GameObject field of the script: a child control (a text and an image on it) of the script's prefab
-    static void Fill(Component script)
-    {
-        foreach (var field in script.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject) && f.GetValue(script) == null))
-            field.SetValue(script, Scene.Part(script.gameObject, field.Name, typeof(Text), typeof(Image)));
     }
 
     #endregion
