@@ -52,7 +52,7 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     }
 
     // Job 4: the navigation opens the option layer over the base layer, its button changes a setting, and closing it
-    // goes back to the base layer.
+    // goes back to the base layer; so does the shop.
     [Fact]
     public void NavigationOpensTheOptionLayerAndItsCloseButtonGoesBack()
     {
@@ -74,6 +74,14 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         Scene.Frames(1);
         Assert.True(ui.CurrentCurrentLayer == null);
         Assert.True(ui.CurrentBaseLayer.activeSelf);
+
+        // the shop (no script of its own) closes as well
+        Press(ui.CurrentNaviLayer, "Shop");
+        Scene.Frames(1);
+        Assert.Equal("ShopLayer(Clone)", ui.CurrentCurrentLayer.name);
+        Press(ui.CurrentCurrentLayer, "Close");
+        Scene.Frames(1);
+        Assert.True(ui.CurrentCurrentLayer == null);
     }
 
     // Job 5: choosing the try role marks it and keeps it chosen (first of the list) when the role layer opens again.
