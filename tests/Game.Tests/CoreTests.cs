@@ -37,7 +37,7 @@ public class CoreTests
         Global.g_LocalDataManager().gameData = new GameData();
 
         // the init scene, as the host builds it: its Awake loads the configs and the local data
-        Scene.Add<InitScene>(s => s._initUI = Resources.Load<GameObject>("Prefabs/InitUIManager"));
+        Host.Start("init");
 
         GameData loaded = Global.g_LocalDataManager().gameData;
         Assert.True(Global.g_LocalDataManager().hasLocalData());

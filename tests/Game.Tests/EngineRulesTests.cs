@@ -32,11 +32,8 @@ public class EngineRulesTests
     public void ASingleLineTipShowsTheTextSetAfterItOpensAndClosesItsLayerAfterItsShowTime()
     {
         Scene.Start();
-        GameObject prefab = Scene.Prefab("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer");
-        var dialog = Scene.Part<SingleLineTipsDialog>(prefab, "Canvas");
-        dialog._objTextTips = Scene.Part<Text>(dialog.gameObject, "Text").gameObject;
         // as PVPAccountItem, FriendApplicationLayer and the invite layers open it
-        GameObject layer = UnityEngine.Object.Instantiate(prefab) as GameObject;
+        GameObject layer = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer")) as GameObject;
         SingleLineTipsDialog tips = layer.GetComponentInChildren<SingleLineTipsDialog>();
         tips.TextTips = "邀请已过期";
         Scene.Frames(1);
