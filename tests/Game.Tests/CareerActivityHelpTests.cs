@@ -37,7 +37,7 @@ public class CareerActivityHelpTests : IDisposable
         CareerItem item = layer.GetComponentsInChildren<CareerItem>().Single(i => i.CareerID == 1);
         Assert.True(item._objButtonGetReward.activeSelf);
 
-        item.GetRewardButtonPressed();
+        item._objButtonGetReward.GetComponent<Button>().onClick.Invoke();
         Frames(() => Gold() == 5300);
         Scene.Frames(1);
         Assert.Equal("60/100", item._objTextProgress.GetComponent<Text>().text);
@@ -69,7 +69,7 @@ public class CareerActivityHelpTests : IDisposable
         Assert.True(items[2]._objIconFinish.activeSelf && items[2]._objStar_05.activeSelf);
         Assert.True(layer.getRewardButton.GetComponent<Button>().interactable);
 
-        layer.GetRewardButton();
+        layer.getRewardButton.GetComponent<Button>().onClick.Invoke();
         Frames(() => Gold() == 5400);
         Assert.False(layer.getRewardButton.GetComponent<Button>().interactable);
         var shown = new Dictionary<int, string>();
@@ -104,7 +104,7 @@ public class CareerActivityHelpTests : IDisposable
         Assert.Equal(101, task.TaskInfo["TaskId"].AsInt());
         Assert.True(task._objButtonGet.activeSelf);
 
-        task.GetButtonPressed();
+        task._objButtonGet.GetComponent<Button>().onClick.Invoke();
         Frames(() => Gold() == 5500);
         Assert.True(task._objButtonGot.activeSelf && !task._objButtonGet.activeSelf);
         Assert.True(Global.g_PlayerManager().PlayerActivityList[0].AsValueMap()["is_over"].AsBool());
@@ -130,7 +130,7 @@ public class CareerActivityHelpTests : IDisposable
         ActivityItemContent task = layer.GetComponentsInChildren<ActivityItemContent>()[0];
         Assert.Equal(102, task.TaskInfo["TaskId"].AsInt());
 
-        task.GetButtonPressed();
+        task._objButtonGet.GetComponent<Button>().onClick.Invoke();
         Frames(() => !layer.IsSendingMsg);
         Assert.Equal(11, Global.g_PlayerManager().PlayerRoleList["own_role"].AsValueVector()[1].AsValueMap()["roleid"].AsInt());
         Assert.True(ShownReward().RewardForAcitivityUnlockRole);
@@ -151,8 +151,8 @@ public class CareerActivityHelpTests : IDisposable
         ActivityLayer layer = OpenActivityLayer();
         ActivityItemContent task = layer.GetComponentsInChildren<ActivityItemContent>()[0];
 
-        task.GetButtonPressed();
-        task.GetButtonPressed();
+        task._objButtonGet.GetComponent<Button>().onClick.Invoke();
+        task._objButtonGet.GetComponent<Button>().onClick.Invoke();
         Frames(() => !layer.IsSendingMsg);
         Wait(() => Requests(pb.PROTOCOL.CMD_GET_ACTIVITY_TASK_REWARD) > 0);
         Assert.Equal(1, Requests(pb.PROTOCOL.CMD_GET_ACTIVITY_TASK_REWARD));
@@ -160,7 +160,7 @@ public class CareerActivityHelpTests : IDisposable
         Assert.True(task._objButtonGet.activeSelf && !task._objButtonGot.activeSelf);
         Assert.False(Global.g_PlayerManager().PlayerActivityList[0].AsValueMap()["is_over"].AsBool());
         Assert.Null(GameObject.Find("ShowRewardLayer(Clone)"));
-        task.GetButtonPressed();
+        task._objButtonGet.GetComponent<Button>().onClick.Invoke();
         Wait(() => Requests(pb.PROTOCOL.CMD_GET_ACTIVITY_TASK_REWARD) == 2);
         NoErrors();
     }
@@ -196,7 +196,7 @@ public class CareerActivityHelpTests : IDisposable
         Assert.Equal(new[] { 201, 202 }, layer.GetComponentsInChildren<ActivityItemContent>().Select(t => t.TaskInfo["TaskId"].AsInt()));
         Assert.Equal("活动期间完成比赛\n赢取冷笑话币", layer._objTextDesc.GetComponent<Text>().text);
 
-        activities[0].ActivityButtonPressed();
+        activities[0].GetComponent<Button>().onClick.Invoke();
         Scene.Frames(1);
         Assert.True(activities[0]._objHighLight.activeSelf && !activities[1]._objHighLight.activeSelf);
         Assert.Equal(new[] { 101, 102 }, layer.GetComponentsInChildren<ActivityItemContent>().Select(t => t.TaskInfo["TaskId"].AsInt()));
@@ -252,7 +252,7 @@ public class CareerActivityHelpTests : IDisposable
         Assert.True(layer._objCostTokenNum.activeSelf);
         Assert.Equal("40", layer._objTextCostTokeNum.GetComponent<Text>().text);
 
-        layer.ShakeBUtton();
+        layer.transform.Find("Shake").GetComponent<Button>().onClick.Invoke();
         Scene.Frames(1);
         Assert.Equal("冷笑话不足", GameObject.Find("SingleLineTipsDialogLayer(Clone)").GetComponentInChildren<SingleLineTipsDialog>().TextTips);
         Assert.True(layer.IsInitOK && !layer.IsShakeHeavily);
@@ -274,9 +274,9 @@ public class CareerActivityHelpTests : IDisposable
         Assert.Equal("1天0小时", layer._objTextActivityLfetTime.GetComponent<Text>().text);
         Assert.Equal("喜讯：【Lucky 】获得了50个冷笑话!", layer._objPlayerRewardText.GetComponent<Text>().text);
 
-        layer.GetRewardButtonPressed();
+        layer._objItemOne.GetComponent<Button>().onClick.Invoke();
         Scene.Frames(1);
-        GameObject.Find("GodOfWealthConfirmLayer(Clone)").GetComponentInChildren<GodOfWealthConfirmDialog>().okButtonPressed();
+        GameObject.Find("GodOfWealthConfirmLayer(Clone)").transform.Find("Canvas/OK").GetComponent<Button>().onClick.Invoke();
         Frames(() => Global.g_PlayerManager().PlayerInfoList["token"].AsInt() == 45);
         Assert.Equal("25", ShownReward().RewardNum);
         Assert.Equal((int)pb.REWARD_TYPE.TOKEN, ShownReward().RewardType);
@@ -295,7 +295,7 @@ public class CareerActivityHelpTests : IDisposable
         GodOfWealthLayer layer = OpenGodOfWealthLayer();
         Assert.Equal("小于 1 小时", layer._objTextActivityLfetTime.GetComponent<Text>().text);
 
-        layer.GetRewardButtonPressed();
+        layer._objItemOne.GetComponent<Button>().onClick.Invoke();
         Scene.Frames(1);
         Assert.False(layer);
         Assert.False(navigation._objButtonGodOfWealth.activeSelf);
@@ -311,10 +311,6 @@ public class CareerActivityHelpTests : IDisposable
     {
         Start("{}");
         AddUIScene();
-        RewardLayer rewards = Scene.Prefab<RewardLayer>("Prefabs/UI/RewardLayer/RewardLayer");
-        Controls(rewards);
-        foreach (FieldInfo bar in typeof(RewardLayer).GetFields().Where(f => f.Name.StartsWith("_objReward")))
-            Controls(((GameObject)bar.GetValue(rewards)).AddComponent<RewardItem>());
         Global.g_UIScene().ShowRewardLayer();
         Scene.Frames(2);
         RewardItem[] items = Global.g_UIScene().CurrentCurrentLayer.GetComponentsInChildren<RewardItem>();
@@ -333,7 +329,6 @@ public class CareerActivityHelpTests : IDisposable
         Start("{}");
         Global.g_LocalDataManager().gameData._infoHelpGameItemRead[0] = true;
         NavigationLayer navigation = AddUIScene();
-        HelpPrefabs();
         Global.g_UIScene().ShowHelpGameItemDemonLayer();
         Scene.Frames(2);
         ItemGameItemDemo[] items = Object.FindObjectsOfType<ItemGameItemDemo>();
@@ -342,10 +337,10 @@ public class CareerActivityHelpTests : IDisposable
         Assert.True(items[1]._objIconNew.activeSelf && !items[7]._objIconNew.activeSelf);
         Assert.Equal("16", navigation._objRedPointNumHelp.GetComponent<Text>().text);
 
-        items[1].IconGameItemPressed();
+        items[1].GetComponent<Button>().onClick.Invoke();
         Assert.False(items[0]._objIconSelect.activeSelf);
         Assert.Equal("15", navigation._objRedPointNumHelp.GetComponent<Text>().text);
-        Global.g_UIScene().CurrentCurrentLayer.GetComponent<GameItemDemonstrateLayer>().SkillButtonPressed();
+        Global.g_UIScene().CurrentCurrentLayer.transform.Find("Skill").GetComponent<Button>().onClick.Invoke();
         Scene.Frames(2);
         Assert.Equal("14", navigation._objRedPointNumHelp.GetComponent<Text>().text);
         Wait(() => Requests(pb.PROTOCOL.CMD_VIEW_DEMO) == 3);
@@ -363,13 +358,6 @@ public class CareerActivityHelpTests : IDisposable
     // once the server's time came
     static ActivityLayer OpenActivityLayer(int activityID = 0)
     {
-        ActivityLayer prefab = Scene.Prefab<ActivityLayer>("Prefabs/UI/Activity/ActivityLayer");
-        if (prefab._objPrefabActivityItem == null)
-        {
-            prefab._objPrefabActivityItem = Controls(Scene.Prefab<ActivityItem>("Prefabs/UI/Activity/ActivityItem"));
-            prefab._objPrefabActivityItemContent = Controls(Scene.Prefab<ActivityItemContent>("Prefabs/UI/Activity/ActivityItemContent"));
-            Controls(prefab);
-        }
         Global.g_UIScene().ShowActivityLayer(activityID);
         ActivityLayer layer = Global.g_UIScene().CurrentCurrentLayer.GetComponent<ActivityLayer>();
         Frames(() => layer.GetComponentsInChildren<ActivityItemContent>().Length > 0);
@@ -397,10 +385,6 @@ public class CareerActivityHelpTests : IDisposable
     // opens the layer (the prefab's script sits below its root, which the layer closes)
     static GodOfWealthLayer OpenGodOfWealthLayer()
     {
-        GameObject prefab = Scene.Prefab("Prefabs/UI/Activity/GodOfWealthLayer");
-        Object.DestroyImmediate(prefab.GetComponent<GodOfWealthLayer>());
-        Controls(Scene.Part<GodOfWealthLayer>(prefab, "Canvas"));
-        Controls(Scene.Part<GodOfWealthConfirmDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/GodOfWealthConfirmLayer"), "Canvas"));
         Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD, null);
         Wait(() => Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD));
         Global.g_PlayerManager().PlayerGodOfWealthInfo = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_GET_RIVER_GOD);
@@ -415,47 +399,16 @@ public class CareerActivityHelpTests : IDisposable
         Controls(Scene.Part<SingleLineTipsDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer"), "CanvasAuto"));
     }
 
-    // the help layers and the icons they load, one for each item and skill of the help config
-    static void HelpPrefabs()
-    {
-        Controls(Scene.Prefab<GameItemDemonstrateLayer>("Prefabs/UI/Help/GameItemDemonstrateLayer"));
-        Controls(Scene.Prefab<GameSkillDemonstrateLayer>("Prefabs/UI/Help/GameSkillDemonstrateLayer"));
-        foreach (Value item in Global.g_DataManager().GetGameItemListFromHelpConfig())
-            Controls(Scene.Prefab<ItemGameItemDemo>("Prefabs/UI/Help/icon_item/Str_Help_Item_" + item.AsValueMap()["Name"].AsString() + "_Desc"));
-        foreach (Value skill in Global.g_DataManager().GetSkillListFromHelpConfig())
-            Controls(Scene.Prefab<ItemSkillDemo>("Prefabs/UI/RoleChooseLayer/icon_skill/icon_skill_" + skill.AsValueMap()["Name"].AsString()));
-    }
-
-    // the cash cow's layer as the menu opens it, from its prefab: its three men in their places, the prefab of a man
-    // (his animator and his image), its texts and buttons
+    // the cash cow's layer as the menu opens it, from its prefab
     static CashCowLayer OpenCashCowLayer()
     {
-        CashCowLayer prefab = Scene.Prefab<CashCowLayer>("Prefabs/UI/Activity/CashCowLayer");
-        prefab._prefabItemOne = prefab._prefabItemTwo = prefab._prefabItemThree = CashCowMan(Scene.Prefab("Prefabs/UI/Activity/CashCowItem"));
-        Controls(prefab);
-        foreach (GameObject pos in new[] { prefab._itemOnePos, prefab._itemTwoPos, prefab._itemThreePos })
-            CashCowMan(Scene.Part<CashCowItem>(pos, "CashCowItem").gameObject);
         Global.g_UIScene().ShowCashCowLayer();
         return Global.g_UIScene().CurrentCurrentLayer.GetComponent<CashCowLayer>();
     }
 
-    static GameObject CashCowMan(GameObject man)
-    {
-        man.AddComponent<Animator>();
-        Scene.Part(man, "Image", typeof(RectTransform));
-        return man;
-    }
-
-    // the career layer as the menu opens it, from its prefab: its item prefab, its scroll view and buttons
+    // the career layer as the menu opens it, from its prefab
     static CareerLayer OpenCareerLayer()
     {
-        CareerItem item = Scene.Prefab<CareerItem>("Prefabs/UI/Career/CareerItem");
-        Controls(item);
-        foreach (GameObject star in new[] { item._objStar_01, item._objStar_02, item._objStar_03, item._objStar_04, item._objStar_05 })
-            star.SetActive(false);
-        CareerLayer prefab = Scene.Prefab<CareerLayer>("Prefabs/UI/Career/CareerLayer");
-        prefab.careerItem = item.gameObject;
-        Controls(prefab);
         Global.g_UIScene().ShowCareerLayer();
         return Global.g_UIScene().CurrentCurrentLayer.GetComponent<CareerLayer>();
     }
