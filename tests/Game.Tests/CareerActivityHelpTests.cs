@@ -246,7 +246,6 @@ public class CareerActivityHelpTests : IDisposable
     {
         Start(@"{ ""CMD_GET_GOLD_TREE_DATA"": { ""free_shake_times"": 0, ""pay_token"": 40, ""tree_levelup_exp"": 10 } }");
         AddUIScene();
-        TipsPrefab();
         CashCowLayer layer = OpenCashCowLayer();
         Frames(() => layer.IsInitOK);
         Assert.True(layer._objCostTokenNum.activeSelf);
@@ -291,7 +290,6 @@ public class CareerActivityHelpTests : IDisposable
     {
         Start(@"{ ""CMD_GET_RIVER_GOD"": { ""join_count"": 0, ""activity_left_time"": 1, ""step_price"": [ { ""price"": 10 } ] } }");
         NavigationLayer navigation = AddUIScene();
-        TipsPrefab();
         GodOfWealthLayer layer = OpenGodOfWealthLayer();
         Assert.Equal("小于 1 小时", layer._objTextActivityLfetTime.GetComponent<Text>().text);
 
@@ -365,19 +363,15 @@ public class CareerActivityHelpTests : IDisposable
         return layer;
     }
 
-    // the main menu's scene object, with the navigation bar that ShowPrepareLayer puts up from its prefab: only its help
-    // red point and god of wealth button here (the bar's own script waits, the rest of it is the main menu's job)
+    // the main menu's scene object, with the navigation bar that ShowPrepareLayer puts up from its prefab (the bar's own
+    // script waits, the rest of the menu is the main menu's job)
     static NavigationLayer AddUIScene()
     {
         UIScene scene = Scene.Add<UIScene>();
-        NavigationLayer navigation = Scene.Add<NavigationLayer>(n =>
-        {
-            n.enabled = false;
-            n._objRedPointHelp = Scene.Child<Image>(n.transform, "RedPointHelp").gameObject;
-            n._objRedPointNumHelp = Scene.Child<Text>(n.transform, "RedPointNumHelp").gameObject;
-            n._objButtonGodOfWealth = Scene.Child<Button>(n.transform, "ButtonGodOfWealth").gameObject;
-        });
-        typeof(UIScene).GetField("m_Navigation", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(scene, navigation.gameObject);
+        GameObject bar = Object.Instantiate(Scene.Prefab("Prefabs/UI/Navigation/Navigation"));
+        NavigationLayer navigation = bar.GetComponent<NavigationLayer>();
+        navigation.enabled = false;
+        typeof(UIScene).GetField("m_Navigation", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(scene, bar);
         return navigation;
     }
 
@@ -391,12 +385,6 @@ public class CareerActivityHelpTests : IDisposable
         Global.g_UIScene().ShowgGodOfWealthLayer();
         Scene.Frames(1);
         return Global.g_UIScene().CurrentCurrentLayer.GetComponentInChildren<GodOfWealthLayer>();
-    }
-
-    // the one-line tip that the layers show
-    static void TipsPrefab()
-    {
-        Controls(Scene.Part<SingleLineTipsDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer"), "CanvasAuto"));
     }
 
     // the cash cow's layer as the menu opens it, from its prefab
@@ -427,7 +415,6 @@ public class CareerActivityHelpTests : IDisposable
         player.PlayerCareerState = new ValueVector();
         player.PlayerCareerNotify = new ValueVector();
         player.PlayerDailyNotify = new ValueVector();
-        Controls(Scene.Part<ShowRewardDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/ShowRewardLayer"), "CanvasAuto"));   // every layer here shows it
 
         m_server = new GameServerProcess(data);
         ClientSocket.ServerAddress = "127.0.0.1:" + m_server.Port;
@@ -466,21 +453,6 @@ public class CareerActivityHelpTests : IDisposable
     static ShowRewardDialog ShownReward()
     {
         return GameObject.Find("ShowRewardLayer(Clone)").GetComponentInChildren<ShowRewardDialog>(true);
-    }
-
-    // the child controls a prefab holds: each unset public GameObject field of `script` gets a child named after it,
-    // with the UI parts the scripts read from it; the script's object back
-    static GameObject Controls(Component script)
-    {
-        foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
-        {
-            if (field.FieldType != typeof(GameObject) || field.GetValue(script) != null) continue;
-            GameObject control = Scene.Part(script.gameObject, field.Name, typeof(Text), typeof(Image), typeof(Button));
-            if (field.Name.Contains("Grid")) control.AddComponent<GridLayoutGroup>();
-            if (field.Name.Contains("ScrollBar")) control.AddComponent<Scrollbar>();
-            field.SetValue(script, control);
-        }
-        return script.gameObject;
     }
 
     static ValueMap Map(params object[] pairs)
