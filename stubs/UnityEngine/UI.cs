@@ -81,11 +81,20 @@ namespace UnityEngine.UI
         public bool isFocused { get; private set; }
         // called with the text when the player ends editing
         public UnityEvent onEndEdit = new UnityEvent();
+        // called with the new text when the text changes (the player's typing, or a script's setting it), as Unity's does
+        public UnityEvent onValueChanged = new UnityEvent();
 
         public string text
         {
             get { return m_text; }
-            set { m_text = value ?? ""; if (characterLimit > 0 && m_text.Length > characterLimit) m_text = m_text.Substring(0, characterLimit); }
+            set
+            {
+                string text = value ?? "";
+                if (characterLimit > 0 && text.Length > characterLimit) text = text.Substring(0, characterLimit);
+                if (text == m_text) return;
+                m_text = text;
+                onValueChanged.Invoke(this, m_text);
+            }
         }
         public void ActivateInputField() { isFocused = true; }
     }
