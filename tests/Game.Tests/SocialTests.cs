@@ -202,7 +202,6 @@ public class SocialTests : IDisposable
                          ""CMD_FRIEND_APPLICATION_LIST"": {{ ""player"": [ {rider} ] }},
                          ""CMD_FRIEND_LIST"": {{ ""player"": [ {friend}, {rider} ] }} }}");
         Global.g_PlayerManager().PlayerFriendsList.Add(new Value(Map("userid", 10002, "nickname", "Friend")));
-        DressTipsDialog();
         UIScene ui = Scene.Add<UIScene>();
 
         ui.ShowAddFriendLayer();
@@ -221,8 +220,7 @@ public class SocialTests : IDisposable
         Assert.Equal("", Host.Command("click Item1/Add"));
         ShowsTips("好友申请已发送");
 
-        Host.Command("click AddFriendLayer/FriendApplication");
-        var applications = ui.CurrentCurrentLayer.GetComponent<FriendApplicationLayer>();
+        var applications = Tab<FriendApplicationLayer>(ui, "AddFriendLayer/FriendApplication");
         FriendItem applicant = Items(applications._objScrollPlayerGrid, 1)[0];
         Assert.True(applicant._objButtonAgree.activeSelf);
         Assert.Equal("<1小时前上线", applicant._objTextLoginTime.GetComponent<Text>().text);
@@ -232,8 +230,7 @@ public class SocialTests : IDisposable
         Assert.Equal("2/50", applications._objTextNumPlayerApplication.GetComponent<Text>().text);
         Assert.Empty(Global.g_PlayerManager().PlayerFriendsApplicationList);
 
-        Host.Command("click FriendApplicationLayer/FriendList");
-        var list = ui.CurrentCurrentLayer.GetComponent<FriendListLayer>();
+        var list = Tab<FriendListLayer>(ui, "FriendApplicationLayer/FriendList");
         FriendItem[] friends = Items(list._objScrollPlayerGrid, 2);
         Assert.Equal("Rider", friends[1]._objTextNickName.GetComponent<Text>().text);
         Assert.True(friends[1]._objButtonWriteMail.activeSelf);
@@ -251,7 +248,6 @@ public class SocialTests : IDisposable
     [Fact]
     public void ApplicationAnswers_AFriendLimitKeepsTheApplication_AlreadyFriendsOrADeleteDropsIt()
     {
-        DressTipsDialog();
         UIScene ui = Scene.Add<UIScene>();
         foreach (var answer in new[] { (status: 10004, agree: true, tips: "你的好友数量已达上限", kept: true),
                                        (status: 10005, agree: true, tips: "对方的好友数量已达上限", kept: true),
@@ -268,6 +264,8 @@ public class SocialTests : IDisposable
             Scene.Frames(3);
             Assert.Equal(answer.kept ? 1 : 0, Global.g_PlayerManager().PlayerFriendsApplicationList.Count);
             Assert.Empty(Global.g_PlayerManager().PlayerFriendsList);
+            UnityEngine.Object.Destroy(ui.CurrentCurrentLayer);     // left, as UIScene destroys it before it shows the next
+            Scene.Frames(1);
         }
         Assert.Empty(m_exceptions);
     }
@@ -287,6 +285,16 @@ public class SocialTests : IDisposable
         return layer._objButtonSendCost.transform.Find("cost_text").GetComponent<Text>().text;
     }
 
+    // a tab of the friend layers pressed: UIScene shows that layer. The one left goes at the end of the click's frame, as in
+    // Unity, where the click comes in a frame: before the next layer's Start asks the server.
+    static T Tab<T>(UIScene ui, string tab) where T : Component
+    {
+        GameObject left = ui.CurrentCurrentLayer;
+        Assert.Equal("", Host.Command("click " + tab));
+        UnityEngine.Object.DestroyImmediate(left);
+        return ui.CurrentCurrentLayer.GetComponent<T>();
+    }
+
     // the list's items, once count of them (none of them in `before`) have started
     static FriendItem[] Items(GameObject grid, int count, FriendItem[] before = null)
     {
@@ -298,15 +306,6 @@ public class SocialTests : IDisposable
     int Requests(string protocol)
     {
         return m_server.Lines.Count(line => line == "<- " + protocol);
-    }
-
-    // The tips dialog prefab (AlertDialog/SingleLineTipsDialogLayer) holds its SingleLineTipsDialog on a child, with
-    // the tips text under it. The engine's placeholder of the prefab is given them for this test.
-    static void DressTipsDialog()
-    {
-        GameObject prefab = Scene.Prefab("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer");
-        SingleLineTipsDialog dialog = Scene.Part<SingleLineTipsDialog>(prefab, "SingleLineTipsDialog");
-        dialog._objTextTips = Scene.Part<Text>(dialog.gameObject, "TextTips").gameObject;
     }
 
     static void ShowsTips(string text)
