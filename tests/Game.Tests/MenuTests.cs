@@ -52,7 +52,7 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     }
 
     // Job 4: the navigation opens the option layer over the base layer, its button changes a setting, and closing it
-    // goes back to the base layer.
+    // goes back to the base layer; so does the shop.
     [Fact]
     public void NavigationOpensTheOptionLayerAndItsCloseButtonGoesBack()
     {
@@ -74,6 +74,14 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         Scene.Frames(1);
         Assert.True(ui.CurrentCurrentLayer == null);
         Assert.True(ui.CurrentBaseLayer.activeSelf);
+
+        // the shop (no script of its own) closes as well
+        Press(ui.CurrentNaviLayer, "Shop");
+        Scene.Frames(1);
+        Assert.Equal("ShopLayer(Clone)", ui.CurrentCurrentLayer.name);
+        Press(ui.CurrentCurrentLayer, "Close");
+        Scene.Frames(1);
+        Assert.True(ui.CurrentCurrentLayer == null);
     }
 
     // Job 5: choosing the try role marks it and keeps it chosen (first of the list) when the role layer opens again.
@@ -111,7 +119,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void RoleUnlockIsRefusedWhileTheGoldIsShortAndConfirmedWhenEnough()
     {
         StartMenu();
-        Fill(Scene.Part<UnlockConfirmDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/UnlockConfirmLayer"), "Canvas"));
         UIScene ui = ShowMenu();
         ui.ShowRoleChooseLayer();
         Scene.Frames(2);
@@ -131,7 +138,7 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         UnlockConfirmDialog dialog = UnityEngine.Object.FindObjectOfType<UnlockConfirmDialog>();
         Assert.Equal("600", dialog.costNum.GetComponent<Text>().text);
         Assert.True(dialog.goldIcon.activeSelf && !dialog.jokeIcon.activeSelf);
-        dialog.okButtonPressed();
+        Press(dialog.gameObject, "Ok");
         Frames(() => !pinocchio.IsLocked);
         Scene.Frames(1);
         Assert.Null(UnityEngine.Object.FindObjectOfType<UnlockConfirmDialog>());
@@ -147,7 +154,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void MailListShowsTwoMailsAndOneDeletedLeavesOne()
     {
         StartMenu();
-        Fill(Scene.Part<SingleLineTipsDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer"), "CanvasAuto"));
         UIScene ui = ShowMenu();
 
         Press(ui.CurrentNaviLayer, "Social");
@@ -179,7 +185,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void DailyRewardsTakenTurnTheirButtonsIntoDoneMarks()
     {
         StartMenu();
-        BuildRewardDialog();
         UIScene ui = ShowMenu();
 
         Press(ui.CurrentNaviLayer, "Career");
@@ -215,7 +220,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     public void SignLayerSignsTodayAndShowsItsReward()
     {
         StartMenu();
-        BuildRewardDialog();
         Global.g_PlayerManager().NeedShowSingLayer = !Global.g_PlayerManager().PlayerSignList["is_sign_in_today"].AsBool();
         UIScene ui = ShowMenu();
 
@@ -307,12 +311,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         return ui;
     }
 
-    // the reward dialog that daily tasks and sign-in pop up
-    static void BuildRewardDialog()
-    {
-        Fill(Scene.Part<ShowRewardDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/ShowRewardLayer"), "CanvasAuto"));
-    }
-
     static ValueMap Reply(PROTOCOL protocol)
     {
         Global.g_NetManager().sendMessage(protocol, null);
@@ -345,13 +343,6 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     static void Press(GameObject layer, string path)
     {
         layer.transform.Find(path).GetComponent<Button>().onClick.Invoke();
-    }
-
-    // each GameObject field of the script: a child control (a text and an image on it) of the script's prefab
-    static void Fill(Component script)
-    {
-        foreach (var field in script.GetType().GetFields().Where(f => f.FieldType == typeof(GameObject) && f.GetValue(script) == null))
-            field.SetValue(script, Scene.Part(script.gameObject, field.Name, typeof(Text), typeof(Image)));
     }
 
     #endregion
