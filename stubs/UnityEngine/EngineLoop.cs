@@ -61,6 +61,9 @@ namespace UnityEngine
 
         public static void RunFrame()
         {
+            // what was destroyed between frames (by the player's input, which Unity takes in a frame) goes first, as at
+            // the end of that frame
+            DestroyPending();
             FrameCount++;
             Time.Advance();
             // a script destroyed by another's call earlier in the loop gets no call
@@ -133,18 +136,23 @@ namespace UnityEngine
 
         static void EndOfFrame()
         {
-            while (s_toDestroy.Count > 0)
-            {
-                Object obj = s_toDestroy[0];
-                s_toDestroy.RemoveAt(0);
-                DestroyNow(obj);
-            }
+            DestroyPending();
             while (s_pendingScenes.Count > 0)
             {
                 var scene = s_pendingScenes[0];
                 s_pendingScenes.RemoveAt(0);
                 LoadScene(scene.name, scene.additive);
                 scene.op.isDone = true;
+            }
+        }
+
+        static void DestroyPending()
+        {
+            while (s_toDestroy.Count > 0)
+            {
+                Object obj = s_toDestroy[0];
+                s_toDestroy.RemoveAt(0);
+                DestroyNow(obj);
             }
         }
 
