@@ -141,6 +141,7 @@ public class SocialTests : IDisposable
                          ""CMD_GET_RED_BONUS_LIST"": {{ ""red_bonus_list"": [ {{ ""red_bonus_id"": 10101, ""barrage_content"": ""红包"" }} ] }} }}");
         EmptyScene.NextGameSceneName = "UIScene";
         BarrageManager manager = Scene.Add<BarrageManager>(m => m._timeRequestDelta = 1000);
+        Until(() => manager.BarrageListRequestFromServer.Count == 12);
         // as UIScene opens it with the menu
         var layer = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/UI/BulletScreenLayer/BarrageFiringLayer"))).GetComponent<BarrageFiringLayer>();
         Until(() => Fired(layer).Length == 2);
@@ -285,13 +286,10 @@ public class SocialTests : IDisposable
         return layer._objButtonSendCost.transform.Find("cost_text").GetComponent<Text>().text;
     }
 
-    // a tab of the friend layers pressed: UIScene shows that layer. The one left goes at the end of the click's frame, as in
-    // Unity, where the click comes in a frame: before the next layer's Start asks the server.
+    // a tab of the friend layers pressed: UIScene shows that layer
     static T Tab<T>(UIScene ui, string tab) where T : Component
     {
-        GameObject left = ui.CurrentCurrentLayer;
         Assert.Equal("", Host.Command("click " + tab));
-        UnityEngine.Object.DestroyImmediate(left);
         return ui.CurrentCurrentLayer.GetComponent<T>();
     }
 
