@@ -1,7 +1,6 @@
 using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using ObviVia;
 using pb;
 using UnityEngine;
@@ -10,6 +9,7 @@ using Xunit;
 
 // Job 6: PVP matching and teams on the main menu's PrepareLayer, against the server stand-in (stubs/GameServer), or,
 // for what other players do (invites, a team's members), against a peer that pushes the server's messages down the socket.
+// The layers and dialogs are the shipped prefabs; a test presses their buttons through the host's commands.
 public class PvpTests : IDisposable
 {
     const int UserId = 10001;
@@ -21,9 +21,9 @@ public class PvpTests : IDisposable
     [Fact]
     public void MatchingOnThePrepareLayerEntersTheRaceOnTheServersMatch()
     {
-        PrepareLayer layer = MainMenu(() => StartServer("{}"));
+        MainMenu(() => StartServer("{}"));
 
-        layer.MatchingButtonPress();
+        Click("MultiPanel/Matching");
         Until(() => Application.loadedLevelName != "UIScene");
 
         string map = Global.g_DataManager().GetMapByID(1);
@@ -37,9 +37,9 @@ public class PvpTests : IDisposable
     {
         PrepareLayer layer = MainMenu(() => StartServer("{}"));
         PrepareNode node = PrepareNode.Instance;
-        layer.MatchingButtonPress();
+        Click("MultiPanel/Matching");
         Scene.Frames(1);                  // the matching request goes out; the server answers with a match at once
-        layer.MatchingButtonPress();      // pressed again while matching: stop
+        Click("MultiPanel/AbortMatching");  // stop
         Assert.True(layer._objButtonMatching.activeSelf);
         Assert.False(layer._objButtonAbortMatching.activeSelf);
         Assert.True(layer.GroupButton.activeSelf);
@@ -48,7 +48,7 @@ public class PvpTests : IDisposable
         Scene.Frames(3);
         Assert.Equal("UIScene", Application.loadedLevelName);
 
-        layer.MatchingButtonPress();      // a new match: the stopped one's notification must not start it
+        Click("MultiPanel/Matching");     // a new match: the stopped one's notification must not start it
         Until(() => Application.loadedLevelName != "UIScene");
         Assert.Equal(node.CurrentMatchingID, Global.g_PlayerManager().PlayerList[0].AsValueMap()["matching_num"].AsInt());
     }
@@ -56,16 +56,12 @@ public class PvpTests : IDisposable
     [Fact]
     public void InvitingAnOnlineFriendFromTheInviteListMakesThePlayerTheTeamLeader()
     {
-        PrepareLayer layer = MainMenu(() => StartServer(@"{ ""CMD_INVITE_STATUS_LIST"": { ""invite"": [
+        MainMenu(() => StartServer(@"{ ""CMD_INVITE_STATUS_LIST"": { ""invite"": [
             { ""userid"": 10002, ""nickname"": ""Friend"", ""accout_level"": 5, ""online"": true },
             { ""userid"": 10003, ""nickname"": ""Away"", ""accout_level"": 3, ""online"": false } ] } }"));
-        Prefab<PVPGroupInviterLayer>("Prefabs/UI/prepareLayer/PVPGroupInviter");
-        InviteListLayer list = Prefab<InviteListLayer>("Prefabs/UI/prepareLayer/InviteListLayer");
-        list._objPrefabInviteItem = Prefab<ItemInviteList>("Prefabs/UI/prepareLayer/ItemInviteList").gameObject;
-        Prefab<SingleLineTipsDialog>("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer");
-        layer.GroupButtonPressed();
+        Click("MultiPanel/Group");
         Scene.Frames(1);
-        layer.PVPGroupLeaderPrefab.GetComponent<PVPGroupInviterLayer>()._objPVPItemOne.GetComponent<PVPGroupMemberInviter>().InviteButtonPressed();
+        Click("PVPGroupInviter/One/Invite");
 
         Until(() => Global.g_UIScene().CurrentCurrentLayer.GetComponentsInChildren<ItemInviteList>().Length == 2);
         Scene.Frames(1);
@@ -75,7 +71,7 @@ public class PvpTests : IDisposable
         Assert.Equal("离线", items[1]._objButtonHasInvitedOrOffLine.GetComponentInChildren<Text>().text);
         Assert.True(shown._objButtonInviteAll.GetComponent<Button>().interactable);
 
-        items[0].InviteButtonPressed();
+        Click("Item0/Invite");
         Until(() => Global.g_PlayerManager().TeamLeader);
         Assert.Equal("已邀请", items[0]._objButtonHasInvitedOrOffLine.GetComponentInChildren<Text>().text);
         Assert.False(items[0]._objButtonInvite.activeSelf);
@@ -86,22 +82,20 @@ public class PvpTests : IDisposable
     public void AnInviteWaitsForTheMatchToStopAndAgreeingSeatsThePlayerInTheLeadersTeam()
     {
         PrepareLayer layer = MainMenu(StartPeer);
-        Prefab<InvitedConfirmLayer>("Prefabs/UI/prepareLayer/InvitedConfirmLayer");
-        Prefab<PVPGroupInvitedLayer>("Prefabs/UI/prepareLayer/PVPGroupInvited");
-        layer.MatchingButtonPress();
+        Click("MultiPanel/Matching");
         Push(PROTOCOL.NOTIFY_INVITE, false, Map("userid", 10002, "nickname", "Leader"));
         Push(PROTOCOL.NOTIFY_INVITE, false, Map("userid", 10003, "nickname", "Other"));
         Push(PROTOCOL.NOTIFY_INVITE, false, Map("userid", 10002, "nickname", "Leader"));   // the same friend again
         Until(() => PVPManager.Instance.InviteList.Count == 2 && !Global.g_NetManager().newMessage(PROTOCOL.NOTIFY_INVITE));
         Assert.True(Global.g_UIScene().CurrentCurrentLayer == null);  // not while matching
 
-        layer.MatchingButtonPress();      // stop matching: the newest invite is shown
+        Click("MultiPanel/AbortMatching");  // stop matching: the newest invite is shown
         Until(() => Global.g_UIScene().CurrentCurrentLayer != null);
         Scene.Frames(1);
         InvitedConfirmLayer confirm = Global.g_UIScene().CurrentCurrentLayer.GetComponent<InvitedConfirmLayer>();
         Assert.Equal("Leader", confirm._objTextName.GetComponent<Text>().text);
 
-        confirm.AgreeButtonPressed();
+        Click("InvitedConfirmLayer/Agree");
         Until(() => Sent(PROTOCOL.CMD_INVITE_DEAL));
         Push(PROTOCOL.CMD_INVITE_DEAL, true, Map("status_code", 0, "player", Vector(
             Map("userid", 10004, "nickname", "Mate", "roleid", 2, "role_level", 3, "is_ready", true),
@@ -123,13 +117,11 @@ public class PvpTests : IDisposable
     public void AnExpiredInviteDropsTheWaitingInvitesAndLeavesThePlayerOutOfTeams()
     {
         MainMenu(StartPeer);
-        Prefab<InvitedConfirmLayer>("Prefabs/UI/prepareLayer/InvitedConfirmLayer");
-        Prefab<SingleLineTipsDialog>("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer");
         Push(PROTOCOL.NOTIFY_INVITE, false, Map("userid", 10002, "nickname", "Leader"));
         Push(PROTOCOL.NOTIFY_INVITE, false, Map("userid", 10003, "nickname", "Other"));
         Until(() => PVPManager.Instance.InviteList.Count == 1 && PVPManager.Instance.InviteList[0]["userid"].AsInt() == 10003);
 
-        Global.g_UIScene().CurrentCurrentLayer.GetComponent<InvitedConfirmLayer>().AgreeButtonPressed();
+        Click("InvitedConfirmLayer/Agree");
         Push(PROTOCOL.CMD_INVITE_DEAL, true, Map("status_code", (int)STATUSCODE.E_INVITE_TIMEOUT));
         Until(() => Global.g_UIScene().CurrentCurrentLayer == null);
         Scene.Frames(3);
@@ -144,20 +136,19 @@ public class PvpTests : IDisposable
     public void TheLeaderMatchesOnlyOnceEveryMemberIsReadyAndTheTeamEntersTheRace()
     {
         PrepareLayer layer = MainMenu(StartPeer, leader: true);
-        Prefab<TeamMemberReadyDialog>("Prefabs/UI/AlertDialog/TeamMemberReadyDialogLayer");
         PVPGroupInviterLayer group = layer.PVPGroupLeaderPrefab.GetComponent<PVPGroupInviterLayer>();
         Push(PROTOCOL.NOTIFY_ENTER_TEAM, false, Map("userid", 10002, "nickname", "Mate", "roleid", 2, "role_level", 3));
         Until(() => PVPManager.Instance.TeamMemberListForLeader.Count == 1);
         Assert.Equal("Mate", group._objPVPItemOne.GetComponent<PVPGroupMemberInviter>()._objTextName.GetComponent<Text>().text);
 
-        layer.MatchingButtonPress();      // the mate is not ready
+        Click("MultiPanel/Matching");     // the mate is not ready
         Assert.False(PrepareNode.Instance.IsMatching);
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<TeamMemberReadyDialog>());
-        UnityEngine.Object.FindObjectOfType<TeamMemberReadyDialog>().okButtonPressed();
+        Click("TeamMemberReadyDialogLayer/OK");
 
         Push(PROTOCOL.NOTIFY_READY, false, Map("userid", 10002, "ready", true));
         Until(() => group._objPVPItemOne.GetComponent<PVPGroupMemberInviter>()._objIconPreparing.activeSelf);
-        layer.MatchingButtonPress();
+        Click("MultiPanel/Matching");
         Until(() => Sent(PROTOCOL.CMD_TEAM_MATCHING));
         Assert.True(group._objPVPItemSelf.GetComponent<PVPGroupMemberInviter>()._objIconPreparing.activeSelf);
 
@@ -174,7 +165,6 @@ public class PvpTests : IDisposable
     public void MembersLeavingOrKickedOutFreeTheirSeatsAndTheLeaderDismissingTheTeamClosesIt()
     {
         PrepareLayer layer = MainMenu(StartPeer, leader: true);
-        Prefab<KickOutDialog>("Prefabs/UI/AlertDialog/KickOutDialogLayer");
         PVPGroupInviterLayer group = layer.PVPGroupLeaderPrefab.GetComponent<PVPGroupInviterLayer>();
         PVPGroupMemberInviter first = group._objPVPItemOne.GetComponent<PVPGroupMemberInviter>();
         PVPGroupMemberInviter second = group._objPVPItemTwo.GetComponent<PVPGroupMemberInviter>();
@@ -187,15 +177,15 @@ public class PvpTests : IDisposable
         Assert.False(first._objTextName.activeSelf);
         Assert.True(first._objButtonInvite.activeSelf);
 
-        second.DeleteButtonPressed();                                  // the second is kicked out
-        UnityEngine.Object.FindObjectOfType<KickOutDialog>().okButtonPressed();
+        Click("PVPGroupInviter/Two/Delete");                           // the second is kicked out
+        Click("KickOutDialogLayer/OK");
         Until(() => Sent(PROTOCOL.CMD_KICKED_OUT));
         Push(PROTOCOL.CMD_KICKED_OUT, true, Map("status_code", 0));
         Until(() => !second.IsFriendEntered);
         Assert.Empty(PVPManager.Instance.TeamMemberListForLeader);
 
-        group.DismissButtonPressed();
-        UnityEngine.Object.FindObjectOfType<DismissDialogLayer>().okButtonPressed();
+        Click("PVPGroupInviter/Dismiss");
+        Click("DismissDialogLayer/OK");
         Until(() => Sent(PROTOCOL.CMD_DISMISS_TEAM));
         Push(PROTOCOL.CMD_DISMISS_TEAM, true, Map("status_code", 0));
         Until(() => !Global.g_PlayerManager().TeamLeader);
@@ -211,7 +201,7 @@ public class PvpTests : IDisposable
         PrepareLayer layer = MainMenu(StartPeer, member: true);
         PVPManager pvp = PVPManager.Instance;
         PVPGroupInvitedLayer group = layer.PVPGroupInvitedPrefab.GetComponent<PVPGroupInvitedLayer>();
-        layer.ReadyButtonPress();
+        Click("MultiPanel/Ready");
         Assert.True(layer._objButtonReadyAbort.activeSelf);
         Until(() => Sent(PROTOCOL.CMD_READY));
         Assert.True(group._objPVPItemOne.GetComponent<PVPGroupMemberInvited>()._objIconPreparing.activeSelf);
@@ -220,7 +210,7 @@ public class PvpTests : IDisposable
         Until(() => PrepareNode.Instance.IsMatching);
         Assert.True(group._objPVPItemLeader.GetComponent<PVPGroupMemberInvited>()._objIconPreparing.activeSelf);
         Assert.True(layer._objImageButtonReadyAbortDisable.activeSelf);
-        layer.ReadyButtonPress();         // no taking the ready back while the leader matches
+        Click("MultiPanel/ReadyAbort");   // no taking the ready back while the leader matches
         Assert.True(layer._objButtonReadyAbort.activeSelf);
 
         Push(PROTOCOL.NOTIFY_MATCHING_OK, false, Map("mapid", 3, "player", Vector(
@@ -238,7 +228,6 @@ public class PvpTests : IDisposable
     {
         PrepareLayer layer = MainMenu(StartPeer, member: true);
         PVPManager pvp = PVPManager.Instance;
-        Prefab<SingleLineTipsDialog>("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer");
         Assert.NotNull(layer.PVPGroupInvitedPrefab);
 
         Push(PROTOCOL.NOTIFY_DISMISS_TEAM, false, Map("userid", 10002));
@@ -273,7 +262,9 @@ public class PvpTests : IDisposable
         player.SelectedOwnRole = true;
         player.SelectedTryRole = false;
         player.roleIndex = 1;
-        player.PlayerInfoList = Map("nickname", "Player", "exp", 0);
+        player.PlayerInfoList = Map("nickname", "Player", "exp", 0, "gold", 0, "token", 0);
+        player.PlayerGodOfWealthInfo = Map("activity_left_time", 0);
+        player.PlayerSignList = Map("is_sign_in_today", true);
         player.PlayerRoleList = Map("cur_own_roleid", 1, "is_use_try_role", false,
             "own_role", Vector(Map("roleid", 1, "level", 1)), "try_role", new ValueVector());
         player.LoadingObject = new GameObject("LoadingLayer");
@@ -281,12 +272,6 @@ public class PvpTests : IDisposable
         Global.g_NetManager().sendMessage(PROTOCOL.CMD_LOGIN, Map("userid", UserId));
         MonoSingleton<PVEManager>.Instance.SetupStageList(new ValueVector());
         MonoSingleton<PVEManager>.Instance.setCurrentStageID(0);
-
-        Prefab<PrepareLayer>("Prefabs/UI/prepareLayer/PrepareLayer");
-        foreach (Value stage in Global.g_DataManager().GetStageConfig())
-            Prefab<Image>("Prefabs/UI/prepareLayer/" + stage.AsValueMap()["MapPreview"].AsString());
-        if (leader) Prefab<PVPGroupInviterLayer>("Prefabs/UI/prepareLayer/PVPGroupInviter");
-        if (member) Prefab<PVPGroupInvitedLayer>("Prefabs/UI/prepareLayer/PVPGroupInvited");
 
         PVPManager pvp = Scene.Add<PVPManager>();
         pvp.ResetManager();
@@ -307,41 +292,10 @@ public class PvpTests : IDisposable
         return Global.g_UIScene().CurrentBaseLayer.GetComponentInChildren<PrepareLayer>();
     }
 
-    // the controls of the prefabs' fields (a GameObject field with no entry is a plain child)
-    static readonly Dictionary<string, Type> s_controls = new Dictionary<string, Type>
+    // the player's click on the active button at that path (the path of names down to it), as the host takes it
+    static void Click(string path)
     {
-        { "_objRoleLevel", typeof(Text) }, { "_objTextMatchingTime", typeof(Text) }, { "_objIdelAnimation", typeof(UIIdleAnimation) },
-        { "_objButtonsPVEPVP", typeof(Animator) }, { "singleButton", typeof(Button) }, { "multiButton", typeof(Button) },
-        { "worldPic", typeof(Image) }, { "worldName", typeof(Text) }, { "stageName", typeof(Text) }, { "stageType", typeof(Text) },
-        { "star1Desc", typeof(Text) }, { "star2Desc", typeof(Text) }, { "star3Desc", typeof(Text) },
-        { "_objTextName", typeof(Text) }, { "_objTextLevel", typeof(Text) }, { "_objText", typeof(Text) }, { "_objTextTips", typeof(Text) },
-        { "_objScrollInviteGrid", typeof(GridLayoutGroup) }, { "_objButtonInviteAll", typeof(Button) },
-        { "_objButtonHasInvitedOrOffLine", typeof(Text) },
-    };
-
-    // the prefab at `path` as the game's prefab holds it: its script T and a child control for each GameObject field
-    static T Prefab<T>(string path) where T : Component
-    {
-        T script = Scene.Prefab<T>(path);
-        Fill(script);
-        return script;
-    }
-
-    static void Fill(Component script)
-    {
-        foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
-        {
-            if (field.FieldType != typeof(GameObject) || field.GetValue(script) != null) continue;
-            GameObject child = Scene.Part(script.gameObject, field.Name);
-            Type control = !field.Name.StartsWith("_objPVPItem") ? (s_controls.TryGetValue(field.Name, out Type t) ? t : null)
-                : script is PVPGroupInviterLayer ? typeof(PVPGroupMemberInviter) : typeof(PVPGroupMemberInvited);
-            if (control != null)
-            {
-                Component c = child.AddComponent(control);
-                if (c is PVPGroupMemberInviter || c is PVPGroupMemberInvited) Fill(c);
-            }
-            field.SetValue(script, child);
-        }
+        Assert.Equal("", Host.Command("click " + path));
     }
 
     #endregion
