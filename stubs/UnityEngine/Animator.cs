@@ -1,7 +1,7 @@
 // Stand-in for Unity's Animator: no clips play here; it keeps the state last played and its parameters
 // (bools, triggers, integers, floats) so that scripts read back what they set. A state that a prefab file gives a length
-// and end events (`states`, the first the entry state played when the object becomes active; Play or a trigger of its
-// name plays it again) calls them when it has played that long, as a clip's events would.
+// and end events (`states`, the first the entry state played when the object becomes active; Play, or a trigger or a
+// bool set of its name, plays it) calls them when it has played that long, as a clip's events would.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine.Events;
