@@ -199,7 +199,6 @@ public class RaceTests : IDisposable
         Assert.Equal(2, layer.StarResult);          // 400 m for 2 stars, 600 m for 3
         Assert.Equal("HUD_Timeout", hud.transform.Find("HUD_Timeout(Clone)").GetComponent<Animator>().currentState);
 
-        ResultLayerHolds();
         layer.ShowResultLayer();                    // at the end of the HUD's result animation
         Scene.Frames(1);
         Transform result = Object.FindObjectOfType<PVEResultLayer>().transform;
@@ -251,9 +250,6 @@ public class RaceTests : IDisposable
         Singleton<PlayerManager>.getInstance().LoadingUIObject.SetActive(false);
         Racer("NaTa", typeof(PlayerController), typeof(BaseCharacter), typeof(AnimationController), typeof(CharacterEffect), typeof(JumpController));
         Racer("KingNewBlash", typeof(PlayerController), typeof(KingNewBlashCharacter), typeof(AnimationController), typeof(CharacterEffect), typeof(JumpController));
-        Hud(2, "NaTa");
-        Scene.Part<TutorialStartDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/TutorialStartLayer"), "Dialog");
-        Scene.Part<TutorialEndDialog>(Scene.Prefab("Prefabs/UI/AlertDialog/TutorialEndLayer"), "Dialog");
         Object.Instantiate(Track("Tutorial", null));
         GameLayerTutorial layer = Scene.Add<GameLayerTutorial>();
         HUDLayer hud = Global.g_HUDLayer();
@@ -286,7 +282,8 @@ public class RaceTests : IDisposable
     public void LocalRacerGoesThroughTheLapsAndItsFinishShowsThePvpResults()
     {
         using var server = new GameServerProcess("{}");
-        PvpResultLayerHolds();
+        Singleton<PlayerManager>.getInstance().PlayerInfoList = new ValueMap { ["score"] = new Value(0), ["exp"] = new Value(0) };
+        Scene.Prefab<Image>("Prefabs/UI/CharacterHead/CharacterHead_WuWa");
         HUDLayer hud = PvpRace();
         hud.CountDownEnd();
         Scene.Frames(1);
@@ -336,7 +333,6 @@ public class RaceTests : IDisposable
     {
         Track("GameScene", typeof(GameLayer));
         WuWa();
-        Hud(2, "WuWa");
         Host.Start("init");
         Scene.Frames(1);
         InitUIManager.Instance.RoleSelected(11);
@@ -346,32 +342,11 @@ public class RaceTests : IDisposable
     }
 
     // a PVE stage chosen from the menu, local WuWa against an AI rival (a WuWa unless told), up to the countdown
-    HUDLayer PveStage(int stageID, int rival = 11, Action<HUDLayer> holds = null)
+    HUDLayer PveStage(int stageID, int rival = 11, Action holds = null)
     {
         Track("GameScenePVE", typeof(GameLayerPVE));
         WuWa();
-        HUDLayer hud = Hud(2, "WuWa");
-        holds?.Invoke(hud);
-        hud._progressBarPos = Scene.Part(hud.gameObject, "ProgressBarPos");
-        hud._pveStageTargetPos = Scene.Part(hud.gameObject, "StageTargetPos");
-        hud._clockPos = Scene.Part(hud.gameObject, "ClockPos");
-        hud._distancePosForEndurance = Scene.Part(hud.gameObject, "DistancePos");
-        hud._pveTutorialPos = Scene.Part(hud.gameObject, "PVETutorialPos");
-        Scene.Prefab<Slider>("Prefabs/UI/PVEHUD/ProgressBar");
-        StageTarget stageTarget = Scene.Prefab<StageTarget>("Prefabs/UI/PVEHUD/PVEStageTarget");
-        GameObject target = stageTarget.gameObject;
-        stageTarget._racingTarget = Scene.Part<Image>(target, "Racing");
-        stageTarget._bossTarget = Scene.Part<Image>(target, "Boss");
-        stageTarget._treasureTarget = Scene.Part<Image>(target, "Treasure");
-        stageTarget._scoringTarget = Scene.Part<Image>(target, "Scoring");
-        stageTarget._enduracingTarget = Scene.Part<Image>(target, "Endurance");
-        stageTarget._targetText = Scene.Part<tk2dTextMesh>(target, "TargetText");
-        stageTarget._target1 = Scene.Part<Animator>(target, "Target1");
-        stageTarget._target2 = Scene.Part<Animator>(target, "Target2");
-        stageTarget._target3 = Scene.Part<Animator>(target, "Target3");
-        Scene.Part(Scene.Prefab("Prefabs/UI/PVEHUD/Clock"), "ClockText", typeof(tk2dTextMesh), typeof(Animator));
-        Scene.Part(Scene.Prefab("Prefabs/UI/PVEHUD/EnduranceDistance"), "DistanceText", typeof(tk2dTextMesh));
-        foreach (string result in new[] { "HUD_Win", "HUD_Lose", "HUD_Timeout" }) Scene.Prefab<Animator>("Prefabs/UI/PVEHUD/" + result);
+        holds?.Invoke();
 
         PlayerManager players = Singleton<PlayerManager>.getInstance();
         players.singleVersion = false;
@@ -391,69 +366,11 @@ public class RaceTests : IDisposable
     }
 
     // the boss stage's prefabs: the boss racer, the boss parts of the HUD, the stage's tutorial, the trap
-    static void BossHolds(HUDLayer hud)
+    static void BossHolds()
     {
         Racer("BossKingNewBlash", typeof(BossKingNewBlashPlayerController), typeof(BossKingNewBlashCharacter), typeof(AnimationController),
             typeof(CharacterEffect), typeof(JumpController), typeof(BossSkillController));
-        hud._changeBossPos = Scene.Part(hud.gameObject, "ChangeBossPos");
-        PartAt(hud.gameObject, "BossModeHero/RoastBar", typeof(Image));
-        PartAt(hud.gameObject, "BossModeBoss/HpBar", typeof(Image));
-        Scene.Part(hud.gameObject, "BossTitle");
-        Scene.Prefab<ChallengeBoss>("Prefabs/UI/PVEHUD/ChallengeBossHUD");
-        foreach (string anim in new[] { "BossIn", "TapNormal", "TapHurt1", "TapHurt2" })
-            Scene.Prefab<Animator>("Prefabs/UI/PVEHUD/Anim_BossKingNewBlash_" + anim);
-        Scene.Prefab<Animator>("Prefabs/UI/PVEHUD/PVETutorial");
         Scene.Prefab<BoxCollider2D>("Prefabs/GameObject/GameItem/TrapItem").tag = "trap";
-    }
-
-    // the result layer's prefab: the stars, their texts, the score, the ranks and rewards, the buttons
-    static void ResultLayerHolds()
-    {
-        GameObject prefab = Scene.Prefab("Prefabs/UI/ResultLayer/PVE_AccountsLayer");
-        foreach (string star in new[] { "Star1", "Star2", "Star3" }) PartAt(prefab, "Result/" + star, typeof(Animator));
-        foreach (string text in new[] { "StarText", "StarTextInfor", "ScoreInfor/ScoreText", "Rank/AreaRankInfo", "Rank/AreaOldRank", "Rank/AreaNewRank",
-            "Rank/FriendRankInfo", "Rank/FriendOldRank", "Rank/FriendNewRank", "Reward/ExpText", "Reward/GoldText", "Reward/ExtraGoldText", "Reward/ExtraGoldInfo" })
-            PartAt(prefab, "Result/" + text, typeof(Text));
-        PVEResultLayer layer = prefab.AddComponent<PVEResultLayer>();
-        layer._nextStageButton = PartAt(prefab, "Buttons/Next", typeof(Button));
-        layer._retryText = PartAt(prefab, "Buttons/RetryText", typeof(Text));
-        layer._menuText = PartAt(prefab, "Buttons/MenuText", typeof(Text));
-        layer._nextText = PartAt(prefab, "Buttons/NextText", typeof(Text));
-        layer._nextLockText = PartAt(prefab, "Buttons/NextLockText", typeof(Text));
-        layer._lastLockText = PartAt(prefab, "Buttons/LastLockText", typeof(Text));
-    }
-
-    // the PVP result layer's prefab: the texts, the rank icons, the player's item with its texts, the others' items
-    static void PvpResultLayerHolds()
-    {
-        Singleton<PlayerManager>.getInstance().PlayerInfoList = new ValueMap { ["score"] = new Value(0), ["exp"] = new Value(0) };
-        GameObject prefab = Scene.Prefab("Prefabs/UI/ResultLayer/PVP_AccountsLayer");
-        PVPAccountsLayer layer = prefab.AddComponent<PVPAccountsLayer>();
-        layer._objIdelAnimationPreview = Scene.Part(prefab, "IdleAnimationPreview");
-        layer._objIdelAnimation = Scene.Part(prefab, "IdleAnimation", typeof(UIIdleAnimation));
-        layer._objTextKnockedDown = Scene.Part(prefab, "KnockedDown", typeof(Text));
-        layer._objTextHitCount = Scene.Part(prefab, "HitCount", typeof(Text));
-        layer._objTextGoldGain = Scene.Part(prefab, "GoldGain", typeof(Text));
-        layer._objTextScoreTotal = Scene.Part(prefab, "ScoreTotal", typeof(Text));
-        layer._objTextRank = Scene.Part(prefab, "Rank", typeof(Text));
-        layer.m_icon1st = Scene.Part(prefab, "Icon1st", typeof(Image));
-        layer.m_icon2nd = Scene.Part(prefab, "Icon2nd", typeof(Image));
-        layer.m_icon3rd = Scene.Part(prefab, "Icon3rd", typeof(Image));
-        layer.m_icon4th = Scene.Part(prefab, "Icon4th", typeof(Image));
-        layer._objItem1st = Scene.Part(prefab, "Item1st", typeof(PVPAccountItem));
-        layer._objItem3rd = Scene.Part(prefab, "Item3rd", typeof(PVPAccountItem));
-        layer._objItem4th = Scene.Part(prefab, "Item4th", typeof(PVPAccountItem));
-        GameObject self = layer._objItemSelfPlayer = Scene.Part(prefab, "ItemSelf");
-        PVPAccountItem item = self.AddComponent<PVPAccountItem>();
-        foreach (string text in new[] { "Name", "RunTime", "ExpGain", "GoldGain", "ScoreGain" }) Scene.Part(self, text, typeof(Text));
-        item._objTextName = self.transform.Find("Name").gameObject;
-        item._objTextRunTime = self.transform.Find("RunTime").gameObject;
-        item._objTextExpGain = self.transform.Find("ExpGain").gameObject;
-        item._objTextGoldGain = self.transform.Find("GoldGain").gameObject;
-        item._objTextScoreGain = self.transform.Find("ScoreGain").gameObject;
-        item._objIconRank = Scene.Part(self, "IconRank", typeof(Image));
-        item._objHeadPos = Scene.Part(self, "HeadPos", typeof(Image));
-        Scene.Prefab<Image>("Prefabs/UI/CharacterHead/CharacterHead_WuWa");
     }
 
     // the trigger collider that a tagged mark of the track holds in the scene
@@ -553,53 +470,5 @@ public class RaceTests : IDisposable
         c._groundCheckObject = Scene.Part(role, "GroundCheck").transform;
         c._whatIsGround = 1 << GroundLayer;
         Scene.Prefab<AvatarAnimationEvent>("Prefabs/UI/CharacterHUD/" + name + "Avatar").gameObject.AddComponent<Animator>();
-    }
-
-    // the HUD: the controls HUDLayer finds by name, a CharacterHUD slot per racer, the skill and item buttons
-    static HUDLayer Hud(int racers, string skillOf)
-    {
-        GameObject hud = Scene.Prefab("Prefabs/UI/HUDLayer/HUDLayer");
-        hud.tag = "hudlayer";
-        HUDLayer layer = hud.GetComponent<HUDLayer>();
-        layer._skillPos = Scene.Part(hud, "SkillPos");
-        layer._itemVfxPos = Scene.Part(hud, "ItemVfxPos");
-        layer._gameStartCountDown = Scene.Part(hud, "GameStartCountDown");
-        layer._gameStartCountDown.SetActive(false);
-        layer.ExitButton = Scene.Part(hud, "ExitButton");
-        layer._tutorialmask = Scene.Part(hud, "TutorialMask");
-        layer._tutorialmask.SetActive(false);
-        Scene.Part(hud, "JumpButton", typeof(Button));
-        Scene.Part(hud, "CrushButton", typeof(Image), typeof(Animator));
-        Scene.Part(hud, "FastPlayButton", typeof(Image), typeof(Animator));
-        Scene.Part(hud, "Circle", typeof(Animator));
-        Scene.Part(hud, "DragonCutscenes");
-        Scene.Part(hud, "UICamera", typeof(Camera));
-        Scene.Part(hud, "BarrageWarningTip");
-        PartAt(hud, "Hourglass/Slider", typeof(Slider));
-        PartAt(hud, "Hourglass/SliderLight", typeof(Slider));
-        Scene.Part(hud, "Exit");
-        Scene.Part(hud, "Pause", typeof(Button));
-        for (int i = 1; i <= racers; i++)
-        {
-            GameObject info = PartAt(hud, "CharacterHUD/Character" + i, typeof(CharacterInfo), typeof(Animator));
-            info.SetActive(false);
-            foreach (string image in new[] { "Background", "Background/BackgroundSelf", "HitEffect", "Rank/1st", "Rank/2nd", "Rank/3rd", "Rank/4th" }) PartAt(info, image, typeof(Image));
-            foreach (string child in new[] { "Avatar", "BuffSign/Shield01", "BuffSign/Shield02", "WarningLayer", "BarrageLayer", "BonusLayer", "Offline" }) PartAt(info, child);
-            Scene.Part(info, "Sign", typeof(Image), typeof(Animator));
-            Scene.Part(info, "NickName", typeof(Text));
-            PartAt(info, "Coin/CoinNum", typeof(Text));
-            CharacterInfo ci = info.GetComponent<CharacterInfo>();
-            ci._finishBack = Scene.Part(info, "FinishBack");
-            ci._finishFront = Scene.Part(info, "FinishFront");
-        }
-        GameObject skillUI = Scene.Prefab("Prefabs/UI/SkillUI/BaseCharacterSkillUI");
-        GameObject skill = Scene.Part(skillUI, "Skill", typeof(BaseCharacterSkillButton));
-        Scene.Part(skill, "cd_1", typeof(Image));
-        Scene.Part(skill, "cd_light", typeof(Image), typeof(Animator));
-        Scene.Part(skill, skillOf + "Skill", typeof(Animator), typeof(Button));
-        Scene.Part(skill, "SkillbuttonEffectStar", typeof(ParticleSystem));
-        Scene.Part(skill, "SkillbuttonEffectShine", typeof(Animator), typeof(Image));
-        Scene.Part(skillUI, "Item", typeof(BaseCharacterItemButton));
-        return layer;
     }
 }
