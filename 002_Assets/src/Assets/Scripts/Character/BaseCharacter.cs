@@ -489,6 +489,8 @@ namespace ObviVia
 		// 避免实时检测状态的突变, 所有状态都在LateUpdate中判断
 		public virtual void LateUpdate()
 		{
+			// 是否站在地上 (子类在调用这里之前自己检测过的, 结果相同)
+			_encounterGroundUpdate = Physics2D.OverlapCircle(_groundCheckObject.position, _collisionGroundRadius, _whatIsGround);
 			BeforeLateUpdate();
 
 			switch (_characterState)
