@@ -1,19 +1,16 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 namespace ObviVia
 {
 	// 赛道上所有会和玩家相遇的物体的基类: 道具、技能子弹、AI跳跃点、加速带...
 	// 道具和技能子弹从GameLayer的资源池里取出, Active()出现在赛道上, 用完Recycle()回到资源池
-	// 相遇: 每个物理帧检查和自己碰撞框接触的物体, 新接触的调用OnTriggerEnter2D, 离开的调用OnTriggerExit2D
+	// 相遇: 引擎在碰撞框和玩家相遇时调用OnTriggerEnter2D, 离开时调用OnTriggerExit2D
 	public class TriggerObject : MonoBehaviour
 	{
 		protected string					_itemUID;							// 道具的uid: "使用次数_使用者userid"
 		protected ItemType					_toItemType = ItemType.NULL;		// 道具类型(道具资源池)
 		protected SkillType					_toSkillType = SkillType.NULL;		// 技能类型(技能子弹资源池)
 		protected bool						_isSkillItem = false;				// 是否技能子弹
-
-		protected List<Collider2D>			_touchingColliders = new List<Collider2D>();	// 正在接触的碰撞框
 
 		public string ItemUID
 		{
@@ -44,7 +41,6 @@ namespace ObviVia
 		// 出现在赛道上
 		public virtual void Active()
 		{
-			_touchingColliders.Clear();
 			gameObject.SetActive(true);
 		}
 
@@ -71,90 +67,6 @@ namespace ObviVia
 			{
 				gameLayer.mEnvItemPool[_toItemType][gameObject] = false;
 				gameLayer.ResetItemPoolParent(gameObject);
-			}
-		}
-
-		public virtual void OnDisable()
-		{
-			_touchingColliders.Clear();
-		}
-
-		public virtual void FixedUpdate()
-		{
-			CheckTouchingColliders();
-		}
-
-		// 检查和自己碰撞框接触的物体: 碰撞框盖住自己位置的物体, 和位置在自己碰撞框里的玩家
-		protected void CheckTouchingColliders()
-		{
-			List<Collider2D> touching = new List<Collider2D>();
-			List<Collider2D> selfColliders = new List<Collider2D>();
-			foreach (Collider2D self in GetComponents<Collider2D>())
-			{
-				if (self.enabled)
-				{
-					selfColliders.Add(self);
-				}
-			}
-
-			if (selfColliders.Count > 0)
-			{
-				foreach (Collider2D other in Physics2D.OverlapPointAll(transform.position))
-				{
-					if (other.gameObject != gameObject && !touching.Contains(other))
-					{
-						touching.Add(other);
-					}
-				}
-
-				foreach (GameObject player in GameObject.FindGameObjectsWithTag("Player"))
-				{
-					if (player == gameObject)
-					{
-						continue;
-					}
-					foreach (Collider2D found in Physics2D.OverlapPointAll(player.transform.position))
-					{
-						if (!selfColliders.Contains(found))
-						{
-							continue;
-						}
-						foreach (Collider2D other in player.GetComponents<Collider2D>())
-						{
-							if (other.enabled && !touching.Contains(other))
-							{
-								touching.Add(other);
-							}
-						}
-						break;
-					}
-				}
-			}
-
-			for (int i = _touchingColliders.Count - 1; i >= 0; i--)
-			{
-				Collider2D other = _touchingColliders[i];
-				if (!touching.Contains(other))
-				{
-					_touchingColliders.RemoveAt(i);
-					if (other != null)
-					{
-						OnTriggerExit2D(other);
-					}
-				}
-			}
-
-			foreach (Collider2D other in touching)
-			{
-				if (!isActiveAndEnabled)
-				{	// 已经用掉了
-					break;
-				}
-				if (!_touchingColliders.Contains(other))
-				{
-					_touchingColliders.Add(other);
-					OnTriggerEnter2D(other);
-				}
 			}
 		}
 
