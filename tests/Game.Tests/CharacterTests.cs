@@ -4,10 +4,9 @@ using UnityEngine;
 using Xunit;
 
 // Job 7 (issue 7): a racer's character runs its states frame by frame under its PlayerController, the racer built by
-// GameLayer from the player list. The role prefabs are placeholders: the test gives them what a prefab would hold.
+// GameLayer from the player list on the shipped track, from the shipped role prefabs.
 public class CharacterTests : System.IDisposable
 {
-    const int GroundLayer = 8;
     static readonly string[] RacerScripts = { "Character.", "PlayerController.", "Animation", "Effect.", "SoundController.", "JumpController.", "SkillController." };
 
     // exceptions the engine logged out of the racer's own scripts (the frame goes on after them)
@@ -30,22 +29,11 @@ public class CharacterTests : System.IDisposable
         if (line.StartsWith("Exception: ") && System.Array.Exists(RacerScripts, top.Contains)) _racerExceptions.Add(line);
     }
 
-    // The race scene with one local racer of the role on the ground: GameLayer builds the racer from the player list
-    // as the game scene does, then the race starts. `controllers` are what the role's character prefab holds.
-    static PlayerController Race(int roleID, System.Type[] controllers, System.Action<GameObject> setCharacter = null)
+    // The race scene with one local racer of the role: GameSceneLoad opens the game scene and GameLayer builds the racer
+    // from the player list; the racer falls onto the ground and runs once the HUD's countdown has ended.
+    static PlayerController Race(int roleID)
     {
         Scene.Start();
-        string role = Global.g_DataManager().GetPrefabByIndex("RolePrefab", roleID);
-        FillRolePrefab(role);
-        GameObject characterPrefab = FillCharacterPrefab(role + "Character", controllers);
-        setCharacter?.Invoke(characterPrefab);
-        var riceCooker = new[] { typeof(AnimationController), typeof(CharacterEffect), typeof(CharacterSoundController), typeof(PositionController) };
-        FillCharacterPrefab("RiceCookerCharacter", riceCooker);
-        FillCharacterPrefab("GoldRiceCookerCharacter", riceCooker);
-
-        new GameObject("trackplayer1") { tag = "trackplayer1" }.transform.position = new Vector3(0, 0.5f, 0);
-        new GameObject("Ground") { layer = GroundLayer }.AddComponent<BoxCollider2D>().size = new Vector2(1000, 1);
-
         PlayerManager players = Global.g_PlayerManager();
         players.singleVersion = false;
         players.IsPveMode = false;
@@ -56,41 +44,11 @@ public class CharacterTests : System.IDisposable
         player["role_level"] = new Value(1);
         players.PlayerList = new ValueVector { new Value(player) };
 
-        GameLayer layer = Scene.Add<GameLayer>();
-        Scene.Frames(1);
-        layer.StartGame();
-        return layer.GetLocalPlayer();
+        Scene.Add<GameSceneLoad>();
+        PlayerController racer = Global.g_GameLayer().GetLocalPlayer();
+        for (int i = 0; i < 300 && racer.getCurrentCharacter().CharacterState != CharacterState.RUN; i++) Scene.Frames(1);
+        return racer;
     }
-
-    // Prefabs/Character/<role>: the player with its body, collider, name plate and item bubble
-    static void FillRolePrefab(string role)
-    {
-        GameObject prefab = Scene.Prefab("Prefabs/Character/" + role);
-        prefab.tag = "Player";
-        prefab.AddComponent(typeof(BaseCharacter).Assembly.GetType("ObviVia." + role + "PlayerController") ?? typeof(PlayerController));
-        prefab.AddComponent<Rigidbody2D>();
-        prefab.AddComponent<BoxCollider2D>();
-        Scene.Part(Scene.Part(prefab, "UserName"), "Text", typeof(UnityEngine.UI.Text));
-        Scene.Part(prefab, "Bubble", typeof(ItemBubbleController));
-    }
-
-    // Prefabs/Character/<name>: the character with its Spine skeleton, its controllers and its ground check at its feet
-    static GameObject FillCharacterPrefab(string name, System.Type[] controllers)
-    {
-        GameObject prefab = Scene.Prefab("Prefabs/Character/" + name);
-        if (prefab.GetComponent<BaseCharacter>() == null) prefab.AddComponent<RiceCookerCharacter>();   // the gold rice cooker's
-        prefab.AddComponent<SkeletonAnimation>();
-        foreach (System.Type controller in controllers) prefab.AddComponent(controller);
-        GameObject groundCheck = Scene.Part(prefab, "GroundCheck");
-        groundCheck.transform.localPosition = new Vector3(0, -0.5f, 0);
-        BaseCharacter character = prefab.GetComponent<BaseCharacter>();
-        character._groundCheckObject = groundCheck.transform;
-        character._whatIsGround = 1 << GroundLayer;
-        return prefab;
-    }
-
-    static readonly System.Type[] WuWa = { typeof(WuWaAnimationController), typeof(WuWaEffect), typeof(WuWaSoundController),
-        typeof(WuWaJumpController), typeof(WuWaSkillController), typeof(PositionController) };
 
     // the states the character goes through, frame by frame, until it is back in `until` (at most `frames` frames)
     static List<(CharacterState state, int frame)> StatesUntil(BaseCharacter character, CharacterState until, int frames)
@@ -109,7 +67,7 @@ public class CharacterTests : System.IDisposable
     [Fact]
     public void HitRacerFallsLiesItsTimeGetsUpAndRunsOnInvincible()
     {
-        PlayerController racer = Race(11, WuWa);
+        PlayerController racer = Race(11);
         BaseCharacter character = racer.getCurrentCharacter();
         Assert.Equal(CharacterState.RUN, character.CharacterState);
 
@@ -127,15 +85,16 @@ public class CharacterTests : System.IDisposable
     [Fact]
     public void RacerRunsAtItsShippedSpeedAndFasterOnFlyingShoes()
     {
-        PlayerController racer = Race(11, WuWa);
+        PlayerController racer = Race(11);
         BaseCharacter character = racer.getCurrentCharacter();
         SkeletonAnimation skeleton = character.GetComponent<SkeletonAnimation>();
         Scene.Frames(1);
         Assert.Equal(8f, racer.GetComponent<Rigidbody2D>().velocity.x);    // WuWaCharacter's ForwardMovementSpeed
         Assert.Equal(1f, skeleton.timeScale);
 
-        racer.ItemType = ItemType.FLYINGSHOE;
-        racer.UsePlayerItem();
+        character.CounterPickUp(ItemType.FLYINGSHOE);
+        Scene.Frames(15);                           // the item flies to the HUD's item button
+        Assert.Equal("", Host.Command("click HUDLayer/BaseCharacterSkillUI/Item"));
         Scene.Frames(1);
         Assert.Equal(8f + 3f, racer.GetComponent<Rigidbody2D>().velocity.x);    // + the shoe's SpeedUp
         Assert.Equal(11f / 8f, skeleton.timeScale, 3);     // the run plays faster
@@ -150,7 +109,7 @@ public class CharacterTests : System.IDisposable
     [Fact]
     public void RiceCookerHitRunsTheRacerAsARiceCookerForItsDurationThenAsItself()
     {
-        PlayerController racer = Race(11, WuWa);
+        PlayerController racer = Race(11);
         BaseCharacter real = racer.getCurrentCharacter();
 
         real.NotifyCounterItem(ItemType.RICECOOK, "1_2");
@@ -170,9 +129,7 @@ public class CharacterTests : System.IDisposable
     [Fact]
     public void BossMrKongSprintsItsFlyTimeThenFocusesAgainstItems()
     {
-        var controllers = new[] { typeof(MrKongAnimation), typeof(MrKongEffect), typeof(CharacterSoundController),
-            typeof(MrKongJumpController), typeof(BossSkillController), typeof(PositionController) };
-        PlayerController boss = Race(103, controllers, prefab => prefab.GetComponent<MrKongAnimation>().skillAnimName = "fly");
+        PlayerController boss = Race(103);
         BaseCharacter character = boss.getCurrentCharacter();
         var skills = (BossSkillController)character.skillController;
 
@@ -210,14 +167,9 @@ public class CharacterTests : System.IDisposable
         var failures = new List<string>();
         foreach (string name in names)
         {
-            // the prefab's script: the character class of its name (the gold rice cooker is a rice cooker; NaTaCharacter
-            // has no class of its name, its prefab's script is not known)
-            System.Type script = name == "GoldRiceCookerCharacter" ? typeof(RiceCookerCharacter)
-                : System.Array.Find(typeof(BaseCharacter).Assembly.GetTypes(), t => string.Equals(t.Name, name, System.StringComparison.OrdinalIgnoreCase));
-            if (script == null) continue;
-            var prefab = new GameObject(name);
-            prefab.SetActive(false);
-            var character = (BaseCharacter)prefab.AddComponent(script);
+            // the shipped prefab's character, named as its prefab
+            BaseCharacter character = Scene.Prefab("Prefabs/Character/" + name).GetComponent<BaseCharacter>();
+            if (character == null) { failures.Add(name + ": no character"); continue; }
             character._characterName = name;
             try { character.SetupCharacterPropAndAttr(); }
             catch (System.Exception e) { failures.Add(name + ": " + e.Message); }
