@@ -159,15 +159,15 @@ public static class Host
     static void TutorialTrack(Transform scene)
     {
         for (int i = 1; i <= 4; i++) Part(scene, "TrackPlayer" + i, "trackplayer" + i, new Vector3(0f, 1f, 0f));
-        foreach (var (name, x) in new[] { ("StartPortal", -10f), ("StartLine", 0f), ("FinishLine", 100f), ("FinishPortal", 110f) })
+        foreach (var (name, x) in new[] { ("StartPortal", -10f), ("StartLine", 0f), ("FinishLine", 80f), ("FinishPortal", 90f) })
         {
-            BoxCollider2D line = Part(scene, name, name, new Vector3(x, 5f, 0f)).AddComponent<BoxCollider2D>();
+            BoxCollider2D line = Part(scene, name, name, new Vector3(x, 0f, 0f)).AddComponent<BoxCollider2D>();
             line.isTrigger = true;
-            line.size = new Vector2(1f, 10f);
+            line.size = new Vector2(1f, 200f);
         }
-        GameObject ground = Part(scene, "Ground", "Untagged", new Vector3(50f, -0.5f, 0f));
+        GameObject ground = Part(scene, "Ground", "Untagged", new Vector3(40f, -0.5f, 0f));
         ground.layer = 8;
-        ground.AddComponent<BoxCollider2D>().size = new Vector2(200f, 1f);
+        ground.AddComponent<BoxCollider2D>().size = new Vector2(180f, 1f);
         GameObject camera = Part(scene, "Main Camera", "MainCamera", new Vector3(0f, 0f, -10f));
         camera.AddComponent<Camera>();
         Part(camera.transform, "AudioListener", "Untagged", Vector3.zero);
