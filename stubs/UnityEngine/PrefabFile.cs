@@ -98,7 +98,7 @@ namespace UnityEngine
             }
             if (type == typeof(string)) return v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText();
             if (type == typeof(bool)) return v.GetBoolean();
-            if (type == typeof(LayerMask)) return (LayerMask)v.GetInt32();
+            if (type == typeof(LayerMask) && v.ValueKind == JsonValueKind.Number) return (LayerMask)v.GetInt32();
             if (type.IsEnum) return v.ValueKind == JsonValueKind.String ? Enum.Parse(type, v.GetString()) : Enum.ToObject(type, v.GetInt32());
             if (type.IsPrimitive) return Convert.ChangeType(v.GetDouble(), type, CultureInfo.InvariantCulture);
             if (type == typeof(Vector2) || type == typeof(Vector3) || type == typeof(Color))
