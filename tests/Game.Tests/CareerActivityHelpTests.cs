@@ -368,7 +368,7 @@ public class CareerActivityHelpTests : IDisposable
     static NavigationLayer AddUIScene()
     {
         UIScene scene = Scene.Add<UIScene>();
-        GameObject bar = Object.Instantiate(Scene.Prefab("Prefabs/UI/Navigation/Navigation"));
+        GameObject bar = Object.Instantiate(Resources.Load<GameObject>("Prefabs/UI/Navigation/Navigation"));
         NavigationLayer navigation = bar.GetComponent<NavigationLayer>();
         navigation.enabled = false;
         typeof(UIScene).GetField("m_Navigation", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(scene, bar);

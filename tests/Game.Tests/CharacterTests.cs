@@ -168,7 +168,7 @@ public class CharacterTests : System.IDisposable
         foreach (string name in names)
         {
             // the shipped prefab's character, named as its prefab
-            BaseCharacter character = Scene.Prefab("Prefabs/Character/" + name).GetComponent<BaseCharacter>();
+            BaseCharacter character = Resources.Load<GameObject>("Prefabs/Character/" + name).GetComponent<BaseCharacter>();
             if (character == null) { failures.Add(name + ": no character"); continue; }
             character._characterName = name;
             try { character.SetupCharacterPropAndAttr(); }

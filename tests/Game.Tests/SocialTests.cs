@@ -176,12 +176,8 @@ public class SocialTests : IDisposable
     [Fact]
     public void BusinessCardCountsItsTimeDownThenHides()
     {
-        BusinessCard card = Scene.Add<BusinessCard>(c =>
-        {
-            c.gameObject.AddComponent<Image>();
-            c.gameObject.AddComponent<Animator>();
-            c._num = Scene.Child<tk2dTextMesh>(c.transform);
-        });
+        // the HUD's card, as the race's HUD holds it
+        BusinessCard card = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/UI/HUDLayer/HUDLayer").GetComponent<HUDLayer>()._businessCard);
         card.ShowBusinessCard(1f);
         Scene.Frames(1);
         Assert.Equal("0.9", card._num.text);
