@@ -42,7 +42,7 @@ namespace UnityEngine
         T Get<T>(string name) { return m_parameters.TryGetValue(name, out object v) && v is T t ? t : default(T); }
         void Set(string name, object value) { m_parameters = new Dictionary<string, object>(m_parameters) { [name] = value }; }
 
-        public void SetBool(string name, bool value) { Set(name, value); }
+        public void SetBool(string name, bool value) { Set(name, value); if (value && states.ContainsKey(name)) Play(name); }
         public bool GetBool(string name) { return Get<bool>(name); }
         public void SetTrigger(string name) { Set(name, true); if (states.ContainsKey(name)) Play(name); }
         public void SetInteger(string name, int value) { Set(name, value); }
