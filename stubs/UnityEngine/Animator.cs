@@ -8,11 +8,15 @@ using UnityEngine.Events;
 
 namespace UnityEngine
 {
+    public enum AnimatorUpdateMode { Normal, AnimatePhysics, UnscaledTime }
+
     public class Animator : Behaviour
     {
         // written as a new copy at each change, so that an instantiated clone does not share its original's
         Dictionary<string, object> m_parameters = new Dictionary<string, object>();
         public float speed = 1f;
+        // UnscaledTime: the states play on while Time.timeScale is 0 (a paused game's UI)
+        public AnimatorUpdateMode updateMode = AnimatorUpdateMode.Normal;
         // The state last named by Play (not a Unity member: what a test reads)
         public string currentState { get; private set; }
 
@@ -33,7 +37,7 @@ namespace UnityEngine
         // a frame of the state's clip: its end events once it has played its length
         internal void Tick()
         {
-            m_stateTime += Time.deltaTime * speed;
+            m_stateTime += (updateMode == AnimatorUpdateMode.UnscaledTime ? Time.Step : Time.deltaTime) * speed;
             if (m_stateEnded || currentState == null || !states.TryGetValue(currentState, out State state) || m_stateTime < state.length) return;
             m_stateEnded = true;
             state.events.Invoke(this, null);
