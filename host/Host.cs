@@ -6,7 +6,8 @@
 //   type PATH TEXT    the input field's text, then its end of editing
 //   tap [X Y]         the screen pressed for one frame (at the screen point X Y, else its middle)
 //   frames N          N frames
-//   screen            each active object that shows a text (its path and text) and each active button ([path])
+//   screen            each active object that shows a text (its path and text), each active button ([path]) and
+//                     input field ([path] (input): its text)
 // At the end of its input it runs the remaining frames. It calls no game method itself.
 //   dotnet run --project host -- init [frames]    single version: InitScene, where the player chooses a role and starts
 //   dotnet run --project host -- login [frames]   login start, against the server named by OBVIVIA_SERVER
@@ -23,10 +24,14 @@ using ObviVia;
 public static class Host
 {
     static int s_framesLeft;
+    // the program's frames run at the frame clock's pace, as the player sees them, so that the server's replies come
+    // between them as they would
+    static System.Diagnostics.Stopwatch s_clock;
 
     public static void Run(string[] args, TextReader input)
     {
         s_framesLeft = args.Length > 1 ? int.Parse(args[1]) : 300;
+        s_clock = System.Diagnostics.Stopwatch.StartNew();
         Start(args.Length > 0 ? args[0] : "init");
         for (string line; !EngineLoop.QuitRequested && (line = input.ReadLine()) != null;)
         {
@@ -70,7 +75,11 @@ public static class Host
 
     static void Frames(int count)
     {
-        for (int i = 0; i < count && !EngineLoop.QuitRequested; i++, s_framesLeft--) EngineLoop.RunFrame();
+        for (int i = 0; i < count && !EngineLoop.QuitRequested; i++, s_framesLeft--)
+        {
+            EngineLoop.RunFrame();
+            if (s_clock != null) System.Threading.Thread.Sleep(Math.Max(0, (int)(Time.unscaledTime * 1000f - s_clock.ElapsedMilliseconds)));
+        }
     }
 
     static string Click(string path)
@@ -116,6 +125,7 @@ public static class Host
             if (!string.IsNullOrEmpty(text)) said.AppendLine(PathOf(go) + ": " + text.Replace("\n", " / "));
             if (go.GetComponent<Button>() is Button b && b.enabled || go.GetComponent<Toggle>() != null || go.GetComponent<EventTrigger>() != null)
                 said.AppendLine("[" + PathOf(go) + "]");
+            if (go.GetComponent<InputField>() is InputField field && field.enabled) said.AppendLine("[" + PathOf(go) + "] (input): " + field.text);
         }
         return said.ToString().TrimEnd();
     }
@@ -135,10 +145,41 @@ public static class Host
                 break;
             case "UIScene": root.AddComponent<UIScene>(); break;
             case "empty_loading": root.AddComponent<EmptyScene>(); break;
-            case "tutorial": root.AddComponent<GameLayerTutorial>(); break;
+            case "tutorial":
+                TutorialTrack(root.transform);
+                root.AddComponent<GameLayerTutorial>();
+                break;
             default: root.AddComponent<GameSceneLoad>(); break;
         }
         root.SetActive(true);
+    }
+
+    // the tutorial scene's own objects, which GameLayerTutorial finds by tag: the start places, the portals and lines, the
+    // ground (layer 8, the characters' ground) and the camera
+    static void TutorialTrack(Transform scene)
+    {
+        for (int i = 1; i <= 4; i++) Part(scene, "TrackPlayer" + i, "trackplayer" + i, new Vector3(0f, 1f, 0f));
+        foreach (var (name, x) in new[] { ("StartPortal", -10f), ("StartLine", 0f), ("FinishLine", 100f), ("FinishPortal", 110f) })
+        {
+            BoxCollider2D line = Part(scene, name, name, new Vector3(x, 5f, 0f)).AddComponent<BoxCollider2D>();
+            line.isTrigger = true;
+            line.size = new Vector2(1f, 10f);
+        }
+        GameObject ground = Part(scene, "Ground", "Untagged", new Vector3(50f, -0.5f, 0f));
+        ground.layer = 8;
+        ground.AddComponent<BoxCollider2D>().size = new Vector2(200f, 1f);
+        GameObject camera = Part(scene, "Main Camera", "MainCamera", new Vector3(0f, 0f, -10f));
+        camera.AddComponent<Camera>();
+        Part(camera.transform, "AudioListener", "Untagged", Vector3.zero);
+        camera.AddComponent<CameraFollow>().offset = new Vector2(4f, 2f);
+    }
+
+    static GameObject Part(Transform parent, string name, string tag, Vector3 position)
+    {
+        var part = new GameObject(name) { tag = tag };
+        part.transform.SetParent(parent, false);
+        part.transform.localPosition = position;
+        return part;
     }
 }
 
