@@ -4,9 +4,10 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Jobs 7 (the race), 8 (PVE stages) and 9 (tutorial), issue 8: the race through GameLayer/GameLayerPVE and the real items.
-// The scenes and prefabs are not written: a test fills the prefab placeholders with what the prefabs would hold (the
-// track, the racers, the HUD), then the game builds the race from them. No physics: a test moves the racers.
+// Jobs 7 (the race), 8 (PVE stages) and 9 (tutorial), issue 8: the race through GameLayer/GameLayerPVE and the real items,
+// on the shipped track, racer and HUD prefabs. The physics moves the racers and meets the portals, lines and items; a
+// test runs frames and presses the HUD as the player does. The AI's items and jumps are random: a test that waits for a
+// racer waits up to a bound.
 public class RaceTests : IDisposable
 {
     string _exceptions = "";                        // the scripts' exceptions, logged as Unity does
@@ -30,7 +31,7 @@ public class RaceTests : IDisposable
         if (line.StartsWith("Exception: ")) _exceptions += line + "\n";
     }
 
-    // Job 7: the single version's race, from GameSceneLoad to racers running and ranked on the HUD
+    // Job 7: the single version's race, from the start: the countdown, the racers running once it ends, the HUD's jump
     [Fact]
     public void RaceRunsFromTheGameSceneOnceTheCountdownEnds()
     {
@@ -41,16 +42,16 @@ public class RaceTests : IDisposable
         Assert.True(hud._gameStartCountDown.activeSelf);
         Assert.Equal(CharacterState.IDLE, local.getCurrentCharacter().CharacterState);
 
-        hud.CountDownEnd();                         // the countdown animation's last frame
+        CountDown(hud);
         Scene.Frames(2);
         Assert.Equal(CharacterState.RUN, local.getCurrentCharacter().CharacterState);
         Assert.Equal(CharacterState.RUN, ai.getCurrentCharacter().CharacterState);
         Assert.Equal(8f, ai.GetComponent<Rigidbody2D>().velocity.x);    // WuWa's ForwardMovementSpeed
 
-        ai.transform.position += new Vector3(5, 0, 0);
-        Scene.Frames(1);
-        Assert.True(hud.transform.Find("CharacterHUD/Character1/Rank/2nd").GetComponent<Image>().enabled);
-        Assert.True(hud.transform.Find("CharacterHUD/Character2/Rank/1st").GetComponent<Image>().enabled);
+        Host.Command("click JumpButton");           // pressed and let go: a short jump, then the ground again
+        float top = 0f;
+        RunUntil(() => (top = Mathf.Max(top, local.transform.position.y)) > 1f && local.getCurrentCharacter().CharacterState == CharacterState.RUN, 150);
+        Assert.InRange(local.transform.position.y, -0.01f, 0.01f);
         Assert.Equal("", _exceptions);
     }
 
@@ -59,20 +60,23 @@ public class RaceTests : IDisposable
     [Fact]
     public void RankGoesByLapThenDistanceWithFinishedRacersAhead()
     {
-        PvpRace().CountDownEnd();
+        CountDown(PvpRace());
+        Scene.Frames(1);
         GameLayer layer = Global.g_GameLayer();
         PlayerController local = layer.GetLocalPlayer(), ai = layer.GetAIPlayerList()[0];
 
-        local.transform.position = new Vector3(50, 0, 0);
-        ai.transform.position = new Vector3(10, 0, 0);
-        Scene.Frames(1);
-        Assert.Equal(1, layer.GetPlayerRank(local.UserID));
-        layer.PlayerInfo[ai.UserID]["circleNum"] = new Value(2);
-        Assert.Equal(2, layer.GetPlayerRank(local.UserID));
+        LayTrap(ai, local);                         // the local racer lies down, the AI runs on
+        Scene.Frames(30);
         Assert.Equal(1, layer.GetPlayerRank(ai.UserID));
-        ai.getCurrentCharacter().RunOver = true;
-        Assert.Equal(-1, layer.GetPlayerRank(ai.UserID));
         Assert.Equal(2, layer.GetPlayerRank(local.UserID));
+        Assert.True(Global.g_HUDLayer().transform.Find("CharacterHUD/Character1/Rank/2nd").GetComponent<Image>().enabled);
+        Assert.True(Global.g_HUDLayer().transform.Find("CharacterHUD/Character2/Rank/1st").GetComponent<Image>().enabled);
+        layer.PlayerInfo[local.UserID]["circleNum"] = new Value(2);
+        Assert.Equal(1, layer.GetPlayerRank(local.UserID));
+        Assert.Equal(2, layer.GetPlayerRank(ai.UserID));
+        local.getCurrentCharacter().RunOver = true;
+        Assert.Equal(-1, layer.GetPlayerRank(local.UserID));
+        Assert.Equal(2, layer.GetPlayerRank(ai.UserID));
 
         Assert.Equal(3, layer.GetMaxLap());
         layer.OneCircleBegin(2);
@@ -87,11 +91,10 @@ public class RaceTests : IDisposable
     [Fact]
     public void TrapKnocksDownTheRacerItMeetsButNotItsUserAndAShieldTakesTheHit()
     {
-        PvpRace().CountDownEnd();
+        CountDown(PvpRace());
         Scene.Frames(1);
         GameLayer layer = Global.g_GameLayer();
         PlayerController local = layer.GetLocalPlayer(), ai = layer.GetAIPlayerList()[0];
-        Scene.Prefab("Prefabs/GameObject/GameItem/TrapItem").AddComponent<BoxCollider2D>();
 
         TrapItem trap = LayTrap(local, local);      // both racers are on it
         Scene.Frames(1);
@@ -108,53 +111,49 @@ public class RaceTests : IDisposable
         Assert.Equal("", _exceptions);
     }
 
-    // Job 7's items: the AI uses the dart it picked up, GameLayer throws one from its pool, and the dart flies on
-    // until it knocks down the racer ahead, then goes back to the pool
+    // Job 7's items: the AI uses the dart it picked up, GameLayer throws one from its pool, and the dart knocks down the
+    // racer it meets, then goes back to the pool
     [Fact]
     public void AiThrowsItsDartAndItKnocksDownTheRacerAhead()
     {
-        Scene.Prefab("Prefabs/GameObject/GameItem/DartItem").AddComponent<BoxCollider2D>();
-        PvpRace().CountDownEnd();
+        CountDown(PvpRace());
         Scene.Frames(1);
         GameLayer layer = Global.g_GameLayer();
         PlayerController local = layer.GetLocalPlayer(), ai = layer.GetAIPlayerList()[0];
-        local.transform.position = new Vector3(3, 0, 0);
 
         ai.getCurrentCharacter().CounterPickUp(ItemType.DART);
-        Scene.Frames(16);                           // the AI waits half a second before using an item
-        Assert.Equal(ItemType.NULL, ai.ItemType);
-        DartItem dart = Object.FindObjectOfType<DartItem>();
-        Assert.NotNull(dart);
-        Scene.Frames(6);
-        Assert.Equal(CharacterState.HIT_ON_GROUND, local.getCurrentCharacter().CharacterState);
-        Assert.False(dart.gameObject.activeSelf);
-        Assert.False(layer.mEnvItemPool[ItemType.DART][dart.gameObject]);
+        RunUntil(() => ai.ItemType == ItemType.NULL, 30);   // the AI waits half a second before using an item
+        RunUntil(() => local.getCurrentCharacter().CharacterState == CharacterState.HIT_ON_GROUND, 30);
+        Assert.All(layer.mEnvItemPool[ItemType.DART], dart => Assert.False(dart.Key.activeSelf || dart.Value));
         Assert.Equal("", _exceptions);
     }
 
-    // AIJumpController: an AI racer who reaches the trigger jumps (here its weights make every jump a short one:
-    // the jump key is let go the next frame); the local racer on the same trigger does not
+    // AIJumpController: an AI racer who reaches the track's jump point jumps (here its weights make every jump a short
+    // one: the jump key is let go the next frame); the local racer on the same point does not
     [Fact]
     public void AiRacerJumpsAtItsTriggerAndTheLocalRacerDoesNot()
     {
-        PvpRace().CountDownEnd();
+        CountDown(PvpRace());
         Scene.Frames(1);
         GameLayer layer = Global.g_GameLayer();
         PlayerController local = layer.GetLocalPlayer(), ai = layer.GetAIPlayerList()[0];
+        foreach (AIJumpController point in Object.FindObjectsOfType<AIJumpController>())
+        {
+            point.nothingWeight = -1;
+            point.shortJumpWeight = 1000;
+            point.longJumpWeight = 0;
+        }
 
-        AIJumpController jump = Scene.Add<AIJumpController>(j => { j.nothingWeight = -1; j.shortJumpWeight = 1000; j.longJumpWeight = 0; });
-        jump.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
-        jump.transform.position = ai.transform.position;
-        Scene.Frames(1);
-        Assert.Equal(CharacterState.BEGIN, ai.getCurrentCharacter().CharacterState);
+        RunUntil(() => ai.getCurrentCharacter().CharacterState == CharacterState.BEGIN, 300);
         Assert.Equal(CharacterState.RUN, local.getCurrentCharacter().CharacterState);
         Scene.Frames(1);
         Assert.True(ai.getCurrentCharacter().JumpPressEnd);
         Assert.Equal("", _exceptions);
     }
 
-    // Job 8: a racing stage from GameSceneLoad (not the single version: the menu chose the stage and the racers);
-    // its clock runs once the countdown ends, and the time at the end gives the stars, kept by PVEManager
+    // Job 8: a racing stage from GameSceneLoad (not the single version: the menu chose the stage and the racers); its
+    // clock runs once the countdown ends, the local racer's finish after three laps ends the stage, its time gives the
+    // stars, kept by PVEManager, and the HUD's win animation ends in the result layer
     [Fact]
     public void PveRacingStageRunsFromTheGameSceneAndItsTimeGivesTheStars()
     {
@@ -162,73 +161,68 @@ public class RaceTests : IDisposable
         GameLayerPVE layer = (GameLayerPVE)Global.g_GameLayer();
         Assert.Equal(PVEMode.RACINGMODE, layer.PveMode);
         Assert.Equal(3, layer.GetMaxLap());
-        hud.CountDownEnd();
+        CountDown(hud);
         Scene.Frames(30);
         Assert.InRange(layer.ClockTime, 900, 1000);
         Assert.Equal(CharacterState.RUN, layer.GetAIPlayerList()[0].getCurrentCharacter().CharacterState);
 
-        layer.ClockTime = 70000;                    // 70 s: more than the 3 stars' 60 s, within the 2 stars' 75 s
-        layer.PVEStageEnd();                        // as the finish line does
-        Assert.Equal(2, layer.StarResult);
-        Assert.Equal(70000, layer.ScoreResult);
+        RunUntil(() => layer.GetLocalPlayer().getCurrentCharacter().RunOver, 3000);
+        Assert.InRange(layer.ClockTime, 40000, 60000);  // 3 laps at 8 m/s and the falls: within the 3 stars' 60 s
+        Assert.Equal(layer.ClockTime, layer.ScoreResult);
+        Assert.Equal(3, layer.StarResult);
         Assert.Equal("HUD_Win 0", hud.transform.Find("HUD_Win(Clone)").GetComponent<Animator>().currentState);
-        Assert.Equal(2, MonoSingleton<PVEManager>.getInstance().getStarByStageID(0));
-        Assert.True(layer.GetLocalPlayer().getCurrentCharacter().RunOver);
+        Assert.Equal(3, MonoSingleton<PVEManager>.getInstance().getStarByStageID(0));
+        RunUntil(() => Object.FindObjectOfType<PVEResultLayer>() != null, 90);
         Assert.Equal("", _exceptions);
     }
 
     // GameLayerPVE ends an endurance stage when its clock runs out; the distance run gives the stars (the more the
-    // better), and PVEResultLayer shows them with what the next star needs
+    // better), and PVEResultLayer, after the HUD's time-out animation, shows them with what the next star needs
     [Fact]
     public void EnduranceStageEndsWhenItsClockRunsOutWithStarsForTheDistance()
     {
         HUDLayer hud = PveStage(3);
         GameLayerPVE layer = (GameLayerPVE)Global.g_GameLayer();
         Assert.Equal(PVEMode.ENDURANCEMODE, layer.PveMode);
-        hud.CountDownEnd();
-        Scene.Frames(1);
-        layer.ClockTime = 300;
-        for (int i = 0; i < 5; i++)
-        {
-            layer.GetLocalPlayer().transform.position += new Vector3(90, 0, 0);
-            Scene.Frames(1);
-        }
-        Assert.False(layer.GetLocalPlayer().getCurrentCharacter().RunOver);     // the clock still runs
-        Scene.Frames(10);
-        Assert.Equal(450, layer.ScoreResult);
+        CountDown(hud);
+        PlayerController local = layer.GetLocalPlayer();
+        RunUntil(() => local.getCurrentCharacter().RunOver, 3000);
+        Assert.Equal(0, layer.ClockTime);
+        Assert.InRange(layer.ScoreResult, 400, 599);
         Assert.Equal(2, layer.StarResult);          // 400 m for 2 stars, 600 m for 3
         Assert.Equal("HUD_Timeout", hud.transform.Find("HUD_Timeout(Clone)").GetComponent<Animator>().currentState);
 
-        layer.ShowResultLayer();                    // at the end of the HUD's result animation
+        RunUntil(() => Object.FindObjectOfType<PVEResultLayer>() != null, 90);
         Scene.Frames(1);
         Transform result = Object.FindObjectOfType<PVEResultLayer>().transform;
         Assert.Equal("HUD_PVE_Result_Star_Appear", result.Find("Result/Star2").GetComponent<Animator>().currentState);
         Assert.Equal("HUD_PVE_Result_Star_Normal", result.Find("Result/Star3").GetComponent<Animator>().currentState);
         Assert.Equal("600米", result.Find("Result/StarText").GetComponent<Text>().text);
-        Assert.Equal("450米", result.Find("Result/ScoreInfor/ScoreText").GetComponent<Text>().text);
+        Assert.Equal(layer.ScoreResult + "米", result.Find("Result/ScoreInfor/ScoreText").GetComponent<Text>().text);
         Assert.Equal("", _exceptions);
     }
 
-    // Job 8's boss stage, issue 8: the boss lays a trap from GameLayer's pool (the skill its AI orders); the racer who
-    // meets it lies down for the boss's trap time (2 s), not for the racer's own (1.5 s), and the trap goes back to the pool
+    // Job 8's boss stage, issue 8: the stage's tutorial goes at a tap and the countdown follows; the boss lays a trap from
+    // GameLayer's pool (the skill its AI orders); the racer who meets it lies down for the boss's trap time (2 s), not
+    // for the racer's own (1.5 s), and the trap goes back to the pool
     [Fact]
     public void BossLaysATrapAndTheRacerWhoMeetsItLiesDownForTheBossTrapTime()
     {
-        HUDLayer hud = PveStage(4, 101, BossHolds);
+        HUDLayer hud = PveStage(4, 101);
         GameLayerPVE layer = (GameLayerPVE)Global.g_GameLayer();
         Assert.Equal(PVEMode.BOSSMODE, layer.PveMode);
-        hud.ShowGameStartCountDown();               // at the end of the stage's tutorial animation
-        hud.CountDownEnd();
+        Scene.Frames(31);                           // the tutorial comes in
+        Host.Command("tap");
+        RunUntil(() => hud._gameStartCountDown.activeSelf, 30);
+        CountDown(hud);
         Scene.Frames(1);
         PlayerController boss = layer.GetBossPlayerController(), local = layer.GetLocalPlayer();
-        local.transform.position = boss.transform.position;
 
         ((BossSkillController)boss.getCurrentCharacter().skillController).BossSkill(1);
         Scene.Frames(3);
         Assert.True(local.getCurrentCharacter().IsHitedState());
         Assert.False(boss.getCurrentCharacter().IsHitedState());
-        GameObject trap = layer.mEnvItemPool[ItemType.TRAP].Keys.Single(item => item.transform.position == boss.transform.position);
-        Assert.False(trap.activeSelf || layer.mEnvItemPool[ItemType.TRAP][trap]);
+        Assert.All(layer.mEnvItemPool[ItemType.TRAP], trap => Assert.False(trap.Key.activeSelf || trap.Value));
         int lying = 0;
         for (int i = 0; i < 150 && local.getCurrentCharacter().CharacterState != CharacterState.RUN; i++)
         {
@@ -239,8 +233,8 @@ public class RaceTests : IDisposable
         Assert.Equal("", _exceptions);
     }
 
-    // Job 9: the tutorial scene: its start dialog, one lap, the HUD without lap count or exit, the race, and its end
-    // dialog back to the menu
+    // Job 9: the tutorial scene: its start dialog, one lap, the HUD without lap count or exit, the race to the finish
+    // line, and its end dialog back to the menu
     [Fact]
     public void TutorialRunsFromItsSceneToItsEndDialog()
     {
@@ -248,26 +242,25 @@ public class RaceTests : IDisposable
         Singleton<PlayerManager>.getInstance().IsFromTutorial = false;
         Singleton<PlayerManager>.getInstance().LoadingUIObject = new GameObject("LoadingUI");
         Singleton<PlayerManager>.getInstance().LoadingUIObject.SetActive(false);
-        Racer("NaTa", typeof(PlayerController), typeof(BaseCharacter), typeof(AnimationController), typeof(CharacterEffect), typeof(JumpController));
-        Racer("KingNewBlash", typeof(PlayerController), typeof(KingNewBlashCharacter), typeof(AnimationController), typeof(CharacterEffect), typeof(JumpController));
-        Object.Instantiate(Track("Tutorial", null));
-        GameLayerTutorial layer = Scene.Add<GameLayerTutorial>();
+        Host.Start("init");
+        Application.LoadLevel("tutorial");          // as the login start sends a new account there
+        Scene.Frames(2);
+        GameLayerTutorial layer = (GameLayerTutorial)Global.g_GameLayer();
         HUDLayer hud = Global.g_HUDLayer();
-        Scene.Frames(1);
         Assert.Equal(1, layer.GetMaxLap());
         Assert.False(hud.CircleObject.activeSelf);
         Assert.False(hud.ExitButton.activeSelf);
         Assert.True(hud._tutorialmask.activeSelf);
 
-        Object.FindObjectOfType<TutorialStartDialog>().okButtonPressed();
+        Host.Command("click TutorialStartLayer/Dialog/OK");
         Assert.True(hud._gameStartCountDown.activeSelf);
-        hud.CountDownEnd();
+        CountDown(hud);
         Scene.Frames(2);
         Assert.Equal(CharacterState.RUN, layer.GetAIPlayerList()[0].getCurrentCharacter().CharacterState);
 
-        layer.ShowResultLayer();                    // at the finish line
+        RunUntil(() => Object.FindObjectOfType<TutorialEndDialog>() != null, 900);  // the local racer's finish line
         Assert.Equal(0f, Time.timeScale);
-        Object.FindObjectOfType<TutorialEndDialog>().okButtonPressed();
+        Host.Command("click TutorialEndLayer/Dialog/OK");
         Assert.Equal(1f, Time.timeScale);
         Assert.True(Singleton<PlayerManager>.getInstance().IsFromTutorial);
         Scene.Frames(1);
@@ -283,30 +276,27 @@ public class RaceTests : IDisposable
     {
         using var server = new GameServerProcess("{}");
         Singleton<PlayerManager>.getInstance().PlayerInfoList = new ValueMap { ["score"] = new Value(0), ["exp"] = new Value(0) };
-        Scene.Prefab<Image>("Prefabs/UI/CharacterHead/CharacterHead_WuWa");
         HUDLayer hud = PvpRace();
-        hud.CountDownEnd();
+        CountDown(hud);
         Scene.Frames(1);
         NetworkTests.Connect(server.Port);
         GameLayer layer = Global.g_GameLayer();
-        PlayerController local = layer.GetLocalPlayer();
-        BaseCharacter racer = local.getCurrentCharacter();
+        PlayerController local = layer.GetLocalPlayer(), ai = layer.GetAIPlayerList()[0];
 
-        local.transform.position = new Vector3(110, 0, 0);
-        racer.OnTriggerEnter2D(Collider("FinishPortal"));
-        Assert.Equal(2, layer.PlayerInfo[local.UserID]["circleNum"].AsInt());
-        Assert.Equal(-10f, local.transform.position.x);
+        RunUntil(() => layer.PlayerInfo[local.UserID]["circleNum"].AsInt() == 2, 900);
+        float startPortal = GameObject.FindGameObjectWithTag("StartPortal").transform.position.x;
+        Assert.InRange(local.transform.position.x, startPortal - 1.5f, startPortal + 0.5f);
         Assert.Equal(2, hud.transform.Find("Circle").GetComponent<Animator>().GetInteger("circle"));
         Assert.True(Shown("StartPortal") && Shown("FinishPortal") && !Shown("StartLine"));
         NetworkTests.Until(() => server.Lines.Contains("<- CMD_PASS_PORTAL"));
 
-        racer.OnTriggerEnter2D(Collider("FinishPortal"));
+        RunUntil(() => layer.PlayerInfo[local.UserID]["circleNum"].AsInt() == 3, 900);
         Assert.True(Shown("FinishLine") && !Shown("FinishPortal"));
-        racer.OnTriggerEnter2D(Collider("FinishLine"));
-        Assert.True(local.getRealCharacter().RunOver);
+        RunUntil(() => local.getRealCharacter().RunOver, 900);
+        int rank = ai.getRealCharacter().RunOver ? 2 : 1;      // the server ranks the racers as they reach the line
         PVPAccountsLayer result = Object.FindObjectOfType<PVPAccountsLayer>();
         NetworkTests.Until(() => { Scene.Frames(1); return result._objItemSelfPlayer.activeSelf; });
-        Assert.Equal("第1名", result._objTextRank.GetComponent<Text>().text);
+        Assert.Equal("第" + rank + "名", result._objTextRank.GetComponent<Text>().text);
         Assert.Equal("", _exceptions);
     }
 
@@ -314,40 +304,34 @@ public class RaceTests : IDisposable
     [Fact]
     public void FinishLineBeforeTheLastLapEndsNothing()
     {
-        PvpRace().CountDownEnd();
+        CountDown(PvpRace());
         Scene.Frames(1);
         GameLayer layer = Global.g_GameLayer();
         PlayerController local = layer.GetLocalPlayer();
-        local.getCurrentCharacter().OnTriggerEnter2D(Collider("FinishLine"));
-        Scene.Frames(1);
+        float finishLine = GameObject.FindGameObjectWithTag("FinishLine").transform.position.x;
+        RunUntil(() => local.transform.position.x > finishLine + 1f, 900);
+        Assert.Equal(1, layer.PlayerInfo[local.UserID]["circleNum"].AsInt());
         Assert.False(local.getCurrentCharacter().RunOver);
-        Assert.Equal(CharacterState.RUN, local.getCurrentCharacter().CharacterState);
+        Assert.NotEqual(CharacterState.IDLE, local.getCurrentCharacter().CharacterState);
         Assert.Null(Object.FindObjectOfType<PVPAccountsLayer>());
         Assert.Equal("", _exceptions);
     }
 
-    // ---- the race as the scene and prefabs would hold it ----
+    // ---- the race as the player starts it ----
 
-    // the single version's race: local racer WuWa against the AI's WuWa, up to the countdown
+    // the single version's race: role 11 (WuWa) chosen on the start's role buttons against the AI's WuWa, up to the countdown
     HUDLayer PvpRace()
     {
-        Track("GameScene", typeof(GameLayer));
-        WuWa();
         Host.Start("init");
-        Scene.Frames(1);
-        InitUIManager.Instance.RoleSelected(11);
-        InitUIManager.Instance.BeginGame();
+        Host.Command("click Role11");
+        Host.Command("click Start");
         Scene.Frames(3);
         return Global.g_HUDLayer();
     }
 
-    // a PVE stage chosen from the menu, local WuWa against an AI rival (a WuWa unless told), up to the countdown
-    HUDLayer PveStage(int stageID, int rival = 11, Action holds = null)
+    // a PVE stage chosen from the menu, local WuWa against an AI rival (a WuWa unless told), up to the stage's start
+    HUDLayer PveStage(int stageID, int rival = 11)
     {
-        Track("GameScenePVE", typeof(GameLayerPVE));
-        WuWa();
-        holds?.Invoke();
-
         PlayerManager players = Singleton<PlayerManager>.getInstance();
         players.singleVersion = false;
         players.IsPveMode = true;
@@ -365,21 +349,17 @@ public class RaceTests : IDisposable
         return Global.g_HUDLayer();
     }
 
-    // the boss stage's prefabs: the boss racer, the boss parts of the HUD, the stage's tutorial, the trap
-    static void BossHolds()
+    // the frames of the HUD's countdown animation, whose end event starts the race
+    static void CountDown(HUDLayer hud)
     {
-        Racer("BossKingNewBlash", typeof(BossKingNewBlashPlayerController), typeof(BossKingNewBlashCharacter), typeof(AnimationController),
-            typeof(CharacterEffect), typeof(JumpController), typeof(BossSkillController));
-        Scene.Prefab<BoxCollider2D>("Prefabs/GameObject/GameItem/TrapItem").tag = "trap";
+        RunUntil(() => !hud._gameStartCountDown.activeSelf, 100);
     }
 
-    // the trigger collider that a tagged mark of the track holds in the scene
-    static Collider2D Collider(string mark)
+    // frames until `done`, at most `frames` of them
+    static void RunUntil(Func<bool> done, int frames)
     {
-        GameObject go = GameObject.FindGameObjectWithTag(mark);
-        BoxCollider2D box = go.GetComponent<BoxCollider2D>() ?? go.AddComponent<BoxCollider2D>();
-        box.isTrigger = true;
-        return box;
+        for (int i = 0; i < frames && !done(); i++) Scene.Frames(1);
+        Assert.True(done(), "not within " + frames + " frames");
     }
 
     static TrapItem LayTrap(PlayerController user, PlayerController at)
@@ -395,80 +375,5 @@ public class RaceTests : IDisposable
     static bool Shown(string mark)
     {
         return GameObject.FindGameObjectWithTag(mark).GetComponent<SpriteRenderer>().enabled;
-    }
-
-    // ---- what the prefabs would hold ----
-
-    const int GroundLayer = 8;
-
-    // a part at `path` under a prefab, the parts on its way made once
-    static GameObject PartAt(GameObject prefab, string path, params Type[] components)
-    {
-        int slash = path.LastIndexOf('/');
-        if (slash < 0) return Scene.Part(prefab, path, components);
-        GameObject way = prefab.transform.Find(path.Substring(0, slash))?.gameObject ?? PartAt(prefab, path.Substring(0, slash));
-        return Scene.Part(way, path.Substring(slash + 1), components);
-    }
-
-    // the game scene's prefab: its layer, the racers' start places, the portals and lines of a lap, the ground
-    static GameObject Track(string scene, Type layer)
-    {
-        GameObject prefab = Scene.Prefab("Prefabs/GameScene/" + scene);
-        if (layer != null) Scene.Part(prefab, layer.Name, layer);     // named after its script, the placeholder holds no other layer
-        for (int i = 1; i <= 4; i++)
-        {
-            GameObject start = Scene.Part(prefab, "TrackPlayer" + i);
-            start.tag = "trackplayer" + i;
-            start.transform.position = new Vector3(0, 0, i);
-        }
-        string[] marks = { "StartPortal", "StartLine", "FinishLine", "FinishPortal" };
-        float[] at = { -10, 0, 100, 110 };
-        for (int i = 0; i < marks.Length; i++)
-        {
-            GameObject mark = Scene.Part(prefab, marks[i], typeof(SpriteRenderer));
-            mark.tag = marks[i];
-            mark.transform.position = new Vector3(at[i], 0, 0);
-        }
-        GameObject ground = Scene.Part(prefab, "Ground", typeof(BoxCollider2D));
-        ground.layer = GroundLayer;
-        ground.GetComponent<BoxCollider2D>().size = new Vector2(10000, 1);
-        ground.transform.position = new Vector3(0, -0.5f, 0);
-        return prefab;
-    }
-
-    static void WuWa()
-    {
-        Racer("WuWa", typeof(WuWaPlayerController), typeof(WuWaCharacter), typeof(WuWaAnimationController), typeof(WuWaEffect),
-            typeof(WuWaJumpController), typeof(WuWaSkillController), typeof(WuWaSoundController));
-    }
-
-    // a racer's prefabs: the player (controller, body, name, item bubble) and its character (the state machine and its
-    // parts, on the ground, tagged Player), the rice cookers it may turn into, and their HUD avatars
-    static void Racer(string name, Type controller, Type character, params Type[] parts)
-    {
-        GameObject player = Scene.Prefab("Prefabs/Character/" + name);
-        player.AddComponent(controller);
-        player.AddComponent<Rigidbody2D>();
-        PartAt(player, "UserName/Text", typeof(Text));
-        Scene.Part(player, "Bubble", typeof(ItemBubbleController));
-        Role(name + "Character", character, parts);
-        Role("RiceCookerCharacter", typeof(RiceCookerCharacter), typeof(AnimationController), typeof(CharacterEffect), typeof(JumpController));
-        Role("GoldRiceCookerCharacter", typeof(RiceCookerCharacter), typeof(AnimationController), typeof(CharacterEffect), typeof(JumpController));
-    }
-
-    static void Role(string name, Type character, params Type[] parts)
-    {
-        GameObject role = Scene.Prefab("Prefabs/Character/" + name);
-        if (role.GetComponent<PositionController>() != null) return;
-        if (role.GetComponent(character) == null) role.AddComponent(character);
-        foreach (Type part in parts) role.AddComponent(part);
-        role.AddComponent<SkeletonAnimation>();
-        role.AddComponent<PositionController>();
-        role.AddComponent<BoxCollider2D>();
-        role.tag = "Player";
-        BaseCharacter c = role.GetComponent<BaseCharacter>();
-        c._groundCheckObject = Scene.Part(role, "GroundCheck").transform;
-        c._whatIsGround = 1 << GroundLayer;
-        Scene.Prefab<AvatarAnimationEvent>("Prefabs/UI/CharacterHUD/" + name + "Avatar").gameObject.AddComponent<Animator>();
     }
 }
