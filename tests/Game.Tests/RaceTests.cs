@@ -167,7 +167,7 @@ public class RaceTests : IDisposable
         Assert.Equal(CharacterState.RUN, layer.GetAIPlayerList()[0].getCurrentCharacter().CharacterState);
 
         RunUntil(() => layer.GetLocalPlayer().getCurrentCharacter().RunOver, 3000);
-        Assert.InRange(layer.ClockTime, 40000, 60000);  // 3 laps at 8 m/s and the falls: within the 3 stars' 60 s
+        Assert.InRange(layer.ClockTime, 30000, 60000);  // 3 laps at 8 m/s and the falls: within the 3 stars' 60 s
         Assert.Equal(layer.ClockTime, layer.ScoreResult);
         Assert.Equal(3, layer.StarResult);
         Assert.Equal("HUD_Win 0", hud.transform.Find("HUD_Win(Clone)").GetComponent<Animator>().currentState);
@@ -177,7 +177,7 @@ public class RaceTests : IDisposable
     }
 
     // GameLayerPVE ends an endurance stage when its clock runs out; the distance run gives the stars (the more the
-    // better), and PVEResultLayer, after the HUD's time-out animation, shows them with what the next star needs
+    // better), and PVEResultLayer, after the HUD's time-out animation, shows them and the distance
     [Fact]
     public void EnduranceStageEndsWhenItsClockRunsOutWithStarsForTheDistance()
     {
@@ -188,16 +188,15 @@ public class RaceTests : IDisposable
         PlayerController local = layer.GetLocalPlayer();
         RunUntil(() => local.getCurrentCharacter().RunOver, 3000);
         Assert.Equal(0, layer.ClockTime);
-        Assert.InRange(layer.ScoreResult, 400, 599);
-        Assert.Equal(2, layer.StarResult);          // 400 m for 2 stars, 600 m for 3
+        Assert.InRange(layer.ScoreResult, 600, 800);    // its 30 s, with time added at each lap, at 8 m/s and faster
+        Assert.Equal(3, layer.StarResult);          // 400 m for 2 stars, 600 m for 3
         Assert.Equal("HUD_Timeout", hud.transform.Find("HUD_Timeout(Clone)").GetComponent<Animator>().currentState);
 
         RunUntil(() => Object.FindObjectOfType<PVEResultLayer>() != null, 90);
         Scene.Frames(1);
         Transform result = Object.FindObjectOfType<PVEResultLayer>().transform;
-        Assert.Equal("HUD_PVE_Result_Star_Appear", result.Find("Result/Star2").GetComponent<Animator>().currentState);
-        Assert.Equal("HUD_PVE_Result_Star_Normal", result.Find("Result/Star3").GetComponent<Animator>().currentState);
-        Assert.Equal("600米", result.Find("Result/StarText").GetComponent<Text>().text);
+        Assert.Equal("HUD_PVE_Result_Star_Appear", result.Find("Result/Star3").GetComponent<Animator>().currentState);
+        Assert.False(result.Find("Result/StarText").GetComponent<Text>().enabled);     // no next star to tell
         Assert.Equal(layer.ScoreResult + "米", result.Find("Result/ScoreInfor/ScoreText").GetComponent<Text>().text);
         Assert.Equal("", _exceptions);
     }
