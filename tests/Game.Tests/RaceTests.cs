@@ -363,7 +363,7 @@ public class RaceTests : IDisposable
 
     static TrapItem LayTrap(PlayerController user, PlayerController at)
     {
-        TrapItem trap = ((GameObject)Object.Instantiate(Scene.Prefab("Prefabs/GameObject/GameItem/TrapItem"))).GetComponent<TrapItem>();
+        TrapItem trap = ((GameObject)Object.Instantiate(Resources.Load("Prefabs/GameObject/GameItem/TrapItem"))).GetComponent<TrapItem>();
         trap.ItemUID = "2_" + user.UserID;
         trap.LifeCircle = 5;
         trap.transform.position = at.transform.position;
