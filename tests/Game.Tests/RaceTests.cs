@@ -280,21 +280,23 @@ public class RaceTests : IDisposable
         Scene.Frames(1);
         NetworkTests.Connect(server.Port);
         GameLayer layer = Global.g_GameLayer();
+        // connected, the frames leave the server's replies (the heartbeat's among them) the time to come
+        void Race(Func<bool> done) { NetworkTests.Until(() => { Scene.Frames(1); return done(); }); }
         PlayerController local = layer.GetLocalPlayer(), ai = layer.GetAIPlayerList()[0];
 
-        RunUntil(() => layer.PlayerInfo[local.UserID]["circleNum"].AsInt() == 2, 900);
+        Race(() => layer.PlayerInfo[local.UserID]["circleNum"].AsInt() == 2);
         float startPortal = GameObject.FindGameObjectWithTag("StartPortal").transform.position.x;
         Assert.InRange(local.transform.position.x, startPortal - 1.5f, startPortal + 0.5f);
         Assert.Equal(2, hud.transform.Find("Circle").GetComponent<Animator>().GetInteger("circle"));
         Assert.True(Shown("StartPortal") && Shown("FinishPortal") && !Shown("StartLine"));
         NetworkTests.Until(() => server.Lines.Contains("<- CMD_PASS_PORTAL"));
 
-        RunUntil(() => layer.PlayerInfo[local.UserID]["circleNum"].AsInt() == 3, 900);
+        Race(() => layer.PlayerInfo[local.UserID]["circleNum"].AsInt() == 3);
         Assert.True(Shown("FinishLine") && !Shown("FinishPortal"));
-        RunUntil(() => local.getRealCharacter().RunOver, 900);
+        Race(() => local.getRealCharacter().RunOver);
         int rank = ai.getRealCharacter().RunOver ? 2 : 1;      // the server ranks the racers as they reach the line
         PVPAccountsLayer result = Object.FindObjectOfType<PVPAccountsLayer>();
-        NetworkTests.Until(() => { Scene.Frames(1); return result._objItemSelfPlayer.activeSelf; });
+        Race(() => result._objItemSelfPlayer.activeSelf);
         Assert.Equal("第" + rank + "名", result._objTextRank.GetComponent<Text>().text);
         Assert.Equal("", _exceptions);
     }
