@@ -85,7 +85,7 @@ public static class Host
     static string Click(string path)
     {
         // the topmost: the last opened of the objects at that path
-        GameObject target = Shown<Component>(path).Where(c => c is Button || c is Toggle || c is EventTrigger).Select(c => c.gameObject).LastOrDefault();
+        GameObject target = Shown<Component>(path).Where(IsButton).Select(c => c.gameObject).LastOrDefault();
         if (target == null) return "no active button at " + path;
         Selectable selectable = target.GetComponent<Selectable>();
         if (selectable != null && !selectable.IsInteractable()) return path + " can't be clicked";
@@ -103,6 +103,9 @@ public static class Host
         target.GetComponent<Button>()?.onClick.Invoke();
         return "";
     }
+
+    // what the player presses: a button, a toggle, or a button held down
+    static bool IsButton(Component c) { return c is Button || c is Toggle || c is EventTrigger; }
 
     // the components T of the active objects whose path ends with `path`, in the scene's order
     static IEnumerable<T> Shown<T>(string path) where T : Component
@@ -123,8 +126,7 @@ public static class Host
         {
             string text = go.GetComponent<Text>() is Text t && t.enabled ? t.text : go.GetComponent<tk2dTextMesh>()?.text;
             if (!string.IsNullOrEmpty(text)) said.AppendLine(PathOf(go) + ": " + text.Replace("\n", " / "));
-            if (go.GetComponent<Button>() is Button b && b.enabled || go.GetComponent<Toggle>() != null || go.GetComponent<EventTrigger>() != null)
-                said.AppendLine("[" + PathOf(go) + "]");
+            if (go.GetComponents<Behaviour>().Any(b => b.enabled && IsButton(b))) said.AppendLine("[" + PathOf(go) + "]");
             if (go.GetComponent<InputField>() is InputField field && field.enabled) said.AppendLine("[" + PathOf(go) + "] (input): " + field.text);
         }
         return said.ToString().TrimEnd();

@@ -1,5 +1,5 @@
 // Stand-in for Unity's Input, Touch, TouchPhase and TouchScreenKeyboardType: the screen presses that the host's player
-// gives (EngineLoop.PressScreen), each a mouse button down and a touch begun for one frame; the acceleration stays as last set.
+// gives (Input.Press, from the host), each a mouse button down and a touch begun for one frame; the acceleration stays as last set.
 namespace UnityEngine
 {
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }

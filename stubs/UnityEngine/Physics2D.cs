@@ -92,20 +92,22 @@ namespace UnityEngine
         // one physics frame
         internal static void Step(float dt)
         {
-            List<Collider2D> colliders = Colliders().ToList();
-            List<Collider2D> ground = colliders.Where(c => !c.isTrigger && c.attachedBody == null).ToList();
+            // each collider's body, found once for the step
+            Dictionary<Collider2D, Rigidbody2D> bodies = Colliders().ToDictionary(c => c, c => c.attachedBody);
+            List<Collider2D> ground = bodies.Keys.Where(c => !c.isTrigger && bodies[c] == null).ToList();
             foreach (Rigidbody2D body in EngineLoop.SceneObjects().Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b != null).ToList())
             {
-                float bottomBefore = Bottom(body, colliders);
+                List<Collider2D> solids = bodies.Keys.Where(c => !c.isTrigger && bodies[c] == body).ToList();
+                float bottomBefore = Bottom(solids);
                 body.velocity += gravity * body.gravityScale * dt;
                 body.transform.position += (Vector3)(body.velocity * dt);
                 if (body.velocity.y > 0f) continue;
                 // landing: the highest solid top that the body's bottom passed this step, under its box
-                float bottom = Bottom(body, colliders);
+                float bottom = Bottom(solids);
                 foreach (Collider2D solid in ground)
                 {
                     solid.Box(out Vector2 min, out Vector2 max);
-                    if (bottom < max.y && bottomBefore >= max.y - 0.01f && OverHorizontally(body, colliders, min.x, max.x))
+                    if (bottom < max.y && bottomBefore >= max.y - 0.01f && OverHorizontally(solids, min.x, max.x))
                     {
                         body.transform.position += new Vector3(0f, max.y - bottom, 0f);
                         body.velocity = new Vector2(body.velocity.x, 0f);
@@ -113,32 +115,26 @@ namespace UnityEngine
                     }
                 }
             }
-            Triggers(colliders);
+            Triggers(bodies);
         }
 
-        static IEnumerable<Collider2D> SolidsOf(Rigidbody2D body, List<Collider2D> colliders)
-        {
-            return colliders.Where(c => !c.isTrigger && c.attachedBody == body);
-        }
-
-        static float Bottom(Rigidbody2D body, List<Collider2D> colliders)
+        static float Bottom(List<Collider2D> solids)
         {
             float bottom = float.MaxValue;
-            foreach (Collider2D c in SolidsOf(body, colliders)) { c.Box(out Vector2 min, out _); bottom = System.Math.Min(bottom, min.y); }
+            foreach (Collider2D c in solids) { c.Box(out Vector2 min, out _); bottom = System.Math.Min(bottom, min.y); }
             return bottom;
         }
 
-        static bool OverHorizontally(Rigidbody2D body, List<Collider2D> colliders, float left, float right)
+        static bool OverHorizontally(List<Collider2D> solids, float left, float right)
         {
-            return SolidsOf(body, colliders).Any(c => { c.Box(out Vector2 min, out Vector2 max); return max.x >= left && min.x <= right; });
+            return solids.Any(c => { c.Box(out Vector2 min, out Vector2 max); return max.x >= left && min.x <= right; });
         }
 
-        static void Triggers(List<Collider2D> colliders)
+        static void Triggers(Dictionary<Collider2D, Rigidbody2D> bodies)
         {
-            var bodies = colliders.ToDictionary(c => c, c => c.attachedBody);
             var meeting = new HashSet<(Collider2D, Collider2D)>();
-            foreach (Collider2D a in colliders.Where(c => bodies[c] != null))
-                foreach (Collider2D b in colliders)
+            foreach (Collider2D a in bodies.Keys.Where(c => bodies[c] != null))
+                foreach (Collider2D b in bodies.Keys)
                 {
                     if (a == b || !(a.isTrigger || b.isTrigger) || bodies[b] == bodies[a]) continue;
                     if (bodies[b] != null && b.GetInstanceID() < a.GetInstanceID()) continue;   // a pair of bodies: once

@@ -133,15 +133,19 @@ namespace UnityEngine
             return obj;
         }
 
+        // the components by their simple and full names, read again when an assembly is loaded
         static Dictionary<string, Type> s_types;
+        static int s_assemblies;
 
         // a component type by its simple or full name: the engine's, the plug-ins' and the game's
-        static Type ComponentType(string name)
+        internal static Type ComponentType(string name)
         {
-            if (s_types == null || !s_types.ContainsKey(name))
+            Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
+            if (s_types == null || s_assemblies != assemblies.Length)
             {
+                s_assemblies = assemblies.Length;
                 s_types = new Dictionary<string, Type>();
-                foreach (Type t in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
+                foreach (Type t in assemblies.Where(a => !a.IsDynamic)
                     .SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(x => x != null).ToArray(); } }))
                     if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)
                     {

@@ -65,30 +65,12 @@ namespace UnityEngine
             if (type == null || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
             {
                 var prefab = new GameObject(name, false);
-                Type script = ScriptNamed(name);
-                if (script != null) prefab.AddComponent(script);
+                if (PrefabFile.ComponentType(name) is Type script && typeof(MonoBehaviour).IsAssignableFrom(script)) prefab.AddComponent(script);
                 return type == null || type == typeof(GameObject) ? prefab : (Object)prefab.GetComponent(type);
             }
             var asset = (Object)Activator.CreateInstance(type, true);
             asset.name = name;
             return asset;
-        }
-
-        // the scripts by name, read again when an assembly is loaded
-        static Dictionary<string, Type> s_scripts;
-        static int s_assemblies;
-
-        static Type ScriptNamed(string name)
-        {
-            System.Reflection.Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
-            if (s_scripts == null || s_assemblies != assemblies.Length)
-            {
-                s_assemblies = assemblies.Length;
-                s_scripts = new Dictionary<string, Type>();
-                foreach (Type t in assemblies.Where(a => !a.IsDynamic).SelectMany(a => { try { return a.GetTypes(); } catch { return new Type[0]; } }))
-                    if (typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !s_scripts.ContainsKey(t.Name)) s_scripts[t.Name] = t;
-            }
-            return s_scripts.TryGetValue(name, out Type script) ? script : null;
         }
 
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
