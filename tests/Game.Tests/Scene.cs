@@ -1,3 +1,4 @@
+using System.Reflection;
 using ObviVia;
 using UnityEngine;
 using Xunit;
@@ -12,6 +13,8 @@ static class Scene
     public static void Start()
     {
         EngineLoop.Reset();
+        // a new player: what an earlier test left in the player's state (a tutorial just ended, a team, the mode) goes
+        typeof(Singleton<PlayerManager>).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         EngineLoop.SceneLoader = null;
         Resources.RootPath = Resources.RootPath;    // the prefabs loaded anew: what a test does to one stays in that test
         Application.persistentDataPath = Directory.CreateTempSubdirectory("obvivia").FullName;
