@@ -1,8 +1,8 @@
 // The start: plays Unity's part and the player's, and nothing more. It builds each scene's root object when the scripts
 // ask for the scene (the first one at the start), runs frames until the scripts quit or the frame count is reached,
 // and passes on the player's input, read one command a line between frames:
-//   click PATH        the active button at PATH (its name, or the path of names down to it): its onClick, or its pointer
-//                     down and up; a toggle switches
+//   click PATH [N]    the active button at PATH (its name, or the path of names down to it): its onClick, or its pointer
+//                     down and up; a toggle switches. With N, the N-th (from 1) of the buttons at PATH, as screen lists them
 //   type PATH TEXT    the input field's text, then its end of editing
 //   tap [X Y]         the screen pressed for one frame (at the screen point X Y, else its middle)
 //   frames N          N frames
@@ -84,9 +84,13 @@ public static class Host
 
     static string Click(string path)
     {
-        // the topmost: the last opened of the objects at that path
-        GameObject target = Shown<Component>(path).Where(IsButton).Select(c => c.gameObject).LastOrDefault();
-        if (target == null) return "no active button at " + path;
+        // `PATH N`: the N-th (from 1) of the buttons at that path, in the order that `screen` lists them; else the
+        // topmost: the last opened of them
+        int space = path.LastIndexOf(' '), n = 0;
+        if (space > 0 && int.TryParse(path.Substring(space + 1), out n)) path = path.Substring(0, space);
+        List<GameObject> targets = Shown<Component>(path).Where(IsButton).Select(c => c.gameObject).Distinct().ToList();
+        GameObject target = n > 0 ? targets.ElementAtOrDefault(n - 1) : targets.LastOrDefault();
+        if (target == null) return "no active button at " + path + (n > 0 ? " " + n : "");
         Selectable selectable = target.GetComponent<Selectable>();
         if (selectable != null && !selectable.IsInteractable()) return path + " can't be clicked";
         if (target.GetComponent<EventTrigger>() is EventTrigger held)

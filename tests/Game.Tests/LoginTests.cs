@@ -1,3 +1,5 @@
+using System.Net;
+using System.Net.Sockets;
 using IxleLia;
 using ObviVia;
 using UnityEngine;
@@ -78,6 +80,47 @@ public class LoginTests
                 EndLogin();
             }
         }
+    }
+
+    // the player chooses the first of the gate's two zones by its place in the list; with no game server there, the
+    // waiting dialog shows, then, after its time, the network failure dialog
+    [Fact]
+    public void ChosenZoneWithNoServerShowsTheWaitingDialogThenTheNetworkFailure()
+    {
+        int[] closed = { ClosedPort(), ClosedPort() };
+        using (var server = new GameServerProcess(@"{ ""CMD_GATE_GAME_ZONE_LIST"": { ""game_zone"": [
+            { ""number"": ""1"", ""name"": ""East"", ""status"": 3, ""ip"": ""127.0.0.1"", ""port"": " + closed[0] + @" },
+            { ""number"": ""2"", ""name"": ""West"", ""status"": 3, ""ip"": ""127.0.0.1"", ""port"": " + closed[1] + @" } ] } }"))
+        {
+            try
+            {
+                LogingLayer layer = StartLogin(server.Port);
+                Assert.Equal("West", layer.ServerItem.NameText.text);   // none played before: the last
+                Assert.Equal("", Host.Command("click ServerList/ServerItemTemplate 1"));
+                Assert.Equal("East", layer.ServerItem.NameText.text);
+                Assert.Equal("", Host.Command("click StartGameButton"));
+                Assert.Equal("", Host.Command("type IxleLiaLoginDialog/Account racer"));
+                Assert.Equal("", Host.Command("click StartGameButton"));
+
+                FramesUntil(() => WaitConnectingDialog.Instance != null);
+                Assert.Equal(closed[0], SocketModel.Port);
+                FramesUntil(() => UnityEngine.Object.FindObjectOfType<NetWorkFailConfirmDialog>() != null);
+            }
+            finally
+            {
+                EndLogin();
+            }
+        }
+    }
+
+    // a port of this machine that nothing listens on
+    static int ClosedPort()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
     }
 
     // the host's login start pointed at the server stand-in, run up to the start page

@@ -172,6 +172,14 @@ namespace ObviVia
                 }
                 return;
             }
+            // 最后一次也没连上: 和断线一样, 由 NetManager.CheckClientSocket 弹出重连框
+            lock (m_lock)
+            {
+                if (generation == m_generation)
+                {
+                    m_isBroken = true;
+                }
+            }
         }
 
         void ReceiveThread(TcpClient client, int generation)

@@ -80,7 +80,7 @@ namespace ObviVia
         {
             mInitText = Label.text;
             this.mLastDotTime = Time.time;
-            this.mStartTime = Time.time;
+            this.mStartTime = Time.unscaledTime;
             this.mState = WaitConnectState.ConnectStart;
         }
 
@@ -93,7 +93,7 @@ namespace ObviVia
             Label.text = mInitText + mDotString;
             Reconnect();
 
-            if ((Time.time - mStartTime) >= mTimeoutLimit)
+            if ((Time.unscaledTime - mStartTime) >= mTimeoutLimit)
             {
                 NetWorkFailConfirmDialog.ShowNetWorkFailDialog(null);
             }
