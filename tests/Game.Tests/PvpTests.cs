@@ -258,7 +258,7 @@ public class PvpTests : IDisposable
         player.IsPveMode = false;
         player.TeamLeader = leader;
         player.TeamMember = member;
-        player.NeedSendDismissTeamToServer = player.NeedShowSingLayer = false;
+        player.NeedSendDismissTeamToServer = player.NeedShowSingLayer = player.IsFromTutorial = false;  // a tutorial's race may have gone before
         player.SelectedOwnRole = true;
         player.SelectedTryRole = false;
         player.roleIndex = 1;
