@@ -3,8 +3,9 @@
 // server that the zone list names (this same address). Every request is answered with its response message:
 // status E_SUCCESS, the request's own fields where the response has them, and the fields given for that
 // PROTOCOL in the JSON data file. After the requests that a race waits on, it pushes the notifications that
-// let the race go on (NOTIFY_MATCHING_OK, NOTIFY_READY_GO, NOTIFY_SETTLE); after a login, the reward ads that the
-// data file gives (NOTIFY_NEW_AD). No game rules.
+// let the race go on (NOTIFY_MATCHING_OK, NOTIFY_READY_GO, NOTIFY_SETTLE); after any request, the notifications that
+// the data file's "after" gives for it, a moment after the response, in order, with their fields as given.
+// No game rules.
 //
 // Frames and messages are the client's own: NetFrame (length, PROTOCOL, request/response, protobuf body) and
 // NetManager's PROTOCOL <-> message table.
@@ -13,7 +14,11 @@
 //   port: 0 picks a free port; default: the port of OBVIVIA_SERVER (host:port), else 8000.
 //   data.json: { "CMD_MAIL_LIST": { "mail": [ ... ] }, "NOTIFY_MATCHING_OK": { "mapid": 1 }, ... }
 //              keys are PROTOCOL member names, values are fields of that PROTOCOL's response
-//              (of the notification, for the ones the server pushes).
+//              (of the notification, for the ones the race waits on: NOTIFY_MATCHING_OK's "player" come after the
+//              client's own, NOTIFY_SETTLE's "person" after the finished racers').
+//              "after": { "CMD_INVITE": [ { "NOTIFY_ENTER_TEAM": { "userid": 10002, ... } }, { "NOTIFY_READY": { ... } } ],
+//                         "CMD_LOGIN": [ { "NOTIFY_NEW_AD": { "ad": [ ... ] } } ] }
+//              the notifications pushed after each such request, in order, with those fields.
 // It prints "listening on 127.0.0.1:<port>" once it accepts connections.
 
 using System;
@@ -125,6 +130,18 @@ namespace GameServer
                 return Copy(value.AsValueMap());
             }
             return new ValueMap();
+        }
+
+        // the notifications that the data file gives after this request: { "NOTIFY_X": { fields } } each (a copy)
+        public static ValueVector After(PROTOCOL protocol)
+        {
+            Value after, list;
+            if (s_data.TryGetValue("after", out after) && after.AsValueMap() != null
+                && after.AsValueMap().TryGetValue(protocol.ToString(), out list) && list.AsValueVector() != null)
+            {
+                return Copy(list).AsValueVector();
+            }
+            return new ValueVector();
         }
 
         static ValueMap Copy(ValueMap map)
@@ -243,6 +260,34 @@ namespace GameServer
             Send(protocol, true, response);
 
             Push(protocol, request);
+            ValueVector after = Program.After(protocol);
+            if (after.Count > 0)
+            {
+                Thread thread = new Thread(() => PushAfter(after));
+                thread.IsBackground = true;
+                thread.Start();
+            }
+        }
+
+        // the data file's notifications after a request: a moment after its response, as another player's move or
+        // the server's own comes after the request that led to it, not with it; in order, with their fields
+        void PushAfter(ValueVector notifications)
+        {
+            Thread.Sleep(500);
+            try
+            {
+                foreach (Value notification in notifications)
+                {
+                    foreach (KeyValuePair<string, Value> pair in notification.AsValueMap())
+                    {
+                        Send((PROTOCOL)Enum.Parse(typeof(PROTOCOL), pair.Key), false, pair.Value.AsValueMap());
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("push error: " + e.Message);
+            }
         }
 
         // who the client is: kept to name it in the notifications
@@ -318,15 +363,6 @@ namespace GameServer
                         }
                         m_finished.Clear();
                         Send(PROTOCOL.NOTIFY_MATCHING_OK, false, notify);
-                    }
-                    break;
-                case PROTOCOL.CMD_LOGIN:
-                    {
-                        ValueMap ads = Program.DataFor(PROTOCOL.NOTIFY_NEW_AD);
-                        if (ads.Count > 0)
-                        {
-                            Send(PROTOCOL.NOTIFY_NEW_AD, false, ads);
-                        }
                     }
                     break;
                 case PROTOCOL.CMD_LOADING_OK:

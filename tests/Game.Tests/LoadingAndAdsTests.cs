@@ -37,7 +37,7 @@ public class LoadingAndAdsTests
     public void AVideoAdWatchedToItsEndOpensTheCompleteDialogWhoseOkClaimsTheReward()
     {
         Scene.Start();
-        string data = "{ \"NOTIFY_NEW_AD\": { \"ad\": [ { \"reward_type\": " + (int)pb.REWARD_TYPE.TOKEN + ", \"reward_num\": 20 } ] },"
+        string data = "{ \"after\": { \"CMD_LOGIN\": [ { \"NOTIFY_NEW_AD\": { \"ad\": [ { \"reward_type\": " + (int)pb.REWARD_TYPE.TOKEN + ", \"reward_num\": 20 } ] } } ] },"
             + " \"CMD_GET_AD_REWARD\": { \"gold\": 500, \"token\": 20 } }";
         using (var server = new GameServerProcess(data))
         {

@@ -78,6 +78,30 @@ public class PvpTests : IDisposable
         Assert.False(shown._objButtonInviteAll.GetComponent<Button>().interactable);
     }
 
+    // the server's data pushes after the invite the friend's entering and getting ready: the friend takes a seat and
+    // the leader's match goes to the server
+    [Fact]
+    public void TheInvitedFriendThatTheServerPushesJoinsAndReadiesAndTheLeaderMatches()
+    {
+        PrepareLayer layer = MainMenu(() => StartServer(@"{ ""CMD_INVITE_STATUS_LIST"": { ""invite"": [
+            { ""userid"": 10002, ""nickname"": ""Friend"", ""accout_level"": 5, ""online"": true } ] },
+            ""after"": { ""CMD_INVITE"": [ { ""NOTIFY_ENTER_TEAM"": { ""userid"": 10002, ""nickname"": ""Friend"", ""roleid"": 2 } },
+                { ""NOTIFY_READY"": { ""userid"": 10002, ""ready"": true } } ] } }"));
+        Click("MultiPanel/Group");
+        Scene.Frames(1);
+        Click("PVPGroupInviter/One/Invite");
+        Until(() => Global.g_UIScene().CurrentCurrentLayer.GetComponentsInChildren<ItemInviteList>().Length == 1);
+        Scene.Frames(1);
+        Click("Item0/Invite");
+
+        var friend = layer.PVPGroupLeaderPrefab.GetComponent<PVPGroupInviterLayer>()._objPVPItemOne.GetComponent<PVPGroupMemberInviter>();
+        Until(() => friend._objIconPreparing.activeSelf);
+        Assert.Equal("Friend", friend._objTextName.GetComponent<Text>().text);
+        Click("MultiPanel/Matching");
+        Until(() => Application.loadedLevelName != "UIScene");
+        Assert.True(Sent(PROTOCOL.CMD_TEAM_MATCHING));
+    }
+
     [Fact]
     public void AnInviteWaitsForTheMatchToStopAndAgreeingSeatsThePlayerInTheLeadersTeam()
     {
