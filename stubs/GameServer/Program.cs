@@ -15,7 +15,8 @@
 //   data.json: { "CMD_MAIL_LIST": { "mail": [ ... ] }, "NOTIFY_MATCHING_OK": { "mapid": 1 }, ... }
 //              keys are PROTOCOL member names, values are fields of that PROTOCOL's response
 //              (of the notification, for the ones the race waits on: NOTIFY_MATCHING_OK's "player" come after the
-//              client's own, NOTIFY_SETTLE's "person" after the finished racers').
+//              client's own, NOTIFY_SETTLE's "person" after the finished racers', or set on the finished racer's
+//              entry of the same userid).
 //              "after": { "CMD_INVITE": [ { "NOTIFY_ENTER_TEAM": { "userid": 10002, ... } }, { "NOTIFY_READY": { ... } } ],
 //                         "CMD_LOGIN": [ { "NOTIFY_NEW_AD": { "ad": [ ... ] } } ] }
 //              the notifications pushed after each such request, in order, with those fields.
@@ -385,7 +386,19 @@ namespace GameServer
                         Value others;
                         if (notify.TryGetValue("person", out others) && others.AsValueVector() != null)
                         {
-                            persons.AddRange(others.AsValueVector());
+                            // the data file's entry of a finished racer fills in that racer's entry
+                            foreach (Value other in others.AsValueVector())
+                            {
+                                Value racer = m_finished.Find(v => Int(v.AsValueMap(), "userid") == Int(other.AsValueMap(), "userid"));
+                                if (racer != null)
+                                {
+                                    Merge(racer.AsValueMap(), other.AsValueMap());
+                                }
+                                else
+                                {
+                                    persons.Add(other);
+                                }
+                            }
                         }
                         notify["person"] = new Value(persons);
                         Send(PROTOCOL.NOTIFY_SETTLE, false, notify);

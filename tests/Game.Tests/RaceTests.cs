@@ -269,11 +269,11 @@ public class RaceTests : IDisposable
 
     // Issue 8, the race's end: the local racer who meets the finish portal sends its new lap and goes on to lap 2 from
     // the start portal; at the last lap the finish line ends its race and, with the server's NOTIFY_SETTLE, the PVP
-    // result layer shows its rank
+    // result layer shows its rank; the AI's entry, once it too is in, holds the exp that the server's data gives for it
     [Fact]
     public void LocalRacerGoesThroughTheLapsAndItsFinishShowsThePvpResults()
     {
-        using var server = new GameServerProcess("{}");
+        using var server = new GameServerProcess(@"{ ""NOTIFY_SETTLE"": { ""person"": [ { ""userid"": 1, ""exp"": 35 } ] } }");
         Singleton<PlayerManager>.getInstance().PlayerInfoList = new ValueMap { ["score"] = new Value(0), ["exp"] = new Value(0) };
         HUDLayer hud = PvpRace();
         CountDown(hud);
@@ -298,6 +298,8 @@ public class RaceTests : IDisposable
         PVPAccountsLayer result = Object.FindObjectOfType<PVPAccountsLayer>();
         Race(() => result._objItemSelfPlayer.activeSelf);
         Assert.Equal("第" + rank + "名", result._objTextRank.GetComponent<Text>().text);
+        Race(() => result.ResultInfoList.Where(p => p.AsValueMap()["userid"].AsInt() == ai.UserID)
+            .Select(p => p.AsValueMap()["rank"].AsInt() + "/" + p.AsValueMap()["exp"].AsInt()).SequenceEqual(new[] { (3 - rank) + "/35" }));
         Assert.Equal("", _exceptions);
     }
 
