@@ -282,7 +282,7 @@ public class PvpTests : IDisposable
         player.IsPveMode = false;
         player.TeamLeader = leader;
         player.TeamMember = member;
-        player.NeedSendDismissTeamToServer = player.NeedShowSingLayer = player.IsFromTutorial = false;  // a tutorial's race may have gone before
+        player.NeedSendDismissTeamToServer = player.NeedShowSingLayer = false;
         player.SelectedOwnRole = true;
         player.SelectedTryRole = false;
         player.roleIndex = 1;
