@@ -20,6 +20,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using ObviVia;
+using Item = ObviVia.ExtraItemLoad.ExtraItemTag;
 
 public static class Host
 {
@@ -151,7 +152,10 @@ public static class Host
                 TutorialTrack(root.transform);
                 root.AddComponent<GameLayerTutorial>();
                 break;
-            default: root.AddComponent<GameSceneLoad>(); break;
+            default:
+                ExtraItems(root.transform, scene);
+                root.AddComponent<GameSceneLoad>();
+                break;
         }
         root.SetActive(true);
     }
@@ -174,6 +178,28 @@ public static class Host
         camera.AddComponent<Camera>();
         Part(camera.transform, "AudioListener", "Untagged", Vector3.zero);
         camera.AddComponent<CameraFollow>().offset = new Vector2(4f, 2f);
+    }
+
+    // a game scene's extra items, under the names that GameLayer (ExtraItem_PVP_scene) and GameLayerPVE
+    // (ExtraItem_PVE_map_mode_n) keep: item boxes and coins along the track, and the diamonds of the treasure stages
+    static void ExtraItems(Transform scene, string name)
+    {
+        var marks = new[] { (Item.COIN, 10f), (Item.PICKUP, 40f), (Item.COIN, 45f), (Item.PICKUP, 65f), (Item.COIN, 70f) };
+        ExtraItem(scene, "ExtraItem_PVP_" + name, marks);
+        string[] map = name.Split('_');
+        foreach (string mode in map.Length < 2 ? new string[0] : new[] { "Racing", "Treasure", "Scoring", "Endurance", "Boss" })
+            ExtraItem(scene, "ExtraItem_PVE_" + map[0] + "_" + mode + "_" + map[1],
+                mode != "Treasure" ? marks : marks.Concat(new[] { (Item.DIAMONDONE, 15f), (Item.DIAMONDTWO, 50f), (Item.DIAMONDTHREE, 75f) }).ToArray());
+    }
+
+    // an extra item object, inactive until it is kept: ExtraItemLoad puts its items on its position marks (pickuppos, ...)
+    static GameObject ExtraItem(Transform scene, string name, params (Item item, float x)[] marks)
+    {
+        GameObject extra = Part(scene, name, "Untagged", Vector3.zero);
+        extra.SetActive(false);
+        extra.AddComponent<ExtraItemLoad>()._extraItemTag = marks.Select(m => m.item).Distinct().ToArray();
+        foreach (var (item, x) in marks) Part(extra.transform, item + "Pos", item.ToString().ToLower() + "pos", new Vector3(x, 0f, 0f));
+        return extra;
     }
 
     static GameObject Part(Transform parent, string name, string tag, Vector3 position)

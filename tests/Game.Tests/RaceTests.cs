@@ -267,6 +267,28 @@ public class RaceTests : IDisposable
         Assert.Equal("", _exceptions);
     }
 
+    // Issue 20: the track's extra items (ExtraItemLoad on the scene's ExtraItem_PVP_ object that GameLayer keeps): the
+    // racer ahead takes the coin (GoldGather, the HUD's coin count), which is gone for the racer behind, and an item from
+    // the box, for the HUD's item button
+    [Fact]
+    public void RacerDrivesThroughACoinAndAnItemBox()
+    {
+        CountDown(PvpRace());
+        Scene.Frames(1);
+        GameLayer layer = Global.g_GameLayer();
+        PlayerController local = layer.GetLocalPlayer(), ai = layer.GetAIPlayerList()[0];
+        LayTrap(local, ai);                         // the AI lies down, the local racer runs on
+
+        RunUntil(() => local.ItemType != ItemType.NULL, 300);
+        Assert.Equal(1, local.GoldGather);
+        Assert.Equal(0, ai.GoldGather);
+        Assert.Equal("x1", Global.g_HUDLayer().transform.Find("CharacterHUD/Character1/Coin/CoinNum").GetComponent<Text>().text);
+        Scene.Frames(15);                           // the item flies to the HUD's item button
+        Host.Command("click HUDLayer/BaseCharacterSkillUI/Item");
+        Assert.Equal(ItemType.NULL, local.ItemType);
+        Assert.Equal("", _exceptions);
+    }
+
     // Issue 8, the race's end: the local racer who meets the finish portal sends its new lap and goes on to lap 2 from
     // the start portal; at the last lap the finish line ends its race and, with the server's NOTIFY_SETTLE, the PVP
     // result layer shows its rank
