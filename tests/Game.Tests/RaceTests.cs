@@ -315,8 +315,16 @@ public class RaceTests : IDisposable
 
         Race(() => layer.PlayerInfo[local.UserID]["circleNum"].AsInt() == 3);
         Assert.True(Shown("FinishLine") && !Shown("FinishPortal"));
-        Race(() => local.getRealCharacter().RunOver);
-        int rank = ai.getRealCharacter().RunOver ? 2 : 1;      // the server ranks the racers as they reach the line
+        // the server ranks the racers as they reach the line; the items on the track keep them apart or bring them
+        // together, and of two finishes in one frame the local racer's, the first racer built, goes first
+        bool aiAhead = false;
+        Race(() =>
+        {
+            if (local.getRealCharacter().RunOver) return true;
+            aiAhead = ai.getRealCharacter().RunOver;
+            return false;
+        });
+        int rank = aiAhead ? 2 : 1;
         PVPAccountsLayer result = Object.FindObjectOfType<PVPAccountsLayer>();
         Race(() => result._objItemSelfPlayer.activeSelf);
         Assert.Equal("第" + rank + "名", result._objTextRank.GetComponent<Text>().text);
