@@ -178,6 +178,17 @@ public static class Host
         camera.AddComponent<Camera>();
         Part(camera.transform, "AudioListener", "Untagged", Vector3.zero);
         camera.AddComponent<CameraFollow>().offset = new Vector2(4f, 2f);
+        // its lessons, where the local racer meets each lesson's panel, and an item box before the item lesson
+        ExtraItem(scene, "ExtraItem", (Item.PICKUP, 48f)).SetActive(true);
+        var lessons = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/UI/Tutorial/TutorialLessons"));
+        lessons.transform.SetParent(scene, false);
+        foreach (var (name, x) in new[] { ("JumpLesson", 15f), ("ItemLesson", 60f), ("SkillLesson", 70f) })
+        {
+            BoxCollider2D place = Part(scene, name + "Place", "Untagged", new Vector3(x, 0f, 0f)).AddComponent<BoxCollider2D>();
+            place.isTrigger = true;
+            place.size = new Vector2(1f, 200f);
+            place.gameObject.AddComponent<TutorialTrigger>().tutorialLayer = lessons.transform.Find(name).gameObject;
+        }
     }
 
     // a game scene's extra items, under the names that GameLayer (ExtraItem_PVP_scene) and GameLayerPVE

@@ -257,6 +257,27 @@ public class RaceTests : IDisposable
         Scene.Frames(2);
         Assert.Equal(CharacterState.RUN, layer.GetAIPlayerList()[0].getCurrentCharacter().CharacterState);
 
+        // issue 20: the jump lesson's place on the track pauses the race and shows its panel, whose animation ends on the
+        // paused clock with its button; the press jumps, sends the lesson's step and lets the race go on
+        PlayerController local = layer.GetLocalPlayer();
+        TutorialHUDLayer jump = Object.FindObjectsOfType<TutorialHUDLayer>().First(lesson => lesson.name == "JumpLesson");
+        RunUntil(() => Time.timeScale == 0f, 300);
+        Assert.True(jump.layerObject.activeSelf && !jump.buttonObject.activeSelf);
+        float x = local.transform.position.x;
+        RunUntil(() => jump.buttonObject.activeSelf, 60);
+        Assert.Equal(x, local.transform.position.x);
+        Host.Command("click JumpLesson/Panel/Button");
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(TutorialManager.Instance.IsStepAlreadyReached((int)Tutorial._5_JUMP_BUTTON));
+        RunUntil(() => local.transform.position.y > 1f, 60);
+        // the item lesson, where the racer has the item of the box before it to use, and the skill lesson
+        RunUntil(() => Time.timeScale == 0f, 300);
+        Assert.NotEqual(ItemType.NULL, local.ItemType);
+        RunUntil(() => Host.Command("click ItemLesson/Panel/Button") == "", 60);
+        Assert.Equal(ItemType.NULL, local.ItemType);
+        RunUntil(() => Host.Command("click SkillLesson/Panel/Button") == "", 300);
+        Assert.True(TutorialManager.Instance.IsStepAlreadyReached((int)Tutorial._7_FIRE));
+
         RunUntil(() => Object.FindObjectOfType<TutorialEndDialog>() != null, 900);  // the local racer's finish line
         Assert.Equal(0f, Time.timeScale);
         Host.Command("click TutorialEndLayer/Dialog/OK");
