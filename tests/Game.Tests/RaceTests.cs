@@ -257,6 +257,27 @@ public class RaceTests : IDisposable
         Scene.Frames(2);
         Assert.Equal(CharacterState.RUN, layer.GetAIPlayerList()[0].getCurrentCharacter().CharacterState);
 
+        // issue 20: the jump lesson's place on the track pauses the race and shows its panel, whose animation ends on the
+        // paused clock with its button; the press jumps, sends the lesson's step and lets the race go on
+        PlayerController local = layer.GetLocalPlayer();
+        TutorialHUDLayer jump = Object.FindObjectsOfType<TutorialHUDLayer>().First(lesson => lesson.name == "JumpLesson");
+        RunUntil(() => Time.timeScale == 0f, 300);
+        Assert.True(jump.layerObject.activeSelf && !jump.buttonObject.activeSelf);
+        float x = local.transform.position.x;
+        RunUntil(() => jump.buttonObject.activeSelf, 60);
+        Assert.Equal(x, local.transform.position.x);
+        Host.Command("click JumpLesson/Panel/Button");
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(TutorialManager.Instance.IsStepAlreadyReached((int)Tutorial._5_JUMP_BUTTON));
+        RunUntil(() => local.transform.position.y > 1f, 60);
+        // the item lesson, where the racer has the item of the box before it to use, and the skill lesson
+        RunUntil(() => Time.timeScale == 0f, 300);
+        Assert.NotEqual(ItemType.NULL, local.ItemType);
+        RunUntil(() => Host.Command("click ItemLesson/Panel/Button") == "", 60);
+        Assert.Equal(ItemType.NULL, local.ItemType);
+        RunUntil(() => Host.Command("click SkillLesson/Panel/Button") == "", 300);
+        Assert.True(TutorialManager.Instance.IsStepAlreadyReached((int)Tutorial._7_FIRE));
+
         RunUntil(() => Object.FindObjectOfType<TutorialEndDialog>() != null, 900);  // the local racer's finish line
         Assert.Equal(0f, Time.timeScale);
         Host.Command("click TutorialEndLayer/Dialog/OK");
@@ -264,6 +285,28 @@ public class RaceTests : IDisposable
         Assert.True(Singleton<PlayerManager>.getInstance().IsFromTutorial);
         Scene.Frames(1);
         Assert.Equal("UIScene", Application.loadedLevelName);
+        Assert.Equal("", _exceptions);
+    }
+
+    // Issue 20: the track's extra items (ExtraItemLoad on the scene's ExtraItem_PVP_ object that GameLayer keeps): the
+    // racer ahead takes the coin (GoldGather, the HUD's coin count), which is gone for the racer behind, and an item from
+    // the box, for the HUD's item button
+    [Fact]
+    public void RacerDrivesThroughACoinAndAnItemBox()
+    {
+        CountDown(PvpRace());
+        Scene.Frames(1);
+        GameLayer layer = Global.g_GameLayer();
+        PlayerController local = layer.GetLocalPlayer(), ai = layer.GetAIPlayerList()[0];
+        LayTrap(local, ai);                         // the AI lies down, the local racer runs on
+
+        RunUntil(() => local.ItemType != ItemType.NULL, 300);
+        Assert.Equal(1, local.GoldGather);
+        Assert.Equal(0, ai.GoldGather);
+        Assert.Equal("x1", Global.g_HUDLayer().transform.Find("CharacterHUD/Character1/Coin/CoinNum").GetComponent<Text>().text);
+        Scene.Frames(15);                           // the item flies to the HUD's item button
+        Host.Command("click HUDLayer/BaseCharacterSkillUI/Item");
+        Assert.Equal(ItemType.NULL, local.ItemType);
         Assert.Equal("", _exceptions);
     }
 
@@ -293,8 +336,16 @@ public class RaceTests : IDisposable
 
         Race(() => layer.PlayerInfo[local.UserID]["circleNum"].AsInt() == 3);
         Assert.True(Shown("FinishLine") && !Shown("FinishPortal"));
-        Race(() => local.getRealCharacter().RunOver);
-        int rank = ai.getRealCharacter().RunOver ? 2 : 1;      // the server ranks the racers as they reach the line
+        // the server ranks the racers as they reach the line; the items on the track keep them apart or bring them
+        // together, and of two finishes in one frame the local racer's, the first racer built, goes first
+        bool aiAhead = false;
+        Race(() =>
+        {
+            if (local.getRealCharacter().RunOver) return true;
+            aiAhead = ai.getRealCharacter().RunOver;
+            return false;
+        });
+        int rank = aiAhead ? 2 : 1;
         PVPAccountsLayer result = Object.FindObjectOfType<PVPAccountsLayer>();
         Race(() => result._objItemSelfPlayer.activeSelf);
         Assert.Equal("第" + rank + "名", result._objTextRank.GetComponent<Text>().text);
