@@ -170,11 +170,7 @@ public static class Host
     {
         for (int i = 1; i <= 4; i++) Part(scene, "TrackPlayer" + i, "trackplayer" + i, new Vector3(0f, 1f, 0f));
         foreach (var (name, x) in new[] { ("StartPortal", -10f), ("StartLine", 0f), ("FinishLine", 80f), ("FinishPortal", 90f) })
-        {
-            BoxCollider2D line = Part(scene, name, name, new Vector3(x, 0f, 0f)).AddComponent<BoxCollider2D>();
-            line.isTrigger = true;
-            line.size = new Vector2(1f, 200f);
-        }
+            Across(scene, name, name, x);
         GameObject ground = Part(scene, "Ground", "Untagged", new Vector3(40f, -0.5f, 0f));
         ground.layer = 8;
         ground.AddComponent<BoxCollider2D>().size = new Vector2(180f, 1f);
@@ -187,12 +183,16 @@ public static class Host
         var lessons = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/UI/Tutorial/TutorialLessons"));
         lessons.transform.SetParent(scene, false);
         foreach (var (name, x) in new[] { ("JumpLesson", 15f), ("ItemLesson", 60f), ("SkillLesson", 70f) })
-        {
-            BoxCollider2D place = Part(scene, name + "Place", "Untagged", new Vector3(x, 0f, 0f)).AddComponent<BoxCollider2D>();
-            place.isTrigger = true;
-            place.size = new Vector2(1f, 200f);
-            place.gameObject.AddComponent<TutorialTrigger>().tutorialLayer = lessons.transform.Find(name).gameObject;
-        }
+            Across(scene, name + "Place", "Untagged", x).AddComponent<TutorialTrigger>().tutorialLayer = lessons.transform.Find(name).gameObject;
+    }
+
+    // a trigger box across the track at x: a line, a portal, a lesson's place
+    static GameObject Across(Transform scene, string name, string tag, float x)
+    {
+        BoxCollider2D box = Part(scene, name, tag, new Vector3(x, 0f, 0f)).AddComponent<BoxCollider2D>();
+        box.isTrigger = true;
+        box.size = new Vector2(1f, 200f);
+        return box.gameObject;
     }
 
     // a game scene's extra items, under the names that GameLayer (ExtraItem_PVP_scene) and GameLayerPVE
