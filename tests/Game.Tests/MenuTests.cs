@@ -34,7 +34,10 @@ public class MenuTests : IClassFixture<MenuTests.Server>
     { ""reward_type"": 3, ""reward_num"": 2 }, { ""reward_type"": 1, ""reward_num"": 300 }, { ""reward_type"": 2, ""reward_num"": 10 },
     { ""reward_type"": 1, ""reward_num"": 500 } ] },
   ""CMD_GET_SIGN_IN_REWARD"": { ""gold"": 700, ""token"": 30 },
-  ""CMD_ROLE_UNLOCK"": { ""gold"": 200, ""token"": 30 }
+  ""CMD_ROLE_UNLOCK"": { ""gold"": 200, ""token"": 30 },
+  ""CMD_RANKING"": { ""rank"": 2, ""player_list"": [ { ""userid"": 7, ""rank"": 1, ""nickname"": ""Ace"", ""score"": 300 },
+    { ""userid"": 8, ""rank"": 2, ""nickname"": ""Player"", ""score"": 200 }, { ""userid"": 9, ""rank"": 3, ""nickname"": ""Slow"", ""score"": 100 } ] },
+  ""CMD_GET_REDEEM_CODE_REWARD"": { ""gold"": 1500, ""token"": 30, ""barrage"": 3 }
 }";
         internal readonly GameServerProcess Process = new GameServerProcess(Data);
 
@@ -82,6 +85,55 @@ public class MenuTests : IClassFixture<MenuTests.Server>
         Press(ui.CurrentCurrentLayer, "Close");
         Scene.Frames(1);
         Assert.True(ui.CurrentCurrentLayer == null);
+    }
+
+    // Job 4: the league's ranking layer, opened from the navigation, lists the server's players (rank, name, score) and
+    // the player's own rank; its Reward shows the league's rewards of LeagueRanking.json.
+    [Fact]
+    public void RankingLayerListsTheServersPlayersAndItsRewardShowsTheRewards()
+    {
+        StartMenu();
+        UIScene ui = ShowMenu();
+
+        Press(ui.CurrentNaviLayer, "Ranking");
+        RankingLayer ranking = null;
+        Frames(() => (ranking = ui.CurrentCurrentLayer.GetComponent<RankingLayer>())._objScrollRankGrid.transform.childCount == 3);
+        Transform second = ranking._objScrollRankGrid.transform.GetChild(1);
+        Assert.Equal(new[] { "2", "Player", "200" }, new[] { "Rank", "Name", "Score" }.Select(text => second.Find(text).GetComponent<Text>().text));
+        Assert.Equal("2", ranking._objTextMyRank.GetComponent<Text>().text);
+
+        Press(ui.CurrentCurrentLayer, "Reward");
+        Scene.Frames(2);
+        RewardLayer reward = ui.CurrentCurrentLayer.GetComponent<RewardLayer>();
+        Assert.Equal("第2-3名", reward._objReward2.GetComponent<RewardItem>()._objTextRank.GetComponent<Text>().text);
+        Assert.Equal("3000", reward._objReward2.GetComponent<RewardItem>()._objTextGold.GetComponent<Text>().text);
+        Assert.False(reward._objReward5.activeSelf);
+    }
+
+    // Job 4: the exchange code layer sends nothing for an empty code; a typed code goes to the server, and the answer's
+    // gold becomes the player's and the menu's, its gain shown.
+    [Fact]
+    public void ExchangeCodeSendsATypedCodeAndTheGoldFollowsTheAnswer()
+    {
+        StartMenu();
+        UIScene ui = ShowMenu();
+        Press(ui.CurrentNaviLayer, "Option");
+        Scene.Frames(1);
+        Press(ui.CurrentCurrentLayer, "ExchangeCode");
+        Scene.Frames(1);
+        GameObject layer = ui.CurrentCurrentLayer;
+        int sent = Received(PROTOCOL.CMD_GET_REDEEM_CODE_REWARD);
+
+        Press(layer, "OK");
+        layer.transform.Find("CodeInput").GetComponent<InputField>().text = "GIFT2026";
+        Press(layer, "OK");
+        Frames(() => UnityEngine.Object.FindObjectOfType<ShowRewardDialog>() != null);
+        Scene.Frames(1);
+        Until(() => Received(PROTOCOL.CMD_GET_REDEEM_CODE_REWARD) > sent);
+        Assert.Equal(sent + 1, Received(PROTOCOL.CMD_GET_REDEEM_CODE_REWARD));
+        Assert.Equal(1500, Global.g_PlayerManager().PlayerInfoList["gold"].AsInt());
+        Assert.Equal("1500", ui.CurrentNaviLayer.GetComponentInChildren<NavigationLayer>()._gold.GetComponent<Text>().text);
+        Assert.Equal("1000", UnityEngine.Object.FindObjectOfType<ShowRewardDialog>()._objTextRewardNum.GetComponent<Text>().text);
     }
 
     // Job 5: choosing the try role marks it and keeps it chosen (first of the list) when the role layer opens again.
