@@ -3,8 +3,9 @@
 // server that the zone list names (this same address). Every request is answered with its response message:
 // status E_SUCCESS, the request's own fields where the response has them, and the fields given for that
 // PROTOCOL in the JSON data file. After the requests that a race waits on, it pushes the notifications that
-// let the race go on (NOTIFY_MATCHING_OK, NOTIFY_READY_GO, NOTIFY_SETTLE); after any request, the notifications that
-// the data file's "after" gives for it, a moment after the response, in order, with their fields as given.
+// let the race go on (NOTIFY_MATCHING_OK, NOTIFY_READY_GO, and NOTIFY_SETTLE from the client's own player's finish
+// on); after any request, the notifications that the data file's "after" gives for it, a moment after the response,
+// in order, with their fields as given.
 // No game rules.
 //
 // Frames and messages are the client's own: NetFrame (length, PROTOCOL, request/response, protobuf body) and
@@ -380,6 +381,11 @@ namespace GameServer
                         person["hit_count"] = new Value(Int(request, "hit_count"));
                         person["rank"] = new Value(m_finished.Count + 1);
                         m_finished.Add(new Value(person));
+                        if (!m_finished.Exists(v => Int(v.AsValueMap(), "userid") == m_userid))
+                        {
+                            // the client's result layer, which reads the settle, opens at its own player's finish
+                            break;
+                        }
                         ValueMap notify = Program.DataFor(PROTOCOL.NOTIFY_SETTLE);
                         ValueVector persons = new ValueVector();
                         persons.AddRange(m_finished);

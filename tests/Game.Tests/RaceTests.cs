@@ -312,7 +312,8 @@ public class RaceTests : IDisposable
 
     // Issue 8, the race's end: the local racer who meets the finish portal sends its new lap and goes on to lap 2 from
     // the start portal; at the last lap the finish line ends its race and, with the server's NOTIFY_SETTLE, the PVP
-    // result layer shows its rank; the AI's entry, once it too is in, holds the exp that the server's data gives for it
+    // result layer shows its rank; the AI, which finishes first while the AI's traps hold the local racer down (issue 24),
+    // is listed once, with the exp that the server's data gives for it
     [Fact]
     public void LocalRacerGoesThroughTheLapsAndItsFinishShowsThePvpResults()
     {
@@ -336,21 +337,14 @@ public class RaceTests : IDisposable
 
         Race(() => layer.PlayerInfo[local.UserID]["circleNum"].AsInt() == 3);
         Assert.True(Shown("FinishLine") && !Shown("FinishPortal"));
-        // the server ranks the racers as they reach the line; the items on the track keep them apart or bring them
-        // together, and of two finishes in one frame the local racer's, the first racer built, goes first
-        bool aiAhead = false;
-        Race(() =>
-        {
-            if (local.getRealCharacter().RunOver) return true;
-            aiAhead = ai.getRealCharacter().RunOver;
-            return false;
-        });
-        int rank = aiAhead ? 2 : 1;
+        Race(() => HeldDown(local, ai) && ai.getRealCharacter().RunOver);
+        Race(() => local.getRealCharacter().RunOver);
         PVPAccountsLayer result = Object.FindObjectOfType<PVPAccountsLayer>();
         Race(() => result._objItemSelfPlayer.activeSelf);
-        Assert.Equal("第" + rank + "名", result._objTextRank.GetComponent<Text>().text);
-        Race(() => result.ResultInfoList.Where(p => p.AsValueMap()["userid"].AsInt() == ai.UserID)
-            .Select(p => p.AsValueMap()["rank"].AsInt() + "/" + p.AsValueMap()["exp"].AsInt()).SequenceEqual(new[] { (3 - rank) + "/35" }));
+        Assert.Equal("第2名", result._objTextRank.GetComponent<Text>().text);
+        Assert.Single(new[] { result._objItem1st, result._objItem3rd, result._objItem4th }, item => item.activeSelf);
+        Assert.Equal(new[] { "1/35" }, result.ResultInfoList.Where(p => p.AsValueMap()["userid"].AsInt() == ai.UserID)
+            .Select(p => p.AsValueMap()["rank"].AsInt() + "/" + p.AsValueMap()["exp"].AsInt()));
         Assert.Equal("", _exceptions);
     }
 
@@ -424,6 +418,13 @@ public class RaceTests : IDisposable
         trap.transform.position = at.transform.position;
         trap.Active();
         return trap;
+    }
+
+    // a trap of `by`'s under `racer` whenever it runs, so that it stays behind; true, for a wait's condition
+    static bool HeldDown(PlayerController racer, PlayerController by)
+    {
+        if (racer.getCurrentCharacter().CharacterState == CharacterState.RUN) LayTrap(by, racer);
+        return true;
     }
 
     static bool Shown(string mark)
