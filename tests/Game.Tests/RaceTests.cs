@@ -201,6 +201,27 @@ public class RaceTests : IDisposable
         Assert.Equal("", _exceptions);
     }
 
+    // Issue 24, a treasure stage: the racer who runs through the track's diamonds and is hit drops a share of its
+    // treasure (PVEMode.json's drop for a hit), which goes to the racer whose item hit it, and keeps the rest
+    [Fact]
+    public void TreasureStageRacerWhoIsHitKeepsMostOfItsTreasure()
+    {
+        HUDLayer hud = PveStage(1, track: true);
+        GameLayerPVE layer = (GameLayerPVE)Global.g_GameLayer();
+        Assert.Equal(PVEMode.TREASUREMODE, layer.PveMode);
+        CountDown(hud);
+        PlayerController local = layer.GetLocalPlayer(), ai = layer.GetAIPlayerList()[0];
+        RunUntil(() => HeldDown(ai, local) && local.transform.position.x > 76f, 600);
+        Assert.Equal(80, local.GetTreasureNum());   // the little, normal and big diamonds
+
+        LayTrap(ai, local);
+        Scene.Frames(1);
+        Assert.Equal(CharacterState.HIT_ON_GROUND, local.getCurrentCharacter().CharacterState);
+        Assert.Equal(75, local.GetTreasureNum());
+        Assert.Equal(5, ai.GetTreasureNum());
+        Assert.Equal("", _exceptions);
+    }
+
     // Job 8's boss stage, issue 8: the stage's tutorial goes at a tap and the countdown follows; the boss lays a trap from
     // GameLayer's pool (the skill its AI orders); the racer who meets it lies down for the boss's trap time (2 s), not
     // for the racer's own (1.5 s), and the trap goes back to the pool
@@ -377,9 +398,11 @@ public class RaceTests : IDisposable
         return Global.g_HUDLayer();
     }
 
-    // a PVE stage chosen from the menu, local WuWa against an AI rival (a WuWa unless told), up to the stage's start
-    HUDLayer PveStage(int stageID, int rival = 11)
+    // a PVE stage chosen from the menu, local WuWa against an AI rival (a WuWa unless told), up to the stage's start;
+    // with `track`, the stage's scene as the host builds it, its extra items on the track
+    HUDLayer PveStage(int stageID, int rival = 11, bool track = false)
     {
+        if (track) Host.Start("init");
         PlayerManager players = Singleton<PlayerManager>.getInstance();
         players.singleVersion = false;
         players.IsPveMode = true;
@@ -392,7 +415,8 @@ public class RaceTests : IDisposable
         Scene.Add<PVEManager>();
         Scene.Frames(1);
         MonoSingleton<PVEManager>.getInstance().setCurrentStageID(stageID);
-        Scene.Add<GameSceneLoad>();
+        if (track) Application.LoadLevel(MonoSingleton<PVEManager>.getInstance().getCurrentStageMapName());
+        else Scene.Add<GameSceneLoad>();
         Scene.Frames(1);
         return Global.g_HUDLayer();
     }
