@@ -1788,10 +1788,10 @@ namespace ObviVia
 			}
 		}
 
-		// 道具箱里能开出的道具
+		// 道具箱里能开出的道具(竞速、耐力模式的HUD没有玩家的头像, 盐的弹幕无处显示, 开不出盐)
 		protected ItemType ChooseItem()
 		{
-			ItemType[] pickupItems = {
+			List<ItemType> pickupItems = new List<ItemType> {
 				ItemType.DART,
 				ItemType.UFO,
 				ItemType.SHIELD,
@@ -1803,7 +1803,11 @@ namespace ObviVia
 				ItemType.JINDOUCLOUD,
 				ItemType.FLYINGSHOE
 			};
-			return pickupItems[Random.Range(0, pickupItems.Length)];
+			if (Global.g_GameLayer().IsRacingMode() || Global.g_GameLayer().IsEnduranceMode())
+			{
+				pickupItems.Remove(ItemType.SALT);
+			}
+			return pickupItems[Random.Range(0, pickupItems.Count)];
 		}
 
 		// 本地玩家或AI被道具击中, 通知其他玩家
