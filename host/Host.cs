@@ -169,20 +169,21 @@ public static class Host
     static void TutorialTrack(Transform scene)
     {
         for (int i = 1; i <= 4; i++) Part(scene, "TrackPlayer" + i, "trackplayer" + i, new Vector3(0f, 1f, 0f));
-        foreach (var (name, x) in new[] { ("StartPortal", -10f), ("StartLine", 0f), ("FinishLine", 80f), ("FinishPortal", 90f) })
+        foreach (var (name, x) in new[] { ("StartPortal", -10f), ("StartLine", 0f), ("FinishLine", 130f), ("FinishPortal", 140f) })
             Across(scene, name, name, x);
-        GameObject ground = Part(scene, "Ground", "Untagged", new Vector3(40f, -0.5f, 0f));
+        GameObject ground = Part(scene, "Ground", "Untagged", new Vector3(50f, -0.5f, 0f));
         ground.layer = 8;
-        ground.AddComponent<BoxCollider2D>().size = new Vector2(180f, 1f);
+        ground.AddComponent<BoxCollider2D>().size = new Vector2(200f, 1f);
         GameObject camera = Part(scene, "Main Camera", "MainCamera", new Vector3(0f, 0f, -10f));
         camera.AddComponent<Camera>();
         Part(camera.transform, "AudioListener", "Untagged", Vector3.zero);
         camera.AddComponent<CameraFollow>().offset = new Vector2(4f, 2f);
-        // its lessons, where the local racer meets each lesson's panel, and an item box before the item lesson
+        // its lessons, where the local racer meets each lesson's panel, and an item box before the item lesson; the skill
+        // lesson where the racer's power (10 a second) is full, past where a JinDou cloud from the box comes down
         ExtraItem(scene, "ExtraItem", (Item.PICKUP, 48f)).SetActive(true);
         var lessons = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Prefabs/UI/Tutorial/TutorialLessons"));
         lessons.transform.SetParent(scene, false);
-        foreach (var (name, x) in new[] { ("JumpLesson", 15f), ("ItemLesson", 60f), ("SkillLesson", 70f) })
+        foreach (var (name, x) in new[] { ("JumpLesson", 15f), ("ItemLesson", 60f), ("SkillLesson", 120f) })
             Across(scene, name + "Place", "Untagged", x).AddComponent<TutorialTrigger>().tutorialLayer = lessons.transform.Find(name).gameObject;
     }
 

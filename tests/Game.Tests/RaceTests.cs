@@ -296,7 +296,9 @@ public class RaceTests : IDisposable
         Assert.NotEqual(ItemType.NULL, local.ItemType);
         RunUntil(() => Host.Command("click ItemLesson/Panel/Button") == "", 60);
         Assert.Equal(ItemType.NULL, local.ItemType);
-        RunUntil(() => Host.Command("click SkillLesson/Panel/Button") == "", 300);
+        RunUntil(() => Host.Command("click SkillLesson/Panel/Button") == "", 450);
+        Scene.Frames(1);
+        Assert.Equal(CharacterState.SKILL, local.getCurrentCharacter().CharacterState);    // issue 24: its power full there
         Assert.True(TutorialManager.Instance.IsStepAlreadyReached((int)Tutorial._7_FIRE));
 
         RunUntil(() => Object.FindObjectOfType<TutorialEndDialog>() != null, 900);  // the local racer's finish line
