@@ -201,6 +201,27 @@ public class RaceTests : IDisposable
         Assert.Equal("", _exceptions);
     }
 
+    // Issue 24, a treasure stage: the racer who runs through the track's diamonds and is hit drops a share of its
+    // treasure (PVEMode.json's drop for a hit), which goes to the racer whose item hit it, and keeps the rest
+    [Fact]
+    public void TreasureStageRacerWhoIsHitKeepsMostOfItsTreasure()
+    {
+        HUDLayer hud = PveStage(1, track: true);
+        GameLayerPVE layer = (GameLayerPVE)Global.g_GameLayer();
+        Assert.Equal(PVEMode.TREASUREMODE, layer.PveMode);
+        CountDown(hud);
+        PlayerController local = layer.GetLocalPlayer(), ai = layer.GetAIPlayerList()[0];
+        RunUntil(() => HeldDown(ai, local) && local.transform.position.x > 76f, 600);
+        Assert.Equal(80, local.GetTreasureNum());   // the little, normal and big diamonds
+
+        LayTrap(ai, local);
+        Scene.Frames(1);
+        Assert.Equal(CharacterState.HIT_ON_GROUND, local.getCurrentCharacter().CharacterState);
+        Assert.Equal(75, local.GetTreasureNum());
+        Assert.Equal(5, ai.GetTreasureNum());
+        Assert.Equal("", _exceptions);
+    }
+
     // Job 8's boss stage, issue 8: the stage's tutorial goes at a tap and the countdown follows; the boss lays a trap from
     // GameLayer's pool (the skill its AI orders); the racer who meets it lies down for the boss's trap time (2 s), not
     // for the racer's own (1.5 s), and the trap goes back to the pool
@@ -275,7 +296,9 @@ public class RaceTests : IDisposable
         Assert.NotEqual(ItemType.NULL, local.ItemType);
         RunUntil(() => Host.Command("click ItemLesson/Panel/Button") == "", 60);
         Assert.Equal(ItemType.NULL, local.ItemType);
-        RunUntil(() => Host.Command("click SkillLesson/Panel/Button") == "", 300);
+        RunUntil(() => Host.Command("click SkillLesson/Panel/Button") == "", 450);
+        Scene.Frames(1);
+        Assert.Equal(CharacterState.SKILL, local.getCurrentCharacter().CharacterState);    // issue 24: its power full there
         Assert.True(TutorialManager.Instance.IsStepAlreadyReached((int)Tutorial._7_FIRE));
 
         RunUntil(() => Object.FindObjectOfType<TutorialEndDialog>() != null, 900);  // the local racer's finish line
@@ -312,7 +335,8 @@ public class RaceTests : IDisposable
 
     // Issue 8, the race's end: the local racer who meets the finish portal sends its new lap and goes on to lap 2 from
     // the start portal; at the last lap the finish line ends its race and, with the server's NOTIFY_SETTLE, the PVP
-    // result layer shows its rank; the AI's entry, once it too is in, holds the exp that the server's data gives for it
+    // result layer shows its rank; the AI, which finishes first while the AI's traps hold the local racer down (issue 24),
+    // is listed once, with the exp that the server's data gives for it
     [Fact]
     public void LocalRacerGoesThroughTheLapsAndItsFinishShowsThePvpResults()
     {
@@ -336,21 +360,14 @@ public class RaceTests : IDisposable
 
         Race(() => layer.PlayerInfo[local.UserID]["circleNum"].AsInt() == 3);
         Assert.True(Shown("FinishLine") && !Shown("FinishPortal"));
-        // the server ranks the racers as they reach the line; the items on the track keep them apart or bring them
-        // together, and of two finishes in one frame the local racer's, the first racer built, goes first
-        bool aiAhead = false;
-        Race(() =>
-        {
-            if (local.getRealCharacter().RunOver) return true;
-            aiAhead = ai.getRealCharacter().RunOver;
-            return false;
-        });
-        int rank = aiAhead ? 2 : 1;
+        Race(() => HeldDown(local, ai) && ai.getRealCharacter().RunOver);
+        Race(() => local.getRealCharacter().RunOver);
         PVPAccountsLayer result = Object.FindObjectOfType<PVPAccountsLayer>();
         Race(() => result._objItemSelfPlayer.activeSelf);
-        Assert.Equal("第" + rank + "名", result._objTextRank.GetComponent<Text>().text);
-        Race(() => result.ResultInfoList.Where(p => p.AsValueMap()["userid"].AsInt() == ai.UserID)
-            .Select(p => p.AsValueMap()["rank"].AsInt() + "/" + p.AsValueMap()["exp"].AsInt()).SequenceEqual(new[] { (3 - rank) + "/35" }));
+        Assert.Equal("第2名", result._objTextRank.GetComponent<Text>().text);
+        Assert.Single(new[] { result._objItem1st, result._objItem3rd, result._objItem4th }, item => item.activeSelf);
+        Assert.Equal(new[] { "1/35" }, result.ResultInfoList.Where(p => p.AsValueMap()["userid"].AsInt() == ai.UserID)
+            .Select(p => p.AsValueMap()["rank"].AsInt() + "/" + p.AsValueMap()["exp"].AsInt()));
         Assert.Equal("", _exceptions);
     }
 
@@ -383,9 +400,11 @@ public class RaceTests : IDisposable
         return Global.g_HUDLayer();
     }
 
-    // a PVE stage chosen from the menu, local WuWa against an AI rival (a WuWa unless told), up to the stage's start
-    HUDLayer PveStage(int stageID, int rival = 11)
+    // a PVE stage chosen from the menu, local WuWa against an AI rival (a WuWa unless told), up to the stage's start;
+    // with `track`, the stage's scene as the host builds it, its extra items on the track
+    HUDLayer PveStage(int stageID, int rival = 11, bool track = false)
     {
+        if (track) Host.Start("init");
         PlayerManager players = Singleton<PlayerManager>.getInstance();
         players.singleVersion = false;
         players.IsPveMode = true;
@@ -398,7 +417,8 @@ public class RaceTests : IDisposable
         Scene.Add<PVEManager>();
         Scene.Frames(1);
         MonoSingleton<PVEManager>.getInstance().setCurrentStageID(stageID);
-        Scene.Add<GameSceneLoad>();
+        if (track) Application.LoadLevel(MonoSingleton<PVEManager>.getInstance().getCurrentStageMapName());
+        else Scene.Add<GameSceneLoad>();
         Scene.Frames(1);
         return Global.g_HUDLayer();
     }
@@ -424,6 +444,13 @@ public class RaceTests : IDisposable
         trap.transform.position = at.transform.position;
         trap.Active();
         return trap;
+    }
+
+    // a trap of `by`'s under `racer` whenever it runs, so that it stays behind; true, for a wait's condition
+    static bool HeldDown(PlayerController racer, PlayerController by)
+    {
+        if (racer.getCurrentCharacter().CharacterState == CharacterState.RUN) LayTrap(by, racer);
+        return true;
     }
 
     static bool Shown(string mark)
