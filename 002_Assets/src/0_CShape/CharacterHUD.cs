@@ -776,7 +776,6 @@ namespace ObviVia
                 {
                     _sign[i].enabled = true;
                     _signAnimator.Play("CharacterHud_Sign", 0, 0);
-                    break;
                 }
             }
         }
