@@ -82,7 +82,7 @@ namespace ObviVia
                 {
                     retvalue.Add(new Value(nd.AsBool));
                 }
-                else if (nd.Value.Contains("."))
+                else if (nd.Value.Contains(".") && IsNumber(nd.Value))
                 {
                     retvalue.Add(new Value(nd.AsDouble));
                 }
@@ -124,7 +124,7 @@ namespace ObviVia
                 {
                     retvalue[key] = new Value(value.AsBool);
                 }
-                else if (value.Value.Contains(".") && !string.IsNullOrEmpty(value.Value))
+                else if (value.Value.Contains(".") && IsNumber(value.Value))
                 {
                     retvalue[key] = new Value(value.AsDouble);
                 }
@@ -140,6 +140,12 @@ namespace ObviVia
             }
 
             return retvalue;
+        }
+
+        private static bool IsNumber(string s)
+        {
+            double d;
+            return double.TryParse(s, out d);
         }
     }
 }
