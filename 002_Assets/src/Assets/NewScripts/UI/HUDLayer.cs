@@ -87,7 +87,7 @@ namespace ObviVia
 		
 		public void SetHandleAnimationEnd()
 		{
-			Global.g_SoundManager().StopSoundEffect(_dialogBox, _warningSound); 
+			Global.g_SoundManager().StopSoundEffect(_handleAnimation, _warningSound); 
 			_handleAnimation.SetActive(false);
 			ShowDialogBoxItem();
 		}
@@ -916,7 +916,7 @@ namespace ObviVia
 			if (Global.g_GameLayer().BeginGame)
 			{
 				//Common
-				if(Singleton<PlayerManager>.getInstance ().IsPveMode)
+				if(!Global.g_GameLayer().isTutorial() && Singleton<PlayerManager>.getInstance ().IsPveMode)
 				{
 					PVEMode pveMode = (Global.g_GameLayer () as GameLayerPVE).PveMode;
 
