@@ -1,7 +1,8 @@
 // Stand-in for Unity's Component, Behaviour and MonoBehaviour: a script's access to its GameObject, and the
-// message methods (Awake, OnEnable, Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy) and invokes
+// message methods (Awake, OnEnable, Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy), invokes and coroutines
 // that the engine loop calls on the frame clock.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -69,5 +70,10 @@ namespace UnityEngine
         public void CancelInvoke() { EngineLoop.CancelInvoke(this, null); }
         public void CancelInvoke(string methodName) { EngineLoop.CancelInvoke(this, methodName); }
         public bool IsInvoking(string methodName) { return EngineLoop.IsInvoking(this, methodName); }
+        // a coroutine: runs to its first yield at once, then on from each yield a frame later (what it yields is not waited on)
+        public void StartCoroutine(IEnumerator routine)
+        {
+            if (!m_destroyed && routine.MoveNext()) EngineLoop.Schedule(Time.deltaTime, () => StartCoroutine(routine));
+        }
     }
 }

@@ -107,7 +107,7 @@ public class SocialTests : IDisposable
         Scene.Frames(1);
         layer._inputField.GetComponent<InputField>().text = "abc";
         Host.Command("click Color");
-        Scene.Frames(1);
+        Scene.Frames(2);                            // the saved colour is picked a frame after the buttons start
         ItemColorButton[] colours = layer._objItemColor.GetComponentsInChildren<ItemColorButton>();
         Assert.True(colours[0]._objSelected.activeSelf);
         Assert.False(colours[2]._objLock.activeSelf);

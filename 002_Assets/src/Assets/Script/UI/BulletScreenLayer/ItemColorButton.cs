@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -45,6 +46,12 @@ namespace ObviVia
 
         void Start()
         {
+            StartCoroutine(SelectSavedColor());
+        }
+
+        private IEnumerator SelectSavedColor()
+        {
+            yield return null;
             if (Index == MonoSingleton<BulletScreenLayer>.Instance.selectedColorIndex)
             {
                 ColorOptionButtonPressed();
