@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Security.Cryptography;
 
 namespace ObviVia
 {
@@ -207,6 +208,15 @@ namespace ObviVia
                         return;
                     }
                     ResInfo info = m_needFiles[m_downloadIndex];
+                    if (!string.Equals(GetBytesMD5(m_www.bytes), info.md5, StringComparison.OrdinalIgnoreCase))
+                    {
+                        // 校验失败, 询问是否重新下载
+                        Debug.LogError("Download " + m_www.url + " failed: md5 mismatch");
+                        m_www = null;
+                        m_state = UpdateState.WAIT_CONFIRM;
+                        ShowUpdateConfirmDialog("资源更新失败(" + FormatSize(m_totalSize) + ")\n是否重新下载?");
+                        return;
+                    }
                     string localPath = GetLocalResPath() + info.name;
                     Directory.CreateDirectory(Path.GetDirectoryName(localPath));
                     File.WriteAllBytes(localPath, m_www.bytes);
@@ -298,6 +308,14 @@ namespace ObviVia
         {
             GameObject layer = UnityEngine.Object.Instantiate(Resources.Load("Prefabs/UI/AlertDialog/UpdateConfirmDialog")) as GameObject;
             layer.GetComponentInChildren<UpdateConfirmDialog>().TextStr = message;
+        }
+
+        private static string GetBytesMD5(byte[] data)
+        {
+            using (MD5 hasher = MD5.Create())
+            {
+                return BitConverter.ToString(hasher.ComputeHash(data)).Replace("-", "");
+            }
         }
 
         static string FormatSize(long size)
