@@ -170,6 +170,8 @@ namespace ObviVia
             {
                 ValueMap guideResult = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_DAILY_TASK_LIST);
                 Global.g_PlayerManager().PlayerDailyState = guideResult["task_list"].AsValueVector();
+                rewardList.Clear();
+                needChangeDailyState.Clear();
                 InitItem();
             }
 			
