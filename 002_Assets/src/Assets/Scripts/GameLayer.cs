@@ -1077,7 +1077,7 @@ namespace ObviVia
                             {
                                 if (tmppc.getCurrentCharacter() is CharacterDogCharacter)
                                 {
-                                    return;
+                                    continue;
                                 }
                                 BaseCharacter useObject = tmppc.getCurrentCharacter();
                                 useObject.PlayerCtl.ufoItem = GetEnvItemFromPool(type, prefabName);
