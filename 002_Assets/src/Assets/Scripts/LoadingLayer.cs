@@ -267,6 +267,10 @@ namespace ObviVia
 			// condition
 			multiStageCondititon.GetComponent<Text>().text = MonoSingleton<LocalizationManager>.getInstance().GetValueByKey("Tips_Target_Loading_000");
 
+			if(Global.g_UIScene() == null)
+			{
+				return;
+			}
 			string tipsText = "Tips_PVPLoading_" + Global.g_UIScene().NextScene;
 			// tips
 			stageDesc.GetComponent<Text>().text = MonoSingleton<LocalizationManager>.getInstance().GetValueByKey(tipsText);
