@@ -60,6 +60,10 @@ namespace ObviVia
 			{
 				_objIconLeader.SetActive (true);
 			}
+			else
+			{
+				_objIconLeader.SetActive (false);
+			}
 			
 			if (Global.g_LocalDataManager ().gameData.userID == FriendInfo ["userid"].AsInt ()) {
 				_bgSelf.SetActive(true);
@@ -104,6 +108,7 @@ namespace ObviVia
 		public void RemoveTeamMember()
 		{
 			IsFriendEntered = false;
+			_objIconLeader.SetActive (false);
 			_objTextName.SetActive (false);
 			_objTextLevel.SetActive (false);
 			_objIconPreparing.SetActive (false);
