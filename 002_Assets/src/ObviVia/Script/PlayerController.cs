@@ -1068,9 +1068,9 @@ public class PlayerController : MonoBehaviour
 			}
 			if(treasureNum >= _diamondLittleRate)
 			{
-				int reduceDiamondBigGather = treasureNum / _diamondBigRate;
-				int reduceDiamondNormalGather = (treasureNum - reduceDiamondBigGather * _diamondBigRate) / _diamondNormalRate;
-				int reduceDiamondLittleGather = (treasureNum - (reduceDiamondBigGather * _diamondBigRate + reduceDiamondNormalGather * _diamondNormalRate)) / _diamondLittleRate;
+				int reduceDiamondBigGather = Math.Min(treasureNum / _diamondBigRate, DiamondBigGather);
+				int reduceDiamondNormalGather = Math.Min((treasureNum - reduceDiamondBigGather * _diamondBigRate) / _diamondNormalRate, DiamondNormalGather);
+				int reduceDiamondLittleGather = Math.Min((treasureNum - (reduceDiamondBigGather * _diamondBigRate + reduceDiamondNormalGather * _diamondNormalRate)) / _diamondLittleRate, DiamondLittleGather);
 				
 				DiamondBigGather -= reduceDiamondBigGather;
 				DiamondNormalGather -= reduceDiamondNormalGather;
@@ -1645,7 +1645,7 @@ public class PlayerController : MonoBehaviour
 			Debug.Log("Challenge number: " + i + " total " + _challengeNumber[i]);
 		}
 		
-		for(int i=0; i<roleChallengeVector.Count; i++)
+		for(int i=0; roleChallengeVector != null && i<roleChallengeVector.Count; i++)
 		{
 			bool isChallengeComplete = true;
 			ValueVector conMeetList = roleChallengeVector[i].AsValueVector();
