@@ -340,7 +340,8 @@ public class RaceTests : IDisposable
     [Fact]
     public void LocalRacerGoesThroughTheLapsAndItsFinishShowsThePvpResults()
     {
-        using var server = new GameServerProcess(@"{ ""NOTIFY_SETTLE"": { ""person"": [ { ""userid"": 1, ""exp"": 35 } ] } }");
+        using var server = new GameServerProcess(@"{ ""NOTIFY_SETTLE"": { ""person"": [ { ""userid"": 1, ""exp"": 35 } ] },
+            ""after"": { ""CMD_REACH_CHALLENGE"": [ { ""NOTIFY_REACH_CHALLENGE"": { ""event_type"": 0, ""step"": 0 } } ] } }");
         Singleton<PlayerManager>.getInstance().PlayerInfoList = new ValueMap { ["score"] = new Value(0), ["exp"] = new Value(0) };
         HUDLayer hud = PvpRace();
         CountDown(hud);
@@ -368,6 +369,9 @@ public class RaceTests : IDisposable
         Assert.Single(new[] { result._objItem1st, result._objItem3rd, result._objItem4th }, item => item.activeSelf);
         Assert.Equal(new[] { "1/35" }, result.ResultInfoList.Where(p => p.AsValueMap()["userid"].AsInt() == ai.UserID)
             .Select(p => p.AsValueMap()["rank"].AsInt() + "/" + p.AsValueMap()["exp"].AsInt()));
+        // second, the local racer is no champion; the challenge that the server tells reached is kept for the role's red point
+        Assert.Equal(0, local.PlayerChallengeNumber[(int)ChallengeNumber.GET_CHAMPION]);
+        Race(() => Singleton<PlayerManager>.getInstance().GetChallengeNotifyByRoleId(local.RoleID).Count == 1);
         Assert.Equal("", _exceptions);
     }
 

@@ -120,13 +120,16 @@ namespace ObviVia
                 ResultInfoList = message["person"].AsValueVector();
                 if (!m_refreshedResultInfo)
                 {
-                    Global.g_GameLayer().GetLocalPlayer().AddChallengeNumber(ChallengeNumber.GET_CHAMPION, 1);
-                    int playerIndex = 0;
-                    foreach (Value info in ResultInfoList)
+                    for (int playerIndex = m_currentNumOfPlayerFinished; playerIndex < ResultInfoList.Count; playerIndex++)
                     {
+                        Value info = ResultInfoList[playerIndex];
                         int userId = info.AsValueMap()["userid"].AsInt();
                         if (userId == Singleton<LocalDataManager>.getInstance().gameData.userID)
                         {
+                            if (playerIndex == 0)
+                            {
+                                Global.g_GameLayer().GetLocalPlayer().AddChallengeNumber(ChallengeNumber.GET_CHAMPION, 1);
+                            }
                             SetSelfRankInfo(info.AsValueMap());
                             GetRoleAndNameInfo(userId, playerIndex, info.AsValueMap(), true);
                         }
@@ -134,7 +137,6 @@ namespace ObviVia
                         {
                             GetRoleAndNameInfo(userId, playerIndex, info.AsValueMap(), false);
                         }
-                        playerIndex++;
                     }
                 }
                 else
@@ -169,20 +171,21 @@ namespace ObviVia
                 int roleId = Global.g_GameLayer().GetLocalPlayer().RoleID;
                 ValueVector playerEventCacheList = Singleton<PlayerManager>.getInstance().PlayerChallengeNotify;
                 ValueVector challengeNotifyList = Singleton<PlayerManager>.getInstance().GetChallengeNotifyByRoleId(roleId);
+                bool cached = false;
                 foreach (Value vector in challengeNotifyList)
                 {
                     if (vector.AsValueMap()["event_type"].AsInt() == message["event_type"].AsInt())
                     {
-                        continue;
+                        cached = true;
+                        break;
                     }
-                    else
-                    {
+                }
+                if (!cached)
+                {
 						ValueMap map = new ValueMap();
                         map["roleId"] = new Value(roleId);
                         map["event_type"] = new Value(message["event_type"].AsInt());
                         playerEventCacheList.Add(new Value(map));
-                    }
-
                 }
                 Singleton<PlayerManager>.getInstance().PlayerChallengeNotify = playerEventCacheList;
                 ValueVector challenge = Singleton<DataManager>.getInstance().GetChallengeInfo();
