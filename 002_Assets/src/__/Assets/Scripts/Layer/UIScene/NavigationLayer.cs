@@ -71,9 +71,12 @@ namespace ObviVia
                 _roleLevel.GetComponent<Text>().text = Global.g_PlayerManager().GetAccountLevelByExp().ToString();
             }
             /////////////////////////////账户等级底纹进度/////////////////////////////
-            int exp = Global.g_PlayerManager().PlayerInfoList["exp"].AsInt();
-            int nextLevelExp = Global.g_PlayerManager().GetNextLevelExpRequiredByCurrentLevel(Global.g_PlayerManager().GetAccountLevelByExp());
-            _objIconLevelCover.GetComponent<Image>().fillAmount = (float)exp / (float)nextLevelExp;
+            if (Global.g_PlayerManager().PlayerInfoList != null)
+            {
+                int exp = Global.g_PlayerManager().PlayerInfoList["exp"].AsInt();
+                int nextLevelExp = Global.g_PlayerManager().GetNextLevelExpRequiredByCurrentLevel(Global.g_PlayerManager().GetAccountLevelByExp());
+                _objIconLevelCover.GetComponent<Image>().fillAmount = (float)exp / (float)nextLevelExp;
+            }
             /////////////////////////////账户等级底纹进度/////////////////////////////
 
             /////////////////////////////辅助光的红点规则/////////////////////////////
