@@ -180,6 +180,20 @@ public class CareerActivityHelpTests : IDisposable
         NoErrors();
     }
 
+    // Job 15: with every activity over (the lasting one's tasks done, the timed one's end past), the layer opens empty
+    [Fact]
+    public void ActivityLayerWithEveryActivityOverOpensEmpty()
+    {
+        Start(@"{ ""CMD_SERVER_TIME"": { ""time"": 2000000001 } }");
+        Global.g_PlayerManager().PlayerActivityList = Vector(Map("task_id", 101, "is_over", true), Map("task_id", 102, "is_over", true));
+        AddUIScene();
+        Global.g_UIScene().ShowActivityLayer(0);
+        ActivityLayer layer = Global.g_UIScene().CurrentCurrentLayer.GetComponent<ActivityLayer>();
+        Frames(() => m_log.Contains("tiem is:2000000001"));
+        Assert.Empty(layer.GetComponentsInChildren<ActivityItem>());
+        NoErrors();
+    }
+
     // Job 15: the activity layer opened for one activity (as a role's unlock button does) shows that one's tasks and
     // text; another activity's button shows its tasks, the highlight following.
     [Fact]

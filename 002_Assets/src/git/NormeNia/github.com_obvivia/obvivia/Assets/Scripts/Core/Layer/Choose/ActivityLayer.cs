@@ -283,6 +283,9 @@ namespace ObviVia
 			    m_ActivityitemsList.Add(item);
 		    }
 		
+		    if (num == 0) {
+			    return;
+		    }
 		    if(ActivityIDFromUnlockRole!=0){
 			    InitTasks (index);
 		    } else {
