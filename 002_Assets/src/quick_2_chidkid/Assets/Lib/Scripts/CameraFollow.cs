@@ -63,7 +63,7 @@ namespace ObviVia{
             cam = this.GetComponent<Camera>();
             audioListener = transform.FindChild("AudioListener").gameObject;
             audioListener.transform.localPosition = new Vector3(-offset.x, -offset.y, -transform.position.z);
-            if (target.GetComponent<PlayerController>().getCurrentCharacter() is PinocchioCharacter)
+            if (target != null && target.GetComponent<PlayerController>().getCurrentCharacter() is PinocchioCharacter)
             {
                 _rigiBody = gameObject.AddComponent<Rigidbody2D>();
                 _rigiBody.gravityScale = 0;
@@ -178,7 +178,7 @@ namespace ObviVia{
 
         void FixedUpdate()
         {
-            if (target.GetComponent<PlayerController>().getCurrentCharacter() is PinocchioCharacter)
+            if (target != null && target.GetComponent<PlayerController>().getCurrentCharacter() is PinocchioCharacter)
             {
                 PinocchioSkillState skillState = (target.GetComponent<PlayerController>().getCurrentCharacter() as PinocchioCharacter).CurrentSkillState;
                 if (skillState == PinocchioSkillState.SKILL_STATE_LAUNCH || skillState == PinocchioSkillState.SKILL_STATE_LAUNCH_DROP)
