@@ -93,7 +93,7 @@ public class SocialTests : IDisposable
 
         // the red bonus kept from before can't go free: the effects opened ask, and a yes prices it again
         Host.Command("click Effect");
-        Scene.Frames(1);
+        Scene.Frames(2);                            // the saved effects are picked a frame after the buttons start
         Assert.Equal("", Host.Command("click UseRedBonusBarrageConfirmLayer/Canvas/OK"));
         Assert.True(layer._objButtonSendCost.activeSelf);
         Assert.Equal("x11", CostText(layer));

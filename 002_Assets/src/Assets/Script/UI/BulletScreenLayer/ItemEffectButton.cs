@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -46,6 +47,12 @@ namespace ObviVia
 
         void Start()
         {
+            StartCoroutine(SelectSavedEffects());
+        }
+
+        private IEnumerator SelectSavedEffects()
+        {
+            yield return null;
             foreach (var value in MonoSingleton<BulletScreenLayer>.Instance.SelectedEffectIndexList)
             {
                 if (Index == value)
