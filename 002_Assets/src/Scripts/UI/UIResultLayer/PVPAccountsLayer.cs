@@ -229,7 +229,7 @@ namespace ObviVia
 			ValueMap info = new ValueMap();
             List<bool> playerChallengeResultList = Global.g_GameLayer().GetLocalPlayer().PlayerChallengeResult;
             ValueVector challenge_event_list = new ValueVector();
-            for (int i = 0; i < playerChallengeResultList.Count; i++)
+            for (int i = 0; playerChallengeResultList != null && i < playerChallengeResultList.Count; i++)
             {
                 if (playerChallengeResultList[i])
                 {
