@@ -3,7 +3,7 @@ using ObviVia;
 using UnityEngine;
 using Xunit;
 
-// Job 7 (issue 7): a racer's character runs its states frame by frame under its PlayerController, the racer built by
+// Job 7: a racer's character runs its states frame by frame under its PlayerController, the racer built by
 // GameLayer from the player list on the shipped track, from the shipped role prefabs.
 public class CharacterTests : System.IDisposable
 {

@@ -2,7 +2,7 @@ using ObviVia;
 using UnityEngine;
 using Xunit;
 
-// Issue 4: the core: the account level from the shipped level table, the local data across a start, a config getter.
+// The core: the account level from the shipped level table, the local data across a start, a config getter.
 public class CoreTests
 {
     [Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 3: the rules of the game that rest on the engine stand-in's frame clock, through the game's own scripts.
+// The rules of the game that rest on the engine stand-in's frame clock, through the game's own scripts.
 public class EngineRulesTests
 {
     [Fact]

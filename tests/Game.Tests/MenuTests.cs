@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Issue 9 (screens): the main menu (job 4), roles (job 5), mail (job 11), daily tasks and sign-in (job 13), opened by
+// The screens: the main menu (job 4), roles (job 5), mail (job 11), daily tasks and sign-in (job 13), opened by
 // UIScene as the program opens them, with the player's data and the replies from the server stand-in.
 // The layers are the shipped prefabs; a test presses their buttons as the player does.
 public class MenuTests : IClassFixture<MenuTests.Server>

@@ -6,7 +6,7 @@ using pb;
 using UnityEngine;
 using Xunit;
 
-// Issue 5, the network: NetManager and ClientSocket over a real socket, against the server stand-in or a plain listener.
+// The network: NetManager and ClientSocket over a real socket, against the server stand-in or a plain listener.
 public class NetworkTests
 {
     [Fact]

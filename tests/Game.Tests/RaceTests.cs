@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Jobs 7 (the race), 8 (PVE stages) and 9 (tutorial), issue 8: the race through GameLayer/GameLayerPVE and the real items,
+// Jobs 7 (the race), 8 (PVE stages) and 9 (tutorial): the race through GameLayer/GameLayerPVE and the real items,
 // on the shipped track, racer and HUD prefabs. The physics moves the racers and meets the portals, lines and items; a
 // test runs frames and presses the HUD as the player does. The AI's items and jumps are random: a test that waits for a
 // racer waits up to a bound.
@@ -86,7 +86,7 @@ public class RaceTests : IDisposable
         Assert.Equal("", _exceptions);
     }
 
-    // Issue 8: a trap on the track knocks down the racer who meets it, not the racer who laid it, and is used up;
+    // A trap on the track knocks down the racer who meets it, not the racer who laid it, and is used up;
     // a shield takes the hit in the racer's place
     [Fact]
     public void TrapKnocksDownTheRacerItMeetsButNotItsUserAndAShieldTakesTheHit()
@@ -201,7 +201,7 @@ public class RaceTests : IDisposable
         Assert.Equal("", _exceptions);
     }
 
-    // Issue 24, a treasure stage: the racer who runs through the track's diamonds and is hit drops a share of its
+    // A treasure stage: the racer who runs through the track's diamonds and is hit drops a share of its
     // treasure (PVEMode.json's drop for a hit), which goes to the racer whose item hit it, and keeps the rest
     [Fact]
     public void TreasureStageRacerWhoIsHitKeepsMostOfItsTreasure()
@@ -222,7 +222,7 @@ public class RaceTests : IDisposable
         Assert.Equal("", _exceptions);
     }
 
-    // Job 8's boss stage, issue 8: the stage's tutorial goes at a tap and the countdown follows; the boss lays a trap from
+    // Job 8's boss stage: the stage's tutorial goes at a tap and the countdown follows; the boss lays a trap from
     // GameLayer's pool (the skill its AI orders); the racer who meets it lies down for the boss's trap time (2 s), not
     // for the racer's own (1.5 s), and the trap goes back to the pool
     [Fact]
@@ -278,7 +278,7 @@ public class RaceTests : IDisposable
         Scene.Frames(2);
         Assert.Equal(CharacterState.RUN, layer.GetAIPlayerList()[0].getCurrentCharacter().CharacterState);
 
-        // issue 20: the jump lesson's place on the track pauses the race and shows its panel, whose animation ends on the
+        // the jump lesson's place on the track pauses the race and shows its panel, whose animation ends on the
         // paused clock with its button; the press jumps, sends the lesson's step and lets the race go on
         PlayerController local = layer.GetLocalPlayer();
         TutorialHUDLayer jump = Object.FindObjectsOfType<TutorialHUDLayer>().First(lesson => lesson.name == "JumpLesson");
@@ -298,7 +298,7 @@ public class RaceTests : IDisposable
         Assert.Equal(ItemType.NULL, local.ItemType);
         RunUntil(() => Host.Command("click SkillLesson/Panel/Button") == "", 450);
         Scene.Frames(1);
-        Assert.Equal(CharacterState.SKILL, local.getCurrentCharacter().CharacterState);    // issue 24: its power full there
+        Assert.Equal(CharacterState.SKILL, local.getCurrentCharacter().CharacterState);    // its power full there
         Assert.True(TutorialManager.Instance.IsStepAlreadyReached((int)Tutorial._7_FIRE));
 
         RunUntil(() => Object.FindObjectOfType<TutorialEndDialog>() != null, 900);  // the local racer's finish line
@@ -311,7 +311,7 @@ public class RaceTests : IDisposable
         Assert.Equal("", _exceptions);
     }
 
-    // Issue 20: the track's extra items (ExtraItemLoad on the scene's ExtraItem_PVP_ object that GameLayer keeps): the
+    // The track's extra items (ExtraItemLoad on the scene's ExtraItem_PVP_ object that GameLayer keeps): the
     // racer ahead takes the coin (GoldGather, the HUD's coin count), which is gone for the racer behind, and an item from
     // the box, for the HUD's item button
     [Fact]
@@ -333,9 +333,9 @@ public class RaceTests : IDisposable
         Assert.Equal("", _exceptions);
     }
 
-    // Issue 8, the race's end: the local racer who meets the finish portal sends its new lap and goes on to lap 2 from
+    // The race's end: the local racer who meets the finish portal sends its new lap and goes on to lap 2 from
     // the start portal; at the last lap the finish line ends its race and, with the server's NOTIFY_SETTLE, the PVP
-    // result layer shows its rank; the AI, which finishes first while the AI's traps hold the local racer down (issue 24),
+    // result layer shows its rank; the AI, which finishes first while the AI's traps hold the local racer down,
     // is listed once, with the exp that the server's data gives for it
     [Fact]
     public void LocalRacerGoesThroughTheLapsAndItsFinishShowsThePvpResults()
