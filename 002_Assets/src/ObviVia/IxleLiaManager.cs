@@ -79,7 +79,7 @@ namespace ObviVia
             ValueMap vm = new ValueMap();
             vm["erating_token"] = new Value(m_token);
             vm["erating_account"] = new Value(m_account);
-            vm["erating_platform"] = new Value((object)m_eratingPlatform);
+            vm["erating_platform"] = new Value(m_eratingPlatform);
             Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_ERATING_CHECK, vm);
         }
 

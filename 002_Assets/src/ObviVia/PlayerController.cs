@@ -1504,7 +1504,7 @@ public class PlayerController : MonoBehaviour
 				//use_item 10
 				useItemData["condition_id"] = new Value((int) SkillConditions.USE_ITEM);
 				useItemData["circle"] = new Value(Global.g_GameLayer().PlayerInfo[UserID]["circleNum"].AsInt());
-				Singleton<NetManager>.getInstance().sendMessage((pb.PROTOCOL) pb.PROTOCOL.CMD_CONDITION_SYNC, useItemData);
+				Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_CONDITION_SYNC, useItemData);
 			}
 			getCurrentCharacter().ConditionMeet(SkillConditions.USE_ITEM);
 		}
@@ -1522,7 +1522,7 @@ public class PlayerController : MonoBehaviour
 					//使用盐的特别条件 11
 					useItemData["condition_id"] = new Value((int) SkillConditions.USE_ITEM_SALT);
 					useItemData["circle"] = new Value(Global.g_GameLayer().PlayerInfo[UserID]["circleNum"].AsInt());
-					Singleton<NetManager>.getInstance().sendMessage((pb.PROTOCOL) pb.PROTOCOL.CMD_CONDITION_SYNC, useItemData);
+					Singleton<NetManager>.getInstance().sendMessage(pb.PROTOCOL.CMD_CONDITION_SYNC, useItemData);
 				}
 				getCurrentCharacter().ConditionMeet(SkillConditions.USE_ITEM_SALT);
 			}
@@ -1575,7 +1575,7 @@ public class PlayerController : MonoBehaviour
 		valueMap["gold"] = new Value(GoldGather);	// 金币
 		valueMap["roleid"] = new Value(_roleID);
 		
-		Global.g_NetManager().sendMessage((pb.PROTOCOL)pb.PROTOCOL.CMD_REACH_FINISH_LINE, valueMap);
+		Global.g_NetManager().sendMessage(pb.PROTOCOL.CMD_REACH_FINISH_LINE, valueMap);
 	}
 
 	public virtual bool CanUseSkill()

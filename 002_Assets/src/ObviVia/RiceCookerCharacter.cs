@@ -39,7 +39,7 @@ namespace ObviVia
         public override void LateUpdate()
         {
             //避免实时检测状态和逆时针切换父物体的时候导致的状态突变
-            _encounterGroundUpdate = (bool)Physics2D.OverlapCircle(_groundCheckObject.position, 
+            _encounterGroundUpdate = Physics2D.OverlapCircle(_groundCheckObject.position, 
                                                                    _collisionGroundRadius, 
                                                                    _whatIsGround);
 
