@@ -376,7 +376,7 @@ namespace ObviVia
 			MonoSingleton<CareerLayer>.Instance.ObjCurrentGetSingleCarrer = base.gameObject;
 			ValueMap valueMap = new ValueMap();
 			valueMap["careerid"] = new Value(this.CareerID);
-			Singleton<NetManager>.getInstance().sendMessage((global::pb.PROTOCOL)9022, valueMap);
+			Singleton<NetManager>.getInstance().sendMessage(global::pb.PROTOCOL.CMD_GET_SINGLE_CAREER_REWARD, valueMap);
 			MonoSingleton<CareerLayer>.Instance.IsSendingMsg = true;
 		}
 	}

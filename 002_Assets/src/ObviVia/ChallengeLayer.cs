@@ -128,7 +128,7 @@ namespace ObviVia
             {
                 ValueMap rewardResult = Global.g_NetManager().receiveMessage(PROTOCOL.CMD_GET_CHALLENGE_REWARD);
                 m_isSendingMsg = false;
-                if (rewardResult["status_code"].AsInt() != 0)
+                if (rewardResult["status_code"].AsInt() != (int)STATUSCODE.E_SUCCESS)
                 {
                     Debug.Log("challenge reward error, status code: " + rewardResult["status_code"].AsInt());
                     InitChallengeItem();

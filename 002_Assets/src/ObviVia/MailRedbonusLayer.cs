@@ -53,7 +53,7 @@ namespace ObviVia
                 m_isSendingMsg = false;
                 int statusCode = msg["status_code"].AsInt();
 
-                if (statusCode == 0)
+                if (statusCode == (int)STATUSCODE.E_SUCCESS)
                 {
                     int token = Global.g_PlayerManager().PlayerInfoList["token"].AsInt();
                     int rewardNum = msg["token"].AsInt() - token;

@@ -41,7 +41,7 @@ namespace ObviVia
                 _objButtonSend.GetComponent<Button>().interactable = true;
 
                 GameObject newDialog = GameObject.Instantiate(Resources.Load("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer")) as GameObject;
-                if (msg["status_code"].AsInt() == 0)
+                if (msg["status_code"].AsInt() == (int)STATUSCODE.E_SUCCESS)
                 {
                     newDialog.GetComponentInChildren<SingleLineTipsDialog>().TextTips = "发送成功";
                     Global.g_UIScene().BackFromDialogLayer();

@@ -79,7 +79,7 @@ namespace ObviVia
             if (Singleton<NetManager>.getInstance().newMessage(PROTOCOL.CMD_READ_MAIL))//将邮件标记为读取
             {
                 ValueMap msg = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.CMD_READ_MAIL);
-                if (msg["status_code"].AsInt() == 0)
+                if (msg["status_code"].AsInt() == (int)STATUSCODE.E_SUCCESS)
                 {
                     MailInfo["read"] = new Value(true);
                     if (MailInfo["attachment"].AsValueVector().Count == 0)
@@ -96,7 +96,7 @@ namespace ObviVia
                 m_isSendingMsg = false;
                 int statusCode = msg["status_code"].AsInt();
 
-                if (statusCode == 0)
+                if (statusCode == (int)STATUSCODE.E_SUCCESS)
                 {
                     Global.g_PlayerManager().PlayerInfoList["gold"] = new Value(msg["gold"].AsInt());
                     Global.g_PlayerManager().PlayerInfoList["token"] = new Value(msg["token"].AsInt());
@@ -131,7 +131,7 @@ namespace ObviVia
                 ValueMap msg = Singleton<NetManager>.getInstance().receiveMessage(PROTOCOL.CMD_REMOVE_MAIL);
                 int statusCode = msg["status_code"].AsInt();//状态码
 
-                if (statusCode == 0)
+                if (statusCode == (int)STATUSCODE.E_SUCCESS)
                 {
                     GameObject newDialog = GameObject.Instantiate(Resources.Load("Prefabs/UI/AlertDialog/SingleLineTipsDialogLayer")) as GameObject;
 

@@ -48,7 +48,7 @@ namespace ObviVia
             {
                 ValueMap rewardResult = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_GET_SIGN_IN_REWARD);
                 CanExit = true;
-                if (rewardResult["status_code"].AsInt() != 0)
+                if (rewardResult["status_code"].AsInt() != (int)pb.STATUSCODE.E_SUCCESS)
                 {
                     Debug.Log("sign error, status code: " + rewardResult["status_code"].AsInt());
                     return;

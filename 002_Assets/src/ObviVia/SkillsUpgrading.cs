@@ -68,7 +68,7 @@ namespace ObviVia
                 Global.g_NetManager().NetStateNormal = true;
                 int statusCode = msg["status_code"].AsInt();
 
-                if (statusCode == 0)
+                if (statusCode == (int)STATUSCODE.E_SUCCESS)
                 {
                     Global.g_PlayerManager().PlayerInfoList["gold"] = new Value(msg["gold"].AsInt());
                     Global.g_PlayerManager().PlayerInfoList["token"] = new Value(msg["token"].AsInt());
