@@ -112,9 +112,9 @@ namespace UnityEngine
             foreach (Component c in m_components)
             {
                 if (c is Transform || c.m_destroyed) continue;
-                var cc = (Component)Activator.CreateInstance(c.GetType(), true);
-                copy.Attach(cc);
-                map[c] = cc;
+                var componentCopy = (Component)Activator.CreateInstance(c.GetType(), true);
+                copy.Attach(componentCopy);
+                map[c] = componentCopy;
             }
             foreach (Transform child in transform.m_children)
                 child.gameObject.CloneTree(map).transform.SetParent(copy.transform, false);

@@ -88,7 +88,7 @@ namespace ObviVia
 
             for (int i = 0; i < eventCellInfoList.Count; i++)
             {
-                ValueVector ech = eventCellInfoList[i].AsValueVector();
+                ValueVector starSteps = eventCellInfoList[i].AsValueVector();
                 ValueMap state = GetChallengeState(i);
                 int step = -1;
                 int count = 0;
@@ -98,8 +98,8 @@ namespace ObviVia
                     count = state["event_count"].AsInt();
                 }
 
-                bool isAllDone = step >= ech.Count - 1;
-                ValueMap nextStep = ech[isAllDone ? ech.Count - 1 : step + 1].AsValueMap();
+                bool isAllDone = step >= starSteps.Count - 1;
+                ValueMap nextStep = starSteps[isAllDone ? starSteps.Count - 1 : step + 1].AsValueMap();
 
                 GameObject item = (GameObject)Instantiate(_objPrefabChallengeItem);
                 item.name = "ChallengeItem" + i.ToString();
@@ -189,9 +189,9 @@ namespace ObviVia
                 int step = state["step"].AsInt() + 1;
                 state["step"] = new Value(step);
 
-                ValueVector ech = eventCellInfoList[eventType].AsValueVector();
+                ValueVector starSteps = eventCellInfoList[eventType].AsValueVector();
                 if (step < ((int)pb.CHALLENGE_STAR_LEVEL.CHALLENGE_STAR_LEVEL_RETIRED_COMMANDER)
-                    && state["event_count"].AsInt() >= ech[step + 1].AsValueMap()["NeedNum"].AsInt())
+                    && state["event_count"].AsInt() >= starSteps[step + 1].AsValueMap()["NeedNum"].AsInt())
                 {
                     newNotifyList.Add(notify);
                 }

@@ -185,11 +185,11 @@ namespace ObviVia
             {
                 return null;
             }
-            foreach (Type face in type.GetInterfaces())
+            foreach (Type interfaceType in type.GetInterfaces())
             {
-                if (face.IsGenericType && face.GetGenericTypeDefinition() == typeof(IList<>))
+                if (interfaceType.IsGenericType && interfaceType.GetGenericTypeDefinition() == typeof(IList<>))
                 {
-                    return face.GetGenericArguments()[0];
+                    return interfaceType.GetGenericArguments()[0];
                 }
             }
             return null;

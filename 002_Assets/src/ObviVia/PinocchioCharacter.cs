@@ -158,9 +158,9 @@ public class PinocchioCharacter : BaseCharacter
 			{	// 落地砸中附近的玩家
 				if (_playerController.LocalPlayer || _playerController.AIPlayer)
 				{
-					string excellence = Global.g_GameLayer().CurrentItemUseTime.ToString() + "_" + _playerController.UserID.ToString();
-					Global.g_GameLayer().ShowSkillItem(this, SkillType.PKILL, excellence, new Vector3(0, 0, 0));
-					Global.g_InteractiveManager().PinocchioLaunchLand(this, excellence);
+					string skillUID = Global.g_GameLayer().CurrentItemUseTime.ToString() + "_" + _playerController.UserID.ToString();
+					Global.g_GameLayer().ShowSkillItem(this, SkillType.PKILL, skillUID, new Vector3(0, 0, 0));
+					Global.g_InteractiveManager().PinocchioLaunchLand(this, skillUID);
 				}
 				ChangeState(CharacterState.LAND);
 			}
