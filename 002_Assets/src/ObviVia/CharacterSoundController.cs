@@ -24,8 +24,7 @@ namespace ObviVia
 		public virtual void Start()
 		{
 			_baseCharacter = transform.GetComponent<BaseCharacter>();
-			ValueMap soundValueMap = Global.g_DataManager().GetSoundNameByCharacter(_baseCharacter._characterName);
-			SetupSoundName(soundValueMap);
+			SetupSoundName(Global.g_DataManager().GetSoundNameByCharacter(_baseCharacter._characterName));
 		}
 
 		protected virtual void SetupSoundName(ValueMap soundValueMap)

@@ -64,9 +64,8 @@ namespace ObviVia
             }
             m_items.Clear();
 
-            foreach (int firstStageID in GetWorldFirstStageList())
+            foreach (int stageID in GetWorldFirstStageList())
             {
-                int stageID = firstStageID;
                 int world = stageID / 100 + 1;
                 int star = MonoSingleton<PVEManager>.getInstance().GetWorldStarByStageID(stageID);
                 int maxStar = MonoSingleton<PVEManager>.getInstance().GetWorldMaxStar();

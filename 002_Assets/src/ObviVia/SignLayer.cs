@@ -40,8 +40,7 @@ namespace ObviVia
         {
             if (Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_SIGN_IN_LIST))
             {
-                ValueMap signList = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_SIGN_IN_LIST);
-                Global.g_PlayerManager().PlayerSignList = signList;
+                Global.g_PlayerManager().PlayerSignList = Global.g_NetManager().receiveMessage(pb.PROTOCOL.CMD_SIGN_IN_LIST);
                 InitSignItem();
             }
             else if (Global.g_NetManager().newMessage(pb.PROTOCOL.CMD_GET_SIGN_IN_REWARD))
